@@ -1,0 +1,22 @@
+using VelroVel.ORM.Interfaces;
+using System;
+
+namespace VelroVel.DTO
+{
+    public class DTOArticoloVariante
+    {
+        public DTOArticoloVariante() { }
+        public int IdArticolo { get; set; }
+        public DTOArticolo DTOArticolo { get; set; }
+        public int IdVariante1 { get; set; }
+        public DTOVariante DTOVariante1 { get; set; }
+        public int IdVariante2 { get; set; }
+        public DTOVariante DTOVariante2 { get; set; }
+        public int IdVariante3 { get; set; }
+        public DTOVariante DTOVariante3 { get; set; }
+        public EnumeratoriDTO.TipoStatoVariante? IdStatoVariante { get; set; }
+        public DateTime? DataCreaz { get; set; }
+        public DateTime? DataAgg { get; set; }
+        public string UtenteUltimoAccesso { get; set; }
+    }
+}

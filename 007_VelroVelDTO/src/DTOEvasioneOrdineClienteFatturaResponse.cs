@@ -1,0 +1,8 @@
+namespace VelroVel.DTO
+{
+    public class DTOEvasioneOrdineClienteFatturaResponse
+    {
+        public int? IdTestataFattura { get; set; }
+        public int? IdTestataMovimentoMagazzino { get; set; }
+    }
+}

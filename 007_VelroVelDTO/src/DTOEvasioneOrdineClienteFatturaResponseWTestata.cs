@@ -1,0 +1,10 @@
+using VelroVel.ORM.Interfaces;
+
+namespace VelroVel.DTO
+{
+    public class DTOEvasioneOrdineClienteFatturaResponseWTestata
+    {
+        public DTOEvadiBarcodePickingResponse DTOEvadiBarcodePickingResponse { get; set; }
+        public DTOFattura DTOFattura { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VelroVel.DTO
+{
+    public class DTOResponseAggiornaPicking
+    {
+        public bool IsRicaricaOrdini { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace VelroVel.DTO
+{
+    public class DTORicercaAcconto
+    {
+        public int? IdCliente { get; set; }
+        public DateTime? DataInizio { get; set; }
+        public DateTime? DataFine { get; set; }
+    }
+}

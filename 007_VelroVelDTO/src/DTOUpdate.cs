@@ -1,0 +1,9 @@
+/*
+ * An empty class with no members beyond a parameterless constructor.
+ */
+namespace VelroVel.DTO {
+    public class DTOUpdate {
+        public DTOUpdate() {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
+using VelroVel.DTO.Interfaces;
+using VelroVel.DTO;
+using VelroVel.DTO.Anagrafiche;
+
+namespace VelroVel.DTO.DatiUlteriori
+{
+    public class DTODatoUlterioreDatoPredefinito
+    {
+        public int Id { get; set; }
+        public Nullable<int> IdDefinizioneDatoUlteriore { get; set; }
+        [StringLength(255, MinimumLength = 0, ErrorMessage = "{0} -> Lunghezza massima {1}")]
+        public string ValoreText { get; set; }
+        [StringLength(3000, MinimumLength = 0, ErrorMessage = "{0} -> Lunghezza massima {1}")]
+        public string ValoreMemo { get; set; }
+        public Nullable<bool> ValoreBoolean { get; set; }
+        public Nullable<System.DateTime> ValoreDate { get; set; }
+        public Nullable<int> ValoreLong { get; set; }
+        public Nullable<double> ValoreFloat { get; set; }
+        public Nullable<bool> IsPredefinito { get; set; }
+        public Nullable<System.DateTime> DataCreaz { get; set; }
+        public Nullable<System.DateTime> DataAgg { get; set; }
+
+        [StringLength(255, MinimumLength = 0, ErrorMessage = "{0} -> Lunghezza massima {1}")]
+        public string UtenteUltimoAccesso { get; set; }
+
+        public Nullable<int> DescriptionID { get; set; }
+
+        public Nullable<int> ParentID { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
+using VelroVel.DTO.Interfaces;
+using VelroVel.DTO;
+using VelroVel.DTO.Anagrafiche;
+
+namespace VelroVel.DTO.DatiUlteriori
+{
+    public class DTODatoUlterioreDefinizioneDato
+    {
+        public int Id { get; set; }
+        public Nullable<int> IdTipoTabella { get; set; }
+        public Nullable<int> IdGruppo { get; set; }
+        public Nullable<int> Ordine { get; set; }
+        [StringLength(255, MinimumLength = 1, ErrorMessage = "{0} -> Lunghezza massima {1}")]
+        public string DescrizioneCampo { get; set; }
+        public Nullable<int> TipoCampo { get; set; }
+        public Nullable<int> TipoRappresentazione { get; set; }
+        public Nullable<int> LunghezzaMax { get; set; }
+        public Nullable<System.DateTime> DataCreaz { get; set; }
+        public Nullable<System.DateTime> DataAgg { get; set; }
+
+        [StringLength(255, MinimumLength = 0, ErrorMessage = "{0} -> Lunghezza massima {1}")]
+        public string UtenteUltimoAccesso { get; set; }
+
+        public Nullable<int> DescriptionId { get; set; }
+
+        public Nullable<int> ParentId { get; set; }
+
+        public bool IsFocused { get; set; }
+    }
+}

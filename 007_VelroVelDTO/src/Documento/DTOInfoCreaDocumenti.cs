@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace VelroVel.DTO.Documento
+{
+    public class DTOInfoCreaDocumenti
+    {
+        public DTOInfoCreaDocumenti()
+        {
+            DtoInfoCreaDocumenti = new List<DTOInfoCreaDocumento>(); 
+        }
+
+        public List<DTOInfoCreaDocumento> DtoInfoCreaDocumenti { get;  set;  }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace VelroVel.DTO
+{
+    public enum enmFillerTypeTracciatoExport
+    {
+        FillWithSpace,
+        FillWithZero
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace VelroVel.ORM
+{
+    [MetadataType(typeof(ItemRequestMetaData_AnagraficaComposizioni))]
+    public class AnagraficaComposizioni
+    {
+        public int ExternalID { get; set; }
+        public Nullable<int> AppDescriptorSlug { get; set; }
+        public Nullable<int> AppDescriptorSalt { get; set; }
+        public Nullable<int> ParentCategoryID { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public Nullable<int> Visible { get; set; }
+        public int Steps { get; set; }
+        public string Icon { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace VelroVel.ORM
+{
+    using System;
+    
+    public class tabStatiOrdini
+    {
+        public int id { get; set; }
+        public string Descrizione { get; set; }
+        public Nullable<bool> isSistema { get; set; }
+        public Nullable<System.DateTime> DataCreaz { get; set; }
+        public Nullable<System.DateTime> DataAgg { get; set; }
+        public string UtenteUltimoAccesso { get; set; }
+    }
+}

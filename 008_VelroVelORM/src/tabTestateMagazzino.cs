@@ -1,0 +1,94 @@
+using System;
+
+namespace VelroVel.ORM
+{
+    public class tabTestateMagazzino
+    {
+        public int IdTestata { get; set; }
+        public Nullable<int> IdTestataMovimentoPrimario { get; set; }
+        public Nullable<int> IdTestataMovimentoSecondario { get; set; }
+        public Nullable<int> IdFatturaRiferimento { get; set; }
+        public Nullable<int> IdCliente { get; set; }
+        public Nullable<int> IdDestinazione { get; set; }
+        public Nullable<int> IdOperatore { get; set; }
+        public Nullable<int> IdCassa { get; set; }
+        public Nullable<int> IdBanca { get; set; }
+        public Nullable<int> IdPagamento { get; set; }
+        public Nullable<int> IdMagazzinoPartenza { get; set; }
+        public Nullable<int> IdMagazzinoDestinazione { get; set; }
+        public Nullable<int> IdCausale { get; set; }
+        public Nullable<int> IdFattura { get; set; }
+        public Nullable<int> NumeroDocumento { get; set; }
+        public Nullable<System.DateTime> DataDocumento { get; set; }
+        public string NumeroDocumentoRiferimento { get; set; }
+        public Nullable<System.DateTime> DataDocumentoRiferimento { get; set; }
+        public string Memo { get; set; }
+        public bool DDT { get; set; }
+        public bool Stampato { get; set; }
+        public bool Fatturato { get; set; }
+        public Nullable<System.DateTime> DataCreaz { get; set; }
+        public Nullable<System.DateTime> OraCreaz { get; set; }
+        public Nullable<System.DateTime> DataAgg { get; set; }
+        public Nullable<System.DateTime> OraAgg { get; set; }
+        public string Locked { get; set; }
+        public string Referente { get; set; }
+        public Nullable<double> TotImponibile { get; set; }
+        public Nullable<double> TotIva { get; set; }
+        public Nullable<double> TotIvato { get; set; }
+        public string Oggetto { get; set; }
+        public string Note { get; set; }
+        public Nullable<int> idListino { get; set; }
+        public Nullable<int> IdScontoListini { get; set; }
+        public Nullable<double> sconto1 { get; set; }
+        public Nullable<double> sconto2 { get; set; }
+        public Nullable<double> sconto3 { get; set; }
+        public Nullable<double> sconto4 { get; set; }
+        public Nullable<bool> ForzaListinoTestata { get; set; }
+        public Nullable<int> IdTestataRiferimento { get; set; }
+        public string Bollettario { get; set; }
+        public string UtenteUltimoAccesso { get; set; }
+        public Nullable<bool> DocumentoBloccato { get; set; }
+        public Nullable<int> idAgente { get; set; }
+        public string NumeroFatturaRiferimento { get; set; }
+        public Nullable<System.DateTime> DataFatturaRiferimento { get; set; }
+        public Nullable<int> idOrdineConsegna { get; set; }
+        public string BollettarioRientroVuoti { get; set; }
+        public Nullable<int> NumeroDocumentoRientroVuoti { get; set; }
+        public Nullable<System.DateTime> DataDocumentoRientroVuoti { get; set; }
+        public Nullable<int> IdCausaleRientroVuoti { get; set; }
+        public Nullable<bool> AggiornaPrezziAcquisto { get; set; }
+        public Nullable<System.DateTime> DataCreaz_Stampa { get; set; }
+        public Nullable<System.DateTime> DataAgg_Stampa { get; set; }
+        public Nullable<System.DateTime> DataCreaz_Mail { get; set; }
+        public Nullable<System.DateTime> DataAgg_Mail { get; set; }
+        public string NumDocRiferimento { get; set; }
+        public string DataDocRiferimento { get; set; }
+        public string Dest_RagioneSociale { get; set; }
+        public string Dest_Indirizzo { get; set; }
+        public string Dest_CAP { get; set; }
+        public string Dest_Citta { get; set; }
+        public string Dest_Provincia { get; set; }
+        public string Dest_Stato { get; set; }
+        public Nullable<bool> Dest_IsFatturazione { get; set; }
+        public Nullable<double> SpeseExtra { get; set; }
+        public Nullable<double> PercSpeseExtra { get; set; }
+        public Nullable<bool> isAccorpaSconti { get; set; }
+        public string valuta { get; set; }
+        public Nullable<double> cambio { get; set; }
+        public string ValidatoDa { get; set; }
+        public Nullable<bool> isValidato { get; set; }
+        public Nullable<System.DateTime> ValidatoIl { get; set; }
+        public string ValidazioneRimossaDa { get; set; }
+        public Nullable<System.DateTime> ValidazioneRimossaIl { get; set; }
+        public int idEsportazioneSAP { get; set; }
+        public string CAP { get; set; }
+        public int idTestataChiusura { get; set; }
+        public Nullable<int> idDocumentoValidato { get; set; }
+        public Nullable<int> TipoSpesaExtra { get; set; }
+        public string IdentificativoCliente { get; set; }
+        public Nullable<bool> isValidaSoloPerCodice { get; set; }
+        public Nullable<double> ScontoFinanziario { get; set; }
+        public Nullable<bool> ApplicaScontoFinanziario { get; set; }
+        public Nullable<long> IdCloud { get; set; }
+    }
+}

@@ -1,0 +1,97 @@
+namespace VelroVel.ORM
+{
+    using System;
+    
+    public class tabTestateScontrini
+    {
+        public int idTestata { get; set; }
+        public Nullable<int> IdCausale { get; set; }
+        public Nullable<int> IdCliente { get; set; }
+        public Nullable<int> idMagazzino { get; set; }
+        public Nullable<int> idOperatore { get; set; }
+        public Nullable<int> IdCassa { get; set; }
+        public Nullable<int> IdListino { get; set; }
+        public Nullable<int> IdScontoListini { get; set; }
+        public Nullable<double> Sconto1 { get; set; }
+        public Nullable<double> Sconto2 { get; set; }
+        public Nullable<double> Sconto3 { get; set; }
+        public Nullable<double> Sconto4 { get; set; }
+        public Nullable<int> NumeroScontrino { get; set; }
+        public Nullable<System.DateTime> DataOraScontrino { get; set; }
+        public string TipoPagamento1 { get; set; }
+        public string TipoPagamento2 { get; set; }
+        public string TipoPagamento3 { get; set; }
+        public string TipoPagamento4 { get; set; }
+        public string TipoPagamento5 { get; set; }
+        public Nullable<double> ImportoPagamento1 { get; set; }
+        public Nullable<double> ImportoPagamento2 { get; set; }
+        public Nullable<double> ImportoPagamento3 { get; set; }
+        public Nullable<double> ImportoPagamento4 { get; set; }
+        public Nullable<double> ImportoPagamento5 { get; set; }
+        public Nullable<bool> ForzaListinoTestata { get; set; }
+        public Nullable<System.DateTime> DataCreaz { get; set; }
+        public Nullable<System.DateTime> DataAgg { get; set; }
+        public string UtenteUltimoAccesso { get; set; }
+        public string Bollettario { get; set; }
+        public Nullable<int> idOrdineConsegna { get; set; }
+        public Nullable<double> TotaleImponibile { get; set; }
+        public Nullable<double> TotaleIva { get; set; }
+        public Nullable<double> TotaleImporto { get; set; }
+        public Nullable<bool> Printed { get; set; }
+        public Nullable<int> idFidelityCard { get; set; }
+        public Nullable<int> IdModoPunti { get; set; }
+        public Nullable<double> Fid_SaldoPunti { get; set; }
+        public Nullable<double> Fid_SaldoImporto { get; set; }
+        public Nullable<double> Fid_PuntiArticoli { get; set; }
+        public Nullable<double> Fid_ImportoArticoli { get; set; }
+        public Nullable<double> Fid_PuntiOmaggi { get; set; }
+        public Nullable<double> Fid_ImportoOmaggi { get; set; }
+        public Nullable<double> Fid_PuntiSpesa { get; set; }
+        public Nullable<double> Fid_ImportoSpesa { get; set; }
+        public Nullable<System.DateTime> DataIncasso { get; set; }
+        public Nullable<int> IdPagamento1 { get; set; }
+        public Nullable<int> IdPagamento2 { get; set; }
+        public Nullable<int> IdPagamento3 { get; set; }
+        public Nullable<int> IdPagamento4 { get; set; }
+        public Nullable<int> IdPagamento5 { get; set; }
+        public Nullable<int> idPrimaNota { get; set; }
+        public Nullable<int> idTransazioneFidelity { get; set; }
+        public Nullable<int> idSospeso { get; set; }
+        public Nullable<int> Numerazione { get; set; }
+        public Nullable<int> IdPermuta { get; set; }
+        public Nullable<System.DateTime> DataScontrino { get; set; }
+        public Nullable<System.DateTime> OraScontrino { get; set; }
+        public Nullable<System.DateTime> DataChiusura { get; set; }
+        public Nullable<int> idUtente_Creazione { get; set; }
+        public Nullable<int> numScontrino_NonPagato { get; set; }
+        public Nullable<System.DateTime> dataScontrino_NonPagato { get; set; }
+        public Nullable<int> idFatturaRiferimento { get; set; }
+        public Nullable<int> idSala { get; set; }
+        public string Sala { get; set; }
+        public Nullable<int> idTavolo { get; set; }
+        public string Tavolo { get; set; }
+        public Nullable<int> idZona { get; set; }
+        public Nullable<int> idPony { get; set; }
+        public Nullable<System.DateTime> OraConsegna { get; set; }
+        public Nullable<int> TipoAsporto { get; set; }
+        public Nullable<int> idTessera { get; set; }
+        public Nullable<double> saldoTessera { get; set; }
+        public Nullable<double> saldoTessera_iniziale { get; set; }
+        public Nullable<int> numeroComanda { get; set; }
+        public Nullable<int> idComanda { get; set; }
+        public Nullable<int> idContoComanda { get; set; }
+        public Nullable<decimal> Peso { get; set; }
+        public int idEsportazioneSAP { get; set; }
+        public string CAP { get; set; }
+        public Nullable<decimal> NumPietanzeAsporto { get; set; }
+        public Nullable<bool> AsportoIncassatoInAnticipo { get; set; }
+        public int idTestataChiusura { get; set; }
+        public Nullable<decimal> Fid_ImportoSconto { get; set; }
+        public Nullable<decimal> Fid_PuntiSconto { get; set; }
+        public Nullable<bool> isAutoConsumo { get; set; }
+        public string Valuta { get; set; }
+        public Nullable<long> IdCloud { get; set; }
+        public Nullable<long> IdCloudPreconto { get; set; }
+        public Nullable<bool> IsExported { get; set; }
+    }
+}

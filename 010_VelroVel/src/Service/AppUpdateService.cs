@@ -1,0 +1,9 @@
+using VelroVel.DTO;
+using VelroVel.ORM;
+
+namespace VelroVel.Service
+{
+    public partial class AppUpdateService : BaseDALService, IAppUpdateService
+    {
+    }
+}

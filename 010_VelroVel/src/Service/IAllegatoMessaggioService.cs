@@ -1,0 +1,9 @@
+using VelroVel.DTO;
+
+namespace VelroVel.Service
+{
+    public interface IAllegatoMessaggioService : IService<DTOAllegatiMessaggi>
+    {
+        void RemoveByTestata(int idTestata);
+    }
+}

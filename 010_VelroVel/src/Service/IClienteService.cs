@@ -1,0 +1,10 @@
+using VelroVel.DTO;
+
+namespace VelroVel.Service
+{
+    public interface IClienteService : IService<DTOCliente>
+    {
+
+        DTOCliente GetByEmail(string emailCliente);
+    }
+}

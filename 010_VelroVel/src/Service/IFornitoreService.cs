@@ -1,0 +1,10 @@
+using VelroVel.DTO;
+
+namespace VelroVel.Service
+{
+    public interface IFornitoreService : IService<DTOFornitore>
+    {
+
+        DTOFornitore GetByEmail(string emailFornitore);
+    }
+}
