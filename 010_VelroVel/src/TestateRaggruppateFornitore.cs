@@ -1,7 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.Utilities;
 
 using LinqKit;
 

@@ -10,7 +10,7 @@ using System.ComponentModel.DataAnnotations;
 using VelroVel.Service;
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

@@ -3,7 +3,6 @@ using VelroVel.DTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.Service.AliquotaIva;
 using VelroVel.ORM;
 using System.Data.Entity.Migrations;
 using EntityState = System.Data.Entity.EntityState;

@@ -4,9 +4,6 @@
  */
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Framework;
-using VelroVel.ORM.Models;
-using VelroVel.Service.Data;
 using LinqKit;
 using Newtonsoft.Json;
 using System;
@@ -15,7 +12,6 @@ using System.Data.Entity;
 using System.ComponentModel.DataAnnotations;
 using CsvHelper;
 using System.Data.Common;
-using VelroVel.ORM.ERP;
 
 namespace VelroVel.Service
 {

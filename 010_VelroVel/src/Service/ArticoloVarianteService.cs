@@ -5,7 +5,7 @@ using VelroVel.DTO;
 using VelroVel.ORM;
 
 using VelroVel.Service.OrdineCliente;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.Linq.Expressions;
 
 namespace VelroVel.Service

@@ -9,7 +9,7 @@ using VelroVel.DTO;
 using VelroVel.ORM;
 using LinqKit;
 using System.Reflection;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

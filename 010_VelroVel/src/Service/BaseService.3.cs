@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
-using VelroVel.ORM.Model;
 using VelroVel.ORM;
 using System.ComponentModel.DataAnnotations;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using VelroVel.DTO.Bollettario;
 using VelroVel.ORM;
 using VelroVel.DTO;
 using System.Data.Entity;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VelroVel.DTO;
 using VelroVel.DTO.Anagrafiche;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using LinqKit;
 

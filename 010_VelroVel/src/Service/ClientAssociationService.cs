@@ -1,5 +1,4 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Progetto;
 using VelroVel.DTO.RestClient;
 using VelroVel.ORM;
 using System;

@@ -14,7 +14,6 @@ using System.Linq.Dynamic;
 using LinqKit;
 using System.Data.Entity;
 using System.Data;
-using VelroVel.Service.EntityValidations;
 
 namespace VelroVel.Service
 {

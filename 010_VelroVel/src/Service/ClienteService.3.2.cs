@@ -3,7 +3,6 @@ using VelroVel.ORM;
 using LinqKit;
 using System;
 using System.Linq;
-using static VelroVel.ORM.Enumeratori;
 
 namespace VelroVel.Service
 {

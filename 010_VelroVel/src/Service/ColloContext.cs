@@ -5,12 +5,10 @@ using System.Data.Entity;
 
 using VelroVel.DTO;
 
-using VelroVel.DTO.ERP;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 
 using VelroVel.DTO.Documento;
-using VelroVel.DTO.Prodotto;
 
 using VelroVel.ORM;
 using LinqKit;

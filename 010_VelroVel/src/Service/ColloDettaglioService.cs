@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
-using VelroVel.DTO.ERP;
 using VelroVel.DTO.Documento;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using VelroVel.Service.Prodotto;
-using VelroVel.Service.Articoli;
 using VelroVel.Service.Importo;
 
 namespace VelroVel.Service

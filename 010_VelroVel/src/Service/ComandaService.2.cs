@@ -1,15 +1,8 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Admin2;
-using VelroVel.DTO.Comanda;
-using VelroVel.DTO.Destinazione;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.SelfOrder;
-using VelroVel.DTO.Support;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Exceptions;
 using VelroVel.Service.CentriProduzione;
 using VelroVel.Service.Tessera;
-using Enumeratori.Enumeratori;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@
  */
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.Service.Impl;
 using System;
 using System.Collections.Generic;
 

@@ -6,9 +6,8 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using VelroVel.DTO;
 using VelroVel.ORM;
-using FwkException = VelroVel.Util.Exceptions.CoreException;
 using System.Data.SqlClient;
-using T = VelroVel.Service.CrystalReport.PrintReportParameter;
+using T = VelroVel.CrystalReport.PrintReportParameter;
 
 namespace VelroVel.Service
 {

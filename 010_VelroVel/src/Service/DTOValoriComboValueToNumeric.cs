@@ -2,8 +2,6 @@
  * Holds an id and description pair, both marked Required, for annotation-based validation.
  */
 using System.ComponentModel.DataAnnotations;
-using VelroVel.Service.Validators;
-using VelroVel.DTO.ServiceDefinition;
 
 namespace VelroVel.Service
 {

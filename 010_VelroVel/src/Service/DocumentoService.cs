@@ -1,6 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.DTO.Documento;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

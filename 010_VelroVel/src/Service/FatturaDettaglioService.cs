@@ -1,12 +1,10 @@
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Extensions;
 using VelroVel.Service.Importo;
-using VelroVel.Service.NotificheSql.Base;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

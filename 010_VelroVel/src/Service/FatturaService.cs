@@ -12,7 +12,7 @@ using VelroVel.DTO.Anagrafiche;
 using VelroVel.Service;
 using VelroVel.DTO.PrimaNota;
 using VelroVel.Service.Importo;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using CsvHelper;
 
 namespace VelroVel.Service

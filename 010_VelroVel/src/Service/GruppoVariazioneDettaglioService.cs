@@ -1,6 +1,5 @@
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.ServicesInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,7 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.ORM;
 using VelroVel.Service.Core.Object;
-using VelroVel.ServicesInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using VelroVel.DTO;
-using VelroVel.DTO.Evasione;
 using VelroVel.ORM;
 
 namespace VelroVel.Service

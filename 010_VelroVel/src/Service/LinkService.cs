@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity.Migrations;
 using System.Data.Entity;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.Anagrafiche;
 
 namespace VelroVel.Service

@@ -4,7 +4,7 @@ using System.Data.Entity;
 using System.Linq;
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

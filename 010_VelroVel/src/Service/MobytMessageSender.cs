@@ -1,9 +1,7 @@
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.Nota;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.ServicesInterfaces;
 using Newtonsoft.Json;
 using System;
 using System.IO;

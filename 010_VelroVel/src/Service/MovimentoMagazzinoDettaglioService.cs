@@ -1,7 +1,5 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Base;
-using VelroVel.DTO.Base.Annotation;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using VelroVel.Service.Importo;
 using VelroVel.Service.OrdineFornitore;

@@ -1,9 +1,6 @@
 namespace VelroVel.Service
 {
     #region
-    using VelroVel.DAL;
-    using VelroVel.DTO.DM;
-    using VelroVel.MotorePromo.DTO;
     using System;
     using System.Linq;
     using System.Data;
@@ -14,7 +11,7 @@ namespace VelroVel.Service
     using System.IO;
     using VelroVel.MotorePromo.Services;
     using VelroVel.DTO;
-    using VelroVel.DTO.EnumeratoriDTO;
+    using static VelroVel.DTO.EnumeratoriDTO;
     using VelroVel.MotorePromo.Factories;
 
     #endregion

@@ -4,11 +4,10 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.Promozione.OffertaPromozione;
 using VelroVel.ORM;
 using VelroVel.MotorePromo.Factories;
-using VelroVel.DTO.Promo;
 using LinqKit;
 
 namespace VelroVel.Service

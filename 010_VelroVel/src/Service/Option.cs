@@ -1,5 +1,5 @@
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;
@@ -132,6 +132,13 @@ namespace VelroVel.Service
             _optionManagerIdentifier = optionManagerIdentifier;
             _impostazione = impostazione;
             _defaultValue = defaultValue;
+        }
+
+        /// <summary>
+        /// Option read with no warehouse, till or user: only global rows and tabImpostazioni apply.
+        /// </summary>
+        public Option(string impostazione, T defaultValue) : this(new OptionManagerIdentifier(), impostazione, defaultValue)
+        {
         }
 
         T _defaultValue;

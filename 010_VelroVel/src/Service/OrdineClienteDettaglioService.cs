@@ -1,8 +1,6 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Enums;
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.Service.Enums;
 using VelroVel.Service.OrdineCliente;
 using VelroVel.Service.Prodotto;
 using LinqKit;

@@ -7,11 +7,9 @@ namespace VelroVel.Service
     using System.Linq.Expressions;
     using VelroVel.DTO;
     using VelroVel.ORM;
-    using VelroVel.ORM.CustomExtensions;
     using VelroVel.Service.OrdineFornitore;
     using VelroVel.Service.Prodotto;
     using VelroVel.Service.Importo;
-    using CustomExtensions;
 
     public class OrdineFornitoreDettaglioService : BaseService<DTOOrdineFornitoreDettaglio, tabDettaglioOrdiniFornitore, OrdineFornitoreDettaglioContext>, IOrdineFornitoreDettaglioService, IDocumentDetail
     {

@@ -9,7 +9,7 @@ using VelroVel.DTO;
 using VelroVel.DTO.Documento;
 using VelroVel.ORM;
 using System.Reflection;
-using VelroVel.Service.CrystalReport;
+using VelroVel.CrystalReport;
 using VelroVel.Service.Documento.BarcodeProcessor;
 using VelroVel.Service.OrdineFornitore;
 using VelroVel.Service.Prodotto;

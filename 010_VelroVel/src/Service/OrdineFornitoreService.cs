@@ -10,11 +10,9 @@
  */
 using VelroVel.DTO;
 using VelroVel.DTO.Documento;
-using VelroVel.DTO.Documento.BarcodeProcess;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.Service.ACL;
-using VelroVel.Service.CrystalReport;
+using VelroVel.CrystalReport;
 using VelroVel.Service.Documento.BarcodeProcessor;
 using VelroVel.Service.Importo;
 using VelroVel.Service.Prodotto;

@@ -1,6 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.DTO.Anagrafiche;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;
@@ -9,13 +9,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using VelroVel.LogNet;
 using System.Data;
-using VelroVel.DTO.Anagrafiche.Fidelizzazioni;
-using VelroVel.DTO.Utility;
-using VelroVel.DTO.PDA;
 using VelroVel.DTO.EnumeratoriDTO.Anagrafiche.Fidelizzazione;
-using VelroVel.Utility;
 using VelroVel.DTO.EnumeratoriDTO.FatturazioneElettronica;
-using VelroVel.DTO.SistemaDati.DatiExtra;
 
 namespace VelroVel.Service
 {

@@ -1,8 +1,6 @@
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.Nota;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.ServicesInterfaces;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.ServicesInterfaces;
 using Newtonsoft.Json;
 using System;
 using System.Net;

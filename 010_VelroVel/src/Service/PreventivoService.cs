@@ -7,12 +7,10 @@ using System.Linq;
 using System.Linq.Dynamic;
 using System.Linq.Expressions;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using VelroVel.Service;
 using VelroVel.Service.Importo;
-using VelroVel.Utilities.FrameworkDTO;
-using VelroVel.DTO.WebInterface;
 
 namespace VelroVel.Service
 {

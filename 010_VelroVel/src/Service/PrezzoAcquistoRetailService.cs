@@ -1,21 +1,14 @@
-using VelroVel.Cache;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.Interfaces.Prezzo;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using VelroVel.Service.Importo;
-using VelroVel.Service.Iva;
 using VelroVel.Service.Prodotto;
-using VelroVel.Service.Prodotto.Interfaces;
-using VelroVel.Service.Utility;
 using RestSharp.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using System.Linq;
 using System.Linq.Expressions;
-using VelroVel.DTO.Interfaces.Fornitore;
-using VelroVel.Service.Fornitore.Interfaces;
 
 namespace VelroVel.Service
 {

@@ -5,7 +5,7 @@ using VelroVel.ORM;
 using System.Data.Entity;
 using System.Linq.Expressions;
 using System;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

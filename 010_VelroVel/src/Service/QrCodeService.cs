@@ -2,7 +2,7 @@ using QRCoder;
 using System;
 using System.Drawing.Imaging;
 using System.IO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {

@@ -4,7 +4,7 @@ using VelroVel.DTO;
 using System.Data.Entity;
 using System.Linq.Expressions;
 using VelroVel.ORM;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.Data.SqlClient;
 using System.Data;
 

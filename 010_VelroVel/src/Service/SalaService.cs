@@ -5,7 +5,7 @@
  * the two paths fill null columns differently.
  */
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;

@@ -54,6 +54,13 @@ namespace VelroVel.Service
 
     public class FwkException : Exception
     {
+        public enum Errors
+        {
+            InputFunzioneGetRegolaPrezzoVenditaNotSet = -62,
+            ArticoloNotFound = -63,
+            InvalidClientId = -64
+        }
+
         public int ErrorNumber { get; set; }
         public FwkException() : base()
         {

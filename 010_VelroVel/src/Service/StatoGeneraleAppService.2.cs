@@ -1,17 +1,13 @@
 using VelroVel.DTO;
-using VelroVel.DTO.CustomExceptions;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.CommonUtils;
 using static VelroVel.DTO.EnumeratoriDTO.EnumStatoTavolo;
 using static VelroVel.DTO.EnumeratoriDTO.EnumTipoComanda;
 using VelroVel.LogNet;
 using System.Linq.Dynamic;
-using VelroVel.Service.ClassiStatoGenerale;
 using System.Linq.Expressions;
 using CsvHelper;
 using CsvHelper.Configuration;

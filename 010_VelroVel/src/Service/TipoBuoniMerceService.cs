@@ -13,10 +13,7 @@ using VelroVel.Service.Core.Object;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Linq;
-using VelroVel.Service.Core.Constants;
-using VelroVel.Service.Core.Common;
 using System.Data.SqlClient;
-using VelroVel.LogNet.Error;
 
 namespace VelroVel.Service
 {

@@ -1,9 +1,7 @@
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.Nota;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
-using VelroVel.ServicesInterfaces;
 using System.Data.Entity;
 using System.Data.Entity.Migrations;
 using System.Linq;

@@ -1,5 +1,4 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Common;
 using VelroVel.DTO.Lotti;
 using VelroVel.ORM;
 using System.Collections.Generic;

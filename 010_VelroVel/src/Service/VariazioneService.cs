@@ -12,16 +12,10 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using VelroVel.DTO;
 using VelroVel.DTO.Anagrafiche;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.Interrogazioni;
-using VelroVel.DTO.ModifyService;
-using static VelroVel.DTO.Base.Base;
-using VelroVel.Service.Factory;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.Framework.Extension;
 using LinqKit;
 using System.Data.SqlClient;
-using VelroVel.Framework;
 
 
 

@@ -5,15 +5,10 @@ using System.Linq.Expressions;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using VelroVel.Service;
-using VelroVel.Service.DTOExtensions;
-using VelroVel.Service.Queries;
 using System.Data.Entity.SqlServer;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.ComponentModel.DataAnnotations;
-using VelroVel.ORM.Extensions;
-using VelroVel.DTO.EntityHelpers;
 using Newtonsoft.Json;
-using VelroVel.LogNet.TransactionLog;
 
 namespace VelroVel.JustEat.Service
 {

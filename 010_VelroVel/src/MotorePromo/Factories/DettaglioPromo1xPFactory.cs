@@ -4,7 +4,7 @@ namespace VelroVel.MotorePromo.Factories
     using System.Collections.Generic;
     using System.Linq;
     using VelroVel.DTO;
-    using VelroVel.DTO.EnumeratoriDTO;
+    using static VelroVel.DTO.EnumeratoriDTO;
     using VelroVel.ORM;
     using System.Data.Entity;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VelroVel.ORM;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.Promozione.OffertaPromozione;
 using System.Data.Entity;
 

@@ -5,7 +5,7 @@ using System.Web;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using System.Linq.Expressions;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.MotorePromo.Services;
 using VelroVel.TableSync;
 using VelroVel.MotorePromo.SyncTables;

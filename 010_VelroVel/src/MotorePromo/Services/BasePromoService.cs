@@ -1,5 +1,4 @@
 using VelroVel.DTO;
-using VelroVel.DTO.Attributes;
 using VelroVel.MotoreDocumenti.Services;
 using VelroVel.ORM;
 using System.Linq.Expressions;

@@ -5,7 +5,7 @@ using VelroVel.DTO;
 using VelroVel.Service;
 using VelroVel.ORM;
 using Newtonsoft.Json;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.MotorePromo.Services
 {

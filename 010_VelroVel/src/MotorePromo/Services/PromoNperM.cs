@@ -1,7 +1,4 @@
 using VelroVel.DTO;
-using VelroVel.ORM.General;
-using VelroVel.ORM.Restful.Promo;
-using VelroVel.ORM.Restful.Servizi;
 using LinqKit;
 using Newtonsoft.Json;
 using NPOI.OpenXmlFormats.Dml;

@@ -1,5 +1,4 @@
 using VelroVel.DTO;
-using VelroVel.ORM.Restful.Promo;
 using Newtonsoft.Json;
 using System.Linq;
 

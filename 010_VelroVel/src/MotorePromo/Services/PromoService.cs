@@ -6,19 +6,14 @@ using System;
 using System.Linq;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Core.Objects;
-using VelroVel.MotorePromo.Extensions;
 using VelroVel.DTO;
 using VelroVel.Service;
 using VelroVel.TableSync;
-using VelroVel.ORM.Factories;
 using VelroVel.MotorePromo.Factories;
 using VelroVel.MotorePromo.SyncTables;
 using VelroVel.MotoreDocumenti.Services;
-using VelroVel.MotorePromo.Enums;
 using LinqKit;
-using VelroVel.Service.Extensions;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.Service.Factories;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.MotorePromo.Services
 {

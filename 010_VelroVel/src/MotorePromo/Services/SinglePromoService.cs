@@ -5,7 +5,7 @@ using VelroVel.DTO;
 using VelroVel.MotorePromo;
 using VelroVel.ORM;
 using VelroVel.MotorePromo.Factories;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.Service;
 using VelroVel.MotoreDocumenti.Factories;
 

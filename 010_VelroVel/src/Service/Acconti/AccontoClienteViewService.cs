@@ -1,9 +1,7 @@
 using System.Data.Entity;
 using VelroVel.DTO;
-using VelroVel.DTO.Evasione;
 using VelroVel.ORM;
 
-using VelroVel.DTO.Attributes;
 using VelroVel.Service.OrdineCliente;
 
 namespace VelroVel.Service.Acconti

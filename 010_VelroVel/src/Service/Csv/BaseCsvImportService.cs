@@ -1,9 +1,5 @@
 using VelroVel.DTO;
 using VelroVel.Service;
-using VelroVel.Service.AdvSelectBuilder;
-using VelroVel.Service.CsvHelpers;
-using VelroVel.Service.Helpers;
-using VelroVel.Service.OptionManager;
 using Microsoft.VisualBasic.FileIO;
 
 namespace VelroVel.Service.Csv

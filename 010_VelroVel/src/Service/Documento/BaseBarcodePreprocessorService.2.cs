@@ -1,6 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.DTO.DtoForCom;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;

@@ -8,11 +8,10 @@
  * share its contexts, options, warehouse and price list.
  */
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;
-using System.CsExtensions;
 using System.Linq;
 
 

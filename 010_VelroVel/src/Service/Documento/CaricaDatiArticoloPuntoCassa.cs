@@ -1,11 +1,8 @@
 using System.Linq.Expressions;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Repository;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.ORM.Helper;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.Linq.Expressions;
 using VelroVel.ORM;
-using VelroVel.ORM.Helper;
 
 namespace VelroVel.Service.Documento
 {

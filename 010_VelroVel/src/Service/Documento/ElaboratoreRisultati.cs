@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 
 namespace VelroVel.Service.Documento

@@ -1,5 +1,5 @@
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.Collections.Generic;
 
 namespace VelroVel.Service.Documento

@@ -1,6 +1,5 @@
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using LinqKit;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using System.Collections.Generic;
 using System.Linq;

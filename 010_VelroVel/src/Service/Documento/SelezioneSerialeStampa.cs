@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 
 namespace VelroVel.Service.Documento

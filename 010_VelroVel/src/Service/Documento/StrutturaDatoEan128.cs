@@ -2,9 +2,8 @@ using VelroVel.ORM;
 using System;
 using System.Linq;
 using System.Text;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System.Globalization;
-using VelroVel.Service.Integrazioni.Odbc;
 
 namespace VelroVel.Service.Documento
 {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using LinqKit;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
 
 namespace VelroVel.Service.Documento
 {

@@ -1,10 +1,6 @@
 using VelroVel.DTO;
-using VelroVel.DTO.BarcodePreprocessor;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.Service.Documento;
-using VelroVel.Service.Preprocessor;
-using VelroVel.Service.Preprocessor.Trasformazioni;
-using VelroVel.Service.Rice;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using VelroVel.DTO;
-using VelroVel.ORM.DAL;
-using VelroVel.Utils;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 

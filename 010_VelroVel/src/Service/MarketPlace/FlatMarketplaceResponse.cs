@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq.Dynamic;
 using System.Linq.Expressions;
-using VelroVel.Core.Extensions;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using Newtonsoft.Json;
-using VelroVel.Service.Log;
 
 namespace VelroVel.Service.MarketPlace
 {

@@ -1,7 +1,6 @@
 using VelroVel.DTO;
 using VelroVel.ORM;
 using Newtonsoft.Json;
-using VelroVel.Service.Log;
 
 namespace VelroVel.Service.MarketPlace
 {

@@ -9,7 +9,7 @@ using VelroVel.DTO.Promozione;
 using VelroVel.Service.Promozione;
 using Newtonsoft.Json;
 using log4net;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service.Promozione
 {

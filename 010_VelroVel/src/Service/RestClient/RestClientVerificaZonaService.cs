@@ -1,6 +1,6 @@
 using System;
 using VelroVel.DTO;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
 using VelroVel.Service.RestClient.Base;

@@ -8,7 +8,6 @@ using System.Data.Entity.Migrations;
 
 using VelroVel.ORM;
 using VelroVel.DTO;
-using VelroVel.ORM.Extensions;
 using LinqKit;
 using System.Linq.Expressions;
 

@@ -1,18 +1,10 @@
 using System.Runtime.InteropServices;
 using VelroVel.DTO;
 using VelroVel.ORM;
-using VelroVel.ORM.DAL;
-using VelroVel.Service.BarcodeProcessor;
-using VelroVel.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.MethodResult.Documento.BarcodeProcessor;
-using VelroVel.Service.Barcode;
-using VelroVel.Service.Barcode.PreProcessor;
-using VelroVel.Service.Barcode.PreProcessor.Base.Implementazioni;
-using VelroVel.Utils.Types;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service.Documento.BarcodeProcessor
 {

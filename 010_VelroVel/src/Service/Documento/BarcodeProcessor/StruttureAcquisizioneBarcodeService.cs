@@ -1,8 +1,7 @@
 using VelroVel.DTO;
 using VelroVel.DTO.Documento;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.Enumerators;
 using VelroVel.Service.Prodotto;
 using System;
 using System.Collections.Generic;

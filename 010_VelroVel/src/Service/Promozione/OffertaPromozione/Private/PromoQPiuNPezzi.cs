@@ -3,12 +3,7 @@ using System.Linq;
 using VelroVel.DTO;
 using VelroVel.MotorePromo.Services;
 using VelroVel.ORM;
-using VelroVel.ORM.DAL;
 using VelroVel.Service;
-using VelroVel.Utils;
-using VelroVel.Utils.Types;
-using VelroVel.MethodResult.Promo;
-using VelroVel.MotorePromo.Algoritmi;
 
 
 namespace VelroVel.Service.Promozione.OffertaPromozione.Private
