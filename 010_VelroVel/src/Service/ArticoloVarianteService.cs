@@ -76,7 +76,7 @@ namespace VelroVel.Service
 
             // The match compares all four ids, so a combination differing in any single variant
             // counts as new.
-            DTOArticoloVariante outDtoArticoloVariante = GetByCondition(x=> x.idArticolo == dtoArticoloVariante.IdArticolo && x.idVariante1 == dtoArticoloVariante.IdVariante1 && x.idVariante2 == dtoArticoloVariante.IdVariante2 && x.idVariante3 == dtoArticoloVariante.IdVariante3, null).FirstOrDefault();
+            DTOArticoloVariante outDtoArticoloVariante = GetByCondition(x=> x.idArticolo == dtoArticoloVariante.IdArticolo && x.idVariante1 == dtoArticoloVariante.IdVariante1 && x.idVariante2 == dtoArticoloVariante.IdVariante2 && x.idVariante3 == dtoArticoloVariante.IdVariante3, (DTOConnToken)null).FirstOrDefault();
             if (outDtoArticoloVariante != null)
                 return outDtoArticoloVariante;
 
@@ -117,7 +117,7 @@ namespace VelroVel.Service
         {
             // Only the two active states are listed; rows with any other state, including null,
             // are excluded.
-            return GetByCondition(x => x.idArticolo == idArticolo && (x.idStatoVariante == (Int32)TipoStatoVariante.AttivoNonOrdinabile || x.idStatoVariante == (Int32)TipoStatoVariante.AttivoOrdinabile), null);
+            return GetByCondition(x => x.idArticolo == idArticolo && (x.idStatoVariante == (Int32)TipoStatoVariante.AttivoNonOrdinabile || x.idStatoVariante == (Int32)TipoStatoVariante.AttivoOrdinabile), (DTOConnToken)null);
         }
 
         public ArticoloVarianteService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)

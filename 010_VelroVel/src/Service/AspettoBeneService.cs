@@ -48,13 +48,13 @@ namespace VelroVel.Service
         public DTOAspettoBene GetById(int id)
         {
             // Returns null when no row has this id.
-            return GetByCondition(x => x.id == id, null).FirstOrDefault();
+            return GetByCondition(x => x.id == id, (DTOConnToken)null).FirstOrDefault();
         }
 
         public List<DTOAspettoBene> GetAll()
         {
             // A null condition applies no filter, so every appearance row is returned.
-            return GetByCondition(null, null);
+            return GetByCondition(null, (DTOConnToken)null);
         }
         
         public AspettoBeneService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)

@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using VelroVel.ORM;
 using System.ComponentModel.DataAnnotations;
+using VelroVel.Service.Exceptions;
 
 namespace VelroVel.Service
 {

@@ -11,6 +11,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Entity;
+using VelroVel.Service.Exceptions;
 using VelroVel.DTO;
 
 namespace VelroVel.Service

@@ -78,7 +78,7 @@ namespace VelroVel.Service
             result.PietanzeDatiExtra         = configurazioneSrv.ConfigurazionePietanzaDatiExtra();
             result.InattivitaLocale          = inattivitaLocSrv.GetByCondition(x => (x.DataFestivita >= DateTime.Now ||
                                                                                         ((x.DataFestivita < DateTime.Now) && (x.DataFineFestivita >= DateTime.Now)))
-                                                                                        , null);
+                                                                                        , (DTOConnToken)null);
             result.Pony                      = ponyService.GetAll();
 
 
@@ -194,7 +194,7 @@ namespace VelroVel.Service
             result.PietanzeDatiExtra = configurazioneSrv.ConfigurazionePietanzaDatiExtra();
             result.InattivitaLocale = inattivitaLocSrv.GetByCondition(x => (x.DataFestivita >= DateTime.Now ||
                                                                                         ((x.DataFestivita < DateTime.Now) && (x.DataFineFestivita >= DateTime.Now)))
-                                                                                        , null);
+                                                                                        , (DTOConnToken)null);
             result.Pony = ponyService.GetAll();
 
 
@@ -217,7 +217,7 @@ namespace VelroVel.Service
             result.ListaTuttePietanze = pietanzaSrv.GetAllActiveForMobile();
 
             VariazioneService variazioneSrv = new VariazioneService(OptionManagerIdentifier);
-            result.ListaTutteVariazioni = variazioneSrv.GetByCondition(x => ((x.VariazioneAttiva ?? false) == true && (x.visibilePDA ?? false) == true), null);
+            result.ListaTutteVariazioni = variazioneSrv.GetByCondition(x => ((x.VariazioneAttiva ?? false) == true && (x.visibilePDA ?? false) == true), (DTOConnToken)null);
 
             return result;
         }

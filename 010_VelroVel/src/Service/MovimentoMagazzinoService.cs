@@ -256,7 +256,7 @@ namespace VelroVel.Service
 				if (destination.IdCausale != null)
 				{
 					destination.DTOCausale = _causaleService
-						.GetByCondition(x => x.IdCausale == destination.IdCausale.Value, null).FirstOrDefault();
+						.GetByCondition(x => x.IdCausale == destination.IdCausale.Value, (DTOConnToken)null).FirstOrDefault();
 				}
 			}
 
@@ -268,12 +268,12 @@ namespace VelroVel.Service
 					// only when no supplier matches, so at most one of DTOFornitore and DTOCliente
 					// is set.
 					destination.DTOFornitore = _fornitoreService
-						.GetByCondition(x => x.IdCLiente == destination.IdCliente.Value, null).FirstOrDefault();
+						.GetByCondition(x => x.IdCLiente == destination.IdCliente.Value, (DTOConnToken)null).FirstOrDefault();
 
 					if (destination.DTOFornitore == null)
 					{
 						destination.DTOCliente = _clienteService
-							.GetByCondition(x => x.IdCLiente == destination.IdCliente.Value, null).FirstOrDefault();
+							.GetByCondition(x => x.IdCLiente == destination.IdCliente.Value, (DTOConnToken)null).FirstOrDefault();
 					}
 
 					// The destination is loaded only inside the IdCliente branch. A header without
@@ -281,7 +281,7 @@ namespace VelroVel.Service
 					if (destination.IdDestinazione != null)
 					{
 						destination.DTODestinazione = _destinazioneService
-							.GetByCondition(x => x.idDestinazione == destination.IdDestinazione.Value, null)
+							.GetByCondition(x => x.idDestinazione == destination.IdDestinazione.Value, (DTOConnToken)null)
 							.FirstOrDefault();
 					}
 				}
@@ -292,8 +292,8 @@ namespace VelroVel.Service
 				// With IsCaricaDettaglioSoloConBarcode only rows that have a barcode are loaded.
 				// Rows without a barcode are left out of the DTO.
 				destination.DTOMovimentoMagazzinoDettagli = Context.IsCaricaDettaglioSoloConBarcode
-					? _movimentoMagazzinoDettaglioService.GetByCondition(x => x.IdTestata == destination.Id && x.Barcode != null, null)
-					: _movimentoMagazzinoDettaglioService.GetByCondition(x => x.IdTestata == destination.Id, null);
+					? _movimentoMagazzinoDettaglioService.GetByCondition(x => x.IdTestata == destination.Id && x.Barcode != null, (DTOConnToken)null)
+					: _movimentoMagazzinoDettaglioService.GetByCondition(x => x.IdTestata == destination.Id, (DTOConnToken)null);
 			}
 
 			return true;
@@ -642,7 +642,7 @@ namespace VelroVel.Service
 		{
 			return
 				GetByCondition(
-						x => x.IdTestata == id, null)
+						x => x.IdTestata == id, (DTOConnToken)null)
 					.FirstOrDefault();
 		}
 
@@ -911,10 +911,10 @@ namespace VelroVel.Service
 			result.DTOCausali = _causaleService
 				.GetByCondition(
 					x => x.IdCausale != 1001 && x.IdCausale != 1000
-																   && x.Gestionale == true && (x.Nascosta == null || x.Nascosta == false), null)
+																   && x.Gestionale == true && (x.Nascosta == null || x.Nascosta == false), (DTOConnToken)null)
 				.OrderBy(x => x?.TipoCausale).ToList();
 			result.DTOCausalePredefinita =
-				_causaleService.GetByCondition(x => x.Magazzino && x.isPredefinita == true, null).FirstOrDefault();
+				_causaleService.GetByCondition(x => x.Magazzino && x.isPredefinita == true, (DTOConnToken)null).FirstOrDefault();
 			result.DTOStampanti = _stampanteService.GetStampantiSO();
 			result.DTOStampantePredefinita = new DTOStampante
 				{ NomeStampante = OptionManagerService.DueRetailMobile_CreaDocumento_StampanteMovimentoMagazzino.OptionValue };
@@ -1128,7 +1128,7 @@ namespace VelroVel.Service
 			MagazzinoService magazzinoService = new MagazzinoService(OptionManagerIdentifier);
 			// The destination warehouse is the one linked to the order's customer, or -1 when none
 			// is.
-			DTOMagazzino dtoMagazzino = magazzinoService.GetByCondition(x => testataOrdineCliente.IdCliente.HasValue && x.idcliente == testataOrdineCliente.IdCliente.Value, null).FirstOrDefault();
+			DTOMagazzino dtoMagazzino = magazzinoService.GetByCondition(x => testataOrdineCliente.IdCliente.HasValue && x.idcliente == testataOrdineCliente.IdCliente.Value, (DTOConnToken)null).FirstOrDefault();
 			BollettarioService bollettarioService = new BollettarioService(OptionManagerIdentifier);
 
 			var dtoMovimentoMagazzino = new DTOMovimentoMagazzino()
@@ -1393,7 +1393,7 @@ namespace VelroVel.Service
 					}
 				});
 				var dtoMovimentoMagazzino = movimentoMagazzinoService.GetByCondition(
-					x => x.IdTestata == dtoLockMovimentoMagazzino.IdTestataMovimento, null).FirstOrDefault();
+					x => x.IdTestata == dtoLockMovimentoMagazzino.IdTestataMovimento, (DTOConnToken)null).FirstOrDefault();
 
 				var barcodeDaInserire =  db.tabDettaglioMagazzino_Validazione
 					.Where(x => x.Idtestata == dtoLockMovimentoMagazzino.IdTestataMovimento && !string.IsNullOrEmpty(x.Barcode)).Select(x => x.Barcode);

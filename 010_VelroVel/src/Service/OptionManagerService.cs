@@ -223,7 +223,7 @@ namespace VelroVel.Service
         }
 
         public Option_TipoExport TipoEsportazioneversoGestionaleEsterno => new Option_TipoExport(_optionManagerIdentifier, nameof(TipoEsportazioneversoGestionaleEsterno),
-            DTO.TipoExport.Nessuno);
+            DTO.TipoExport.NotSet);
 
         public Option<int> VariantiPredefiniteAttive => new Option<int>(_optionManagerIdentifier, nameof(VariantiPredefiniteAttive), 0);
 
@@ -821,7 +821,7 @@ namespace VelroVel.Service
             bool impostazioneAttivata = false;
             using (var context = GlobalSettings.GetVelroVelModelContext())
             {
-                string strRicerca = string.Format("CopertiObbligatoriByTipoComanda_{0}", ((int)DTO.EnumTipoComanda.Tavolo));
+                string strRicerca = string.Format("CopertiObbligatoriByTipoComanda_{0}", ((int)DTO.EnumTipoComanda.AlTavolo));
                 var impostazione = context.tabImpostazioni.FirstOrDefault(x => x.descrizione == strRicerca);
                 if (impostazione != null)
                 {

@@ -39,7 +39,7 @@ namespace VelroVel.Service
 
         public DTOUtente GetById(int id)
         {
-            return GetByCondition(x => x.IDUtente == id, null).FirstOrDefault();
+            return GetByCondition(x => x.IDUtente == id, (DTOConnToken)null).FirstOrDefault();
         }
 
         public List<DTOUtente> GetAll()

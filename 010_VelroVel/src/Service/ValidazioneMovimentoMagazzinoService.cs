@@ -674,7 +674,7 @@ namespace VelroVel.Service
 		    {
 			    var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
 
-                List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Cliente), null).ToList();
+                List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Cliente), (DTOConnToken)null).ToList();
 
                 predPerTrovareClienteInTestataConIdCliente = listaDTOClienti.Aggregate(predPerTrovareClienteInTestataConIdCliente,
                     (current, dtoCliente) => current.Or(x => x.IdCliente == dtoCliente.Id));
@@ -689,7 +689,7 @@ namespace VelroVel.Service
 			{
 				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
 
-				List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Cliente), null).ToList();
+				List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Cliente), (DTOConnToken)null).ToList();
 
 				predPerTrovareClienteInTestataConIdCliente = listaDTOClienti.Aggregate(predPerTrovareClienteInTestataConIdCliente,
 					(current, dtoCliente) => current.Or(x => x.IdCliente == dtoCliente.Id));
@@ -706,7 +706,7 @@ namespace VelroVel.Service
 			{
 				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
 
-				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Fornitore), null).ToList();
+				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Fornitore), (DTOConnToken)null).ToList();
 
 				predPerTrovareClienteInTestataConIdCliente = listaDTOClienti.Aggregate(predPerTrovareClienteInTestataConIdCliente,
 					(current, dtoCliente) => current.Or(x => x.IdCliente == dtoCliente.Id));
@@ -721,7 +721,7 @@ namespace VelroVel.Service
 			{
 				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
 
-				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Fornitore), null).ToList();
+				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Fornitore), (DTOConnToken)null).ToList();
 
 				predPerTrovareClienteInTestataConIdCliente = listaDTOClienti.Aggregate(predPerTrovareClienteInTestataConIdCliente,
 					(current, dtoCliente) => current.Or(x => x.IdCliente == dtoCliente.Id));
@@ -808,26 +808,26 @@ namespace VelroVel.Service
 
 				// The whole text is tried first. Only when no client matches does the search fall
 				// back to any single word matching either name, case-insensitively.
-				List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(s => s.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()) || s.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()), null).ToList();
+				List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(s => s.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()) || s.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()), (DTOConnToken)null).ToList();
 
 				// due implementazioni per la ricerca
 				if (!listaDTOClienti.Any())
 				{
 					listaDTOClienti =
-						_clienteService.GetByCondition(s => searchTerms.Any(srch => s.RagioneSociale1.ToLower().Contains(srch)) || searchTerms.Any(srch => s.RagioneSociale2.ToLower().Contains(srch)), null).ToList();
+						_clienteService.GetByCondition(s => searchTerms.Any(srch => s.RagioneSociale1.ToLower().Contains(srch)) || searchTerms.Any(srch => s.RagioneSociale2.ToLower().Contains(srch)), (DTOConnToken)null).ToList();
 				}
 
 				// Controllo se viene trovato almeno 1 cliente
 				predTrovaClienteInTestataConIdCliente = listaDTOClienti.Aggregate(predTrovaClienteInTestataConIdCliente,
 					(current, dtoCliente) => current.Or(x => x.IdCliente == dtoCliente.Id));
 
-				List<DTOFornitore> listaDTOFornitori = _fornitoreService.GetByCondition(s => s.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()) || s.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()), null).ToList();
+				List<DTOFornitore> listaDTOFornitori = _fornitoreService.GetByCondition(s => s.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()) || s.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RicercaGenerica.ToLower()), (DTOConnToken)null).ToList();
 
 				// due implementazioni per la ricerca
 				if (!listaDTOFornitori.Any())
 				{
 					listaDTOFornitori =
-						_fornitoreService.GetByCondition(s => searchTerms.Any(srch => s.RagioneSociale1.ToLower().Contains(srch)) || searchTerms.Any(srch => s.RagioneSociale2.ToLower().Contains(srch)), null).ToList();
+						_fornitoreService.GetByCondition(s => searchTerms.Any(srch => s.RagioneSociale1.ToLower().Contains(srch)) || searchTerms.Any(srch => s.RagioneSociale2.ToLower().Contains(srch)), (DTOConnToken)null).ToList();
 				}
 
 				// Controllo se viene trovato almeno 1 cliente

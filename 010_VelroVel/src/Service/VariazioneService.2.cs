@@ -73,7 +73,7 @@ namespace VelroVel.Service
         {
             // A null VariazioneAttiva or visibilePDA counts as true. Rows where these were never
             // set are listed, and only an explicit false hides a row.
-            return GetByCondition(x => (x.VariazioneAttiva ?? true) && (x.visibilePDA ?? true), null);
+            return GetByCondition(x => (x.VariazioneAttiva ?? true) && (x.visibilePDA ?? true), (DTOConnToken)null);
         }
 
        public override void FillDBfromDTO(DTOVariazione source, PIZ_tabVariazioni destination)

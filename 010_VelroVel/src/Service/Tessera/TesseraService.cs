@@ -202,7 +202,7 @@ namespace VelroVel.Service.Tessera
 
 		public List<DTOTessera> GetAll()
 		{
-			return GetByCondition(null, null);
+			return GetByCondition(null, (DTOConnToken)null);
 		}
 		public DTOTessera GetById(int id)
 		{
