@@ -10,16 +10,13 @@ using System.Linq;
 using System.Management;
 using System.Text.RegularExpressions;
 using System.Threading;
-using VelroVel.CrystalReport;
 using VelroVel.DTO;
-using VelroVel.DTO.Documenti;
 using VelroVel.ORM;
 using VelroVel.Service.Core.Crypto;
-using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.Service
 {
-    public class CommonServices : BaseDALService
+    public partial class CommonServices : BaseDALService
     {
         /// <summary>
         /// How long IsMessaggioElaboratoDaPrinterServer waits for the PrinterServer.
@@ -61,32 +58,6 @@ namespace VelroVel.Service
                 if (DateTime.Now >= limite)
                     return false;
                 Thread.Sleep(IntervalloControlloMs);
-            }
-        }
-
-        /// <summary>
-        /// Prints the created document with the report, printer and copies the request names
-        /// (nothing when no print settings were sent or the printer is "Non stampare").
-        /// </summary>
-        public void StampaDocumento(DTOCreaDocumentoDaCollo dtoCreaDocumentoDaCollo, int? idDocumento, string[] infoDocumento)
-        {
-            var stampa = dtoCreaDocumentoDaCollo?.DtoStampaReport;
-            if (stampa == null || !idDocumento.HasValue || stampa.NomeStampante == "Non stampare")
-                return;
-            try
-            {
-                var printReportParameter = new PrintReportParameter
-                {
-                    NumberOfCopies = stampa.NumeroCopie,
-                    ReportName = stampa.NomeReport,
-                    PrinterName = stampa.NomeStampante,
-                    RecordSelectionFormula = ReportService.GetCrystalReportFilterByTipoDocumento(dtoCreaDocumentoDaCollo.TipoDocumento, idDocumento.Value)
-                };
-                new CrystalReportService(OptionManagerIdentifier).PrintReportDirect(printReportParameter);
-            }
-            catch (Exception ex)
-            {
-                throw new FwkException($"Il documento è stato creato ma non sono riuscito a stamparlo. {string.Join(" - ", (infoDocumento ?? new string[0]).Where(x => !string.IsNullOrEmpty(x)))}", ex, (int)ExceptionMessage.CrystalReportNonValido);
             }
         }
 

@@ -21,6 +21,43 @@ namespace VelroVel.Service
         {
         }
 
+        private readonly string _templateExcel;
+        private readonly MemoryStream _memoryStreamForExcel;
+        private readonly int _startSheet = 1;
+
+        /// <summary>
+        /// Service for the scheduled reports: the template (a file, or the workbook in
+        /// MemoryStreamforExcell) is filled from the start sheet given in tbTags (one-based).
+        /// </summary>
+        public ExcelService(string templateExcel, MemoryStream MemoryStreamforExcell = null, string tbTags = "1") : base()
+        {
+            _templateExcel = templateExcel;
+            _memoryStreamForExcel = MemoryStreamforExcell;
+            if (int.TryParse(tbTags, out var startSheet) && startSheet > 0)
+                _startSheet = startSheet;
+        }
+
+        /// <summary>
+        /// Fills the template with one sheet per query, saves it as savePath\fileName and, when
+        /// asked, runs its auto macros. Nothing is saved when no query returns rows.
+        /// </summary>
+        public void FillReport(List<string> sqls, bool runMacro, string savePath, string fileName)
+        {
+            var template = _templateExcel;
+            if (_memoryStreamForExcel != null)
+            {
+                template = Path.GetTempFileName();
+                CreateFile(_memoryStreamForExcel, template);
+            }
+            var excel = GetExcelFromSql(string.Join("#GO#", sqls), null, template, _startSheet);
+            if (excel == null)
+                return;
+            var pathFile = Path.Combine(savePath, fileName);
+            CreateFile(excel, pathFile);
+            if (runMacro)
+                EseguiMacro(pathFile);
+        }
+
         /// <summary>
         ///     estrapola da unn file Excel passato come parametro la lista dei Dto passato come parametro
         /// </summary>
@@ -320,7 +357,7 @@ namespace VelroVel.Service
         /// </summary>
         /// <param name="pathFile"></param>
         /// <param name="excelXlRunAutoMacro"></param>
-        public void EseguiMacro(string pathFile, ExcelXlRunAutoMacro excelXlRunAutoMacro = ExcelXlRunAutoMacro.XlRunautomacros)
+        public void EseguiMacro(string pathFile, ExcelXlRunAutoMacro excelXlRunAutoMacro = ExcelXlRunAutoMacro.xlAutoOpen)
         {
             // Needs a desktop spreadsheet program registered with COM; saves the workbook after
             // running its auto macros.

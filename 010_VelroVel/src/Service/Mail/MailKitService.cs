@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Security.Authentication;
 using System.Threading.Tasks;
+using VelroVel.DTO;
 using VelroVel.DTO.Mail;
 using VelroVel.ORM;
 using log4net;
@@ -75,7 +76,7 @@ namespace VelroVel.Service.Mail
             // The display name comes from "from", while the address comes from username.
             message.From.Add(new MailboxAddress(_dtoMailData.from, _dtoMailData.username));
             foreach (var rec in _dtoMailData.recipients) {
-                message.To.Add(new MailboxAddress(rec));
+                message.To.Add(MailboxAddress.Parse(rec));
             }
             message.Subject = _dtoMailData.subject;
             var bodyBuilder = new BodyBuilder();
