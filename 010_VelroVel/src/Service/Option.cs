@@ -162,7 +162,7 @@ namespace VelroVel.Service
                     }
                     else
                     {
-                        cacheValue = outval.ToString();
+                        cacheValue = outval?.ToString();
                     }
                     OptionManagerCache.GlobalOptionCache.TryAdd(this, cacheValue);
                 }

@@ -1105,6 +1105,29 @@ namespace VelroVel.Service
 
         public Option<string> AppendDatiUlterioriToDescription_TagString => new Option<string>(_optionManagerIdentifier, nameof(AppendDatiUlterioriToDescription_TagString), "");
 
+        public Option<string> MobytUsername => new Option<string>(_optionManagerIdentifier, nameof(MobytUsername), "");
+
+        public Option<string> MobytPassword => new Option<string>(_optionManagerIdentifier, nameof(MobytPassword), "");
+
+        public Option<string> MobytSenderAlias => new Option<string>(_optionManagerIdentifier, nameof(MobytSenderAlias), "");
+
+        public Option<string> PlutoWebAppToken => new Option<string>(_optionManagerIdentifier, nameof(PlutoWebAppToken), "");
+
+        public Option<string> AggiornaCambiValuteApiUrlWebServices => new Option<string>(_optionManagerIdentifier, nameof(AggiornaCambiValuteApiUrlWebServices), "");
+
+        public Option<string> AggiornaCambiValuteApiKeyWebServices => new Option<string>(_optionManagerIdentifier, nameof(AggiornaCambiValuteApiKeyWebServices), "");
+
+        /// <summary>
+        /// Divides the redistribution rows into documents, so it must stay above 0.
+        /// </summary>
+        public Option<int> CreazioneDocumentiDaRedistribuzione_NrMaxRighePerDocumento => new Option<int>(_optionManagerIdentifier, nameof(CreazioneDocumentiDaRedistribuzione_NrMaxRighePerDocumento), 1000);
+
+        public Option<int> IdCausaleSpostamentoRimanenzaDaRedistribuzione => new Option<int>(_optionManagerIdentifier, nameof(IdCausaleSpostamentoRimanenzaDaRedistribuzione), -1);
+
+        public Option<int> EasyposAPP_ChiamateCameriereMinutiScadenza => new Option<int>(_optionManagerIdentifier, nameof(EasyposAPP_ChiamateCameriereMinutiScadenza), 15);
+
+        public Option<string> DueRetailMobile_DescrizioneArticolo => new Option<string>(_optionManagerIdentifier, nameof(DueRetailMobile_DescrizioneArticolo), "");
+
         #endregion
 
         #region Methods
