@@ -1,6 +1,4 @@
 using VelroVel.DTO.DtoForCom;
-using VelroVel.ORM.Exceptions.DataBaseException;
-using VelroVel.ORM.Exceptions.ORMException;
 using System;
 using System.Runtime.InteropServices;
 

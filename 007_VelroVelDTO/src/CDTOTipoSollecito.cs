@@ -1,5 +1,3 @@
-using VelroVel.ORM.Exceptions.DataBaseException;
-using VelroVel.ORM.Exceptions.ORMException;
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,6 @@
 using VelroVel.DTO.DtoForCom;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using VelroVel.DTO.Stampa;
 using Newtonsoft.Json;
 
 namespace VelroVel.DTO

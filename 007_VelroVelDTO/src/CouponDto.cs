@@ -10,7 +10,7 @@
 using System;
 using System.Collections.Generic;
 using VelroVel.DTO.Zefiro.Anagrafiche;
-using VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
+using static VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
 using VelroVel.DTO.Zefiro.Base;
 
 #region CouponDto

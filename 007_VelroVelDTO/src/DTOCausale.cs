@@ -1,5 +1,3 @@
-using VelroVel.DTO.TypesAttributes;
-using VelroVel.ORM.Interfaces;
 using System;
 using System.ComponentModel.DataAnnotations;
 

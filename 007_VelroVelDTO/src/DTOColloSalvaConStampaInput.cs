@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
-using VelroVel.DTO.Interfaces;
 using VelroVel.DTO;
 using VelroVel.DTO.Anagrafiche;
 using VelroVel.DTO.Documenti;

@@ -1,4 +1,4 @@
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 namespace VelroVel.DTO
 {

@@ -1,4 +1,3 @@
-using VelroVel.ORM.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

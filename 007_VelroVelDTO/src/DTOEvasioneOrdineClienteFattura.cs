@@ -1,4 +1,3 @@
-using VelroVel.ORM.Interfaces;
 using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.DTO

@@ -1,4 +1,3 @@
-using VelroVel.ORM.Interfaces;
 
 namespace VelroVel.DTO
 {

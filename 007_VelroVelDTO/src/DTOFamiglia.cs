@@ -1,4 +1,3 @@
-using VelroVel.ORM.Models;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -6,7 +6,7 @@
  * DataAnnotations attributes, so they take effect only when something validates the object. Each
  * limit uses a message pattern where {0} becomes the property name and {1} the maximum length.
  */
-using EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using VelroVel.DTO.Stampa;
 using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.DTO

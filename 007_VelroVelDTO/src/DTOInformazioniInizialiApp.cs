@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VelroVel.DTO.Tavoli;
 
 namespace VelroVel.DTO
 {

@@ -3,7 +3,7 @@
  * id, a note and its lines. The constructor creates the line collection empty.
  */
 namespace VelroVel.DTO {
-    using EnumeratoriDTO;
+    using static VelroVel.DTO.EnumeratoriDTO;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
 

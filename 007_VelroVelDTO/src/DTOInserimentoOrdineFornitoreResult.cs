@@ -3,7 +3,7 @@
  * VAT sums, all nullable so any can be left unset.
  */
 namespace VelroVel.DTO {
-    using EnumeratoriDTO;
+    using static VelroVel.DTO.EnumeratoriDTO;
     using System.ComponentModel.DataAnnotations;
 
     public class DTOInserimentoOrdineFornitoreResult

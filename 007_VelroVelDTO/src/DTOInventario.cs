@@ -1,7 +1,5 @@
-using VelroVel.ORM.Models;
 using System;
 using System.ComponentModel.DataAnnotations;
-using static VelroVel.DTO.Enums.EnumInventario;
 
 namespace VelroVel.DTO
 {

@@ -1,4 +1,3 @@
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
 using System;
 
 namespace VelroVel.DTO

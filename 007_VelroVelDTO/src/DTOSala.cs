@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VelroVel.ORM.Parsing;
 using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.DTO

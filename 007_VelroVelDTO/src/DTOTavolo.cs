@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VelroVel.ORM.Parsing;
 using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.DTO

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using VelroVel.DTO.Stampa;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;

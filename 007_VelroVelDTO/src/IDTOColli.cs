@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom;
 using System.Xml.Serialization;
-using VelroVel.DTO.Stampa;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

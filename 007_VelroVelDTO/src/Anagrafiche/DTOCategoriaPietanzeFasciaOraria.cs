@@ -1,5 +1,5 @@
 using System;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 
 
 namespace VelroVel.DTO.Anagrafiche

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
-using VelroVel.DTO.Interfaces;
 using VelroVel.DTO;
 using VelroVel.DTO.Anagrafiche;
 

@@ -1,5 +1,4 @@
 using VelroVel.DTO.Anagrafiche;
-using VelroVel.DTO.Interfaces;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

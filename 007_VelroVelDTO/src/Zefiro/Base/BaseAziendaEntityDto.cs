@@ -1,4 +1,3 @@
-using VelroVel.Zefiro.ORM.DAO;
 using VelroVel.DTO.Zefiro.Anagrafiche;
 
 

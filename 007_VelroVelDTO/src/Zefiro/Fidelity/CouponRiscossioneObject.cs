@@ -3,7 +3,7 @@
  * SoggettoId and Documento are optional, and IsBruciaCoupon defaults to false.
  */
 using System.ComponentModel.DataAnnotations;
-using VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
+using static VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
 using VelroVel.DTO.Zefiro.Base;
 
 namespace VelroVel.DTO.Zefiro.Fidelity

@@ -9,11 +9,8 @@
 using System.ComponentModel.DataAnnotations;
 using VelroVel.DTO.Zefiro.Base;
 using System.Collections.Generic;
-using VelroVel.DTO.Zefiro.Vendite;
-using VelroVel.DTO.TipiPagamenti;
-using VelroVel.DTO.Banca;
 using System;
-using VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
+using static VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
 
 namespace VelroVel.DTO.Zefiro.Fidelity
 {

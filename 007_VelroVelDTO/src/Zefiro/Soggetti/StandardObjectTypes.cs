@@ -9,7 +9,7 @@
 using System;
 using System.Collections.Generic;
 using VelroVel.DTO.Zefiro.Anagrafiche;
-using VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
+using static VelroVel.DTO.Zefiro.Anagrafiche.FwkEnumeratori;
 using VelroVel.DTO.Zefiro.Base;
 
 namespace VelroVel.DTO.Zefiro.Soggetti
