@@ -24,7 +24,7 @@ namespace VelroVel.DTO
             }
             set
             {
-                DtoContaMoneteMovimento = DTO.DtoForCom.ComCollectionConvertes.Convert<DTOContaMoneteMovimento>(value);
+                DtoContaMoneteMovimento = DtoForCom.ComCollectionConvertes.Convert<DTOContaMoneteMovimento>(value);
             }
         }
         public int ID { get; set; }

@@ -141,7 +141,7 @@ namespace VelroVel.DTO
             get
             {
                 if (DistintaBase == null) DistintaBase = new List<DTODistintaBaseArticolo>();
-                return DtoForCom.ComCollectionConvertes.Convert(DistintaBase);
+                return ComCollectionConvertes.Convert(DistintaBase);
             }
             set { DistintaBase = DtoForCom.ComCollectionConvertes.Convert<DTODistintaBaseArticolo>(value).ToList(); }
         }

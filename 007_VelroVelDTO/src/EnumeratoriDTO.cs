@@ -146,7 +146,11 @@ namespace VelroVel.DTO
             OnSuccess = 1,
             OnFailure = 2,
             Delay = 4,
-            Never = 134217728
+            Never = 134217728,
+            /// <summary>
+            /// OnFailure | Delay: gli avvisi che un server SMTP manda quando non se ne chiedono altri (RFC 3461).
+            /// </summary>
+            Standard = 6
         }
 
         /// <summary>
@@ -1996,6 +2000,31 @@ namespace VelroVel.DTO
         {
             StampaConto = 0,
             ChiusuraFiscale = 1
+        }
+
+        /// <summary>
+        /// Tipo di un link dell'anagrafica (PIZ_tabLink.tipoLink).
+        /// </summary>
+        public enum TipoLink
+        {
+            ANAGRAFICA_LINK,
+            ANAGRAFICA_FILE
+        }
+
+        /// <summary>
+        /// Da dove arriva una chiamata al cameriere (PIZ_tabChiamateCamerieri.origineChiamata): nessun membro è
+        /// ancora nominato dal codice, il valore passa come numero.
+        /// </summary>
+        public enum TipoOrigineChiamataCameriere
+        {
+        }
+
+        /// <summary>
+        /// Modello di bilancia (tabBilance.TipoBilancia); -1 vuol dire non impostato.
+        /// </summary>
+        public enum enmTipoBilancia
+        {
+            RESVTEC_800
         }
     }
 }

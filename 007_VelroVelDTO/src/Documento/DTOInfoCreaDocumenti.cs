@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.DTO.Documento
 {

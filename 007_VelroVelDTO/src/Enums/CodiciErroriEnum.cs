@@ -1,0 +1,10 @@
+namespace VelroVel.DTO.Enums
+{
+    /// <summary>
+    /// Codici di errore passati a FwkException.
+    /// </summary>
+    public enum CodiciErroriEnum
+    {
+        BarcodeNonEsitente = 1
+    }
+}
