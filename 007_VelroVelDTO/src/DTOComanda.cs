@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using VelroVel.DTO.Anagrafiche;
 
 namespace VelroVel.DTO
@@ -28,5 +29,13 @@ namespace VelroVel.DTO
         /// Guid della comanda corrente
         /// </summary>
         public string GuidSession { get; set; }
+
+        /// <summary>
+        /// Somma dei totali delle righe.
+        /// </summary>
+        public decimal GetTotaleComanda()
+        {
+            return DTOComandaDettagli?.Sum(x => x.Totale) ?? 0;
+        }
     }
 }

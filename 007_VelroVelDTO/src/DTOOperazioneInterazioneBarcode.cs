@@ -13,6 +13,8 @@ namespace VelroVel.DTO
 
         public bool outIsSelezioneScadenze { get; set; }
 
+        public bool outIsSelezioneLotti { get; set; }
+
         public double? InQuantita { get; set; }
 
         public string InBarcode { get; set; }

@@ -2026,5 +2026,98 @@ namespace VelroVel.DTO
         {
             RESVTEC_800
         }
+
+        /// <summary>
+        /// Ambito di un link dell'anagrafica: il numero compare fra parentesi quadre in PIZ_tabLink.ambitiUtilizzo.
+        /// </summary>
+        public enum TipoClientAnagrafica
+        {
+            EasyPosMobile,
+            WebAppSelfOrder,
+            TotemApi,
+            TabletApi
+        }
+
+        /// <summary>
+        /// Pietanza venduta a peso (pietanzaPeso = 1): il prezzo complessivo non si divide per la quantità.
+        /// </summary>
+        public enum EnumPietanzaPeso
+        {
+            ListinoPeso = 1
+        }
+
+        /// <summary>
+        /// Quale unità di misura dell'articolo vale per il magazzino (TipoUmMagazzino): 1 la prima (UM), altrimenti UM2.
+        /// </summary>
+        public enum UnitaMisuraMagazzino
+        {
+            PrincipaleM1 = 1
+        }
+
+        [System.Runtime.InteropServices.ComVisible(true)]
+        public enum QrCodeSupportedImageFormat
+        {
+            Png,
+            Jpg,
+            Bmp,
+            Gif,
+            Tiff,
+            Svg
+        }
+
+        // Codici di errore di FwkException (ErrorNumber): partono da 1, 0 non è un errore.
+
+        public enum enumTipoExc
+        {
+            TABELLA_ANAGRAFICA_errVarObbl = 1,
+            TABELLA_ANAGRAFICA_eccezioneBloccante,
+            COLLI_errVarObbl,
+            COLLI_errTipoPagamentoNonTrovato,
+            VENDITA_errBarcodeInesistente,
+            PRIMANOTA_ERR_tipoPagamentoNonTrovato
+        }
+
+        public enum EnumErrorDtoService
+        {
+            NotImplemented = 1,
+            NoInputEntered,
+            CausaleNotFound,
+            ARTProCodeNotFound,
+            OptionRptReportPathIsNullOrEmpty
+        }
+
+        public enum WarningMessageException
+        {
+            ValorizzaCampo = 1,
+            NotFound,
+            CampiNonConsistenti,
+            ArticoloNonTrovato
+        }
+
+        public enum ExceptionMessage
+        {
+            CrystalReportNonValido = 1
+        }
+
+        public enum EnumEccezioni
+        {
+            ParametroMancante = 1
+        }
+
+        public enum enumTypeOfClientException
+        {
+            NumeroDocumentoNonAssegnabile = 1
+        }
+
+        /// <summary>
+        /// Codici passati a FwkException come int.
+        /// </summary>
+        public static class Eccezioni
+        {
+            public const int BloccaErroreCoustom = 1;
+            public const int ArticoloNonTrovato = 2;
+            public const int ArticoloPriveConversione = 3;
+            public const int ArticoloConversione0 = 4;
+        }
     }
 }

@@ -153,6 +153,7 @@ namespace VelroVel.DTO
         public System.Nullable<double> SpeseTrasporto { get; set; }
         public Boolean IsPagata { get; set; }
         public System.Nullable<int> IdZona { get; set; }
+        public System.Nullable<int> IdTipologiaConsegna { get; set; }
         public System.Nullable<int> IdPony { get; set; }
 
         public EnumeratoriDTO.EnumOrigineConsegna OrigineConsegna { get; set; }
