@@ -1,6 +1,6 @@
 // Data types of the hub's active-invoice service (XmlSerializer, namespace http://tempuri.org/), written from
 // the operation signatures and from what Gestione2CSolution and its callers read and fill; types whose members
-// nothing reads or fills are left empty. Every member carries Order, as XmlSerializer requires in a hierarchy.
+// nothing reads or fills are left empty (an enum keeps the members XmlSerializer needs to load it). Every member carries Order, as XmlSerializer requires in a hierarchy.
 namespace ZalbeZo.ServiceReferenceFatturaAttiva {
     using System;
     using System.Xml.Serialization;
@@ -77,10 +77,10 @@ namespace ZalbeZo.ServiceReferenceFatturaAttiva {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
-    public enum ResultCode { }
+    public enum ResultCode { Success, Error }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
-    public enum TipoFattura { }
+    public enum TipoFattura { Attiva, Passiva }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public class ActiveInvoiceAccountingNotesRequest { }

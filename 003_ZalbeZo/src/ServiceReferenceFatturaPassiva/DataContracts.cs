@@ -30,7 +30,12 @@ namespace ZalbeZo.ServiceReferenceFatturaPassiva {
     public class GetFattureRequest { }
 
     [DataContract(Namespace="http://fornitore.example/FatturaPassivaPA/DTO/V1.0")]
-    public enum TipoEsitoCommittenteEnum { }
+    public enum TipoEsitoCommittenteEnum {
+        [EnumMember]
+        Accettazione,
+        [EnumMember]
+        Rifiuto,
+    }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/FPPA.Wcf.DTO")]
     public class AttachmentDescriptionRequest { }
