@@ -57,7 +57,7 @@ namespace VelroVel.Tests.ZalbeZo
             Assert.Equal(DateTime.Today.Month.ToString(), counters.Mese);
             Assert.Equal(1, counters.Attive_TotaleFatture);
             Assert.Equal(0, counters.Passive_TotaleFatture);
-            Assert.Empty(g.GetConteggiFatture(DateTime.Today.AddYears(-2), DateTime.Today.AddYears(-1)).Results ?? new global::ZalbeZo.ServiceReferenceFatturaAttiva.ElectronicInvoiceStateCounters[0]);
+            Assert.Empty(g.GetConteggiFatture(DateTime.Today.AddYears(-2), DateTime.Today.AddYears(-1)).Results);
         }
 
         [Fact]
@@ -66,7 +66,7 @@ namespace VelroVel.Tests.ZalbeZo
             var sent = g.SendFatturaAttiva(new byte[0], "IT01234567890_00002.xml");
             Assert.Null(sent.IdSdi);
             Assert.Contains("vuoto", string.Join(" ", sent.ResultMessage));
-            Assert.Empty(g.GetStatoFattureAttive(7).ElectronicInvoices ?? new global::ZalbeZo.ServiceReferenceFatturaAttiva.ElectronicInvoice[0]);
+            Assert.Empty(g.GetStatoFattureAttive(7).ElectronicInvoices);
         }
 
         [Fact]
