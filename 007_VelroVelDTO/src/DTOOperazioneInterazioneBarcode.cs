@@ -1,4 +1,3 @@
-using VelroVel.DTO.StruttureAcquisizioneBarcode;
 using System;
 
 namespace VelroVel.DTO
@@ -13,6 +12,8 @@ namespace VelroVel.DTO
         public bool outIsSelezioneSeriale { get; set; }
 
         public bool outIsSelezioneScadenze { get; set; }
+
+        public bool outIsSelezioneLotti { get; set; }
 
         public double? InQuantita { get; set; }
 
