@@ -60,6 +60,7 @@ namespace VelroVel.LogNet
                     CreateFileAppender(filename, logLevel, isStaticLogFileName);
 
                     Log = LogManager.GetLogger("RuntimeAppender");
+                    isInitialized = !string.IsNullOrEmpty(filename);
 
                 }
             }

@@ -1,8 +1,6 @@
 namespace VelroVel.ORM
 {
     using System;
-    using System.Data.Objects;
-    using System.Data.EntityClient;
     using System.Xml.Serialization;
 
     #region Entities
