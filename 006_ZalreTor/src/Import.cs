@@ -29,6 +29,20 @@ namespace ZalreTor
                 _ConnectionString = ConnectionString;
                 _idGruppo = Convert.ToInt32(idGruppo);
                 Util.SetImpostazione("2BitImportXML_DatiUlteriori_idGruppo_Default", _idGruppo.ToString(), _ConnectionString);
+                ImportFiles(PathXml);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        protected Import()
+        {
+        }
+
+        internal void ImportFiles(string PathXml)
+        {
                 string[] files = Directory.GetFiles(PathXml, "*.xml");
                 Array.Sort(files);
                 foreach (string filePath in files)
@@ -44,12 +58,7 @@ namespace ZalreTor
                         throw ex;
                     }                    
                 }
-                File.WriteAllText(PathXml + "\\Warning_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt", logger.ToString());
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
+                File.WriteAllText(Path.Combine(PathXml, "Warning_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt"), logger.ToString());
         }
 
         private void ImportFile(string filePath, string FolderXml)
@@ -119,7 +128,7 @@ namespace ZalreTor
             }
             catch (Exception ex)
             {
-                StreamWriter SW = File.CreateText(FolderXml + "\\Error_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt");
+                StreamWriter SW = File.CreateText(Path.Combine(FolderXml, "Error_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt"));
                 SW.WriteLine(ex.Message);
                 SW.WriteLine("------------** STACK TRACE **------------");
                 SW.Write(ex.StackTrace);
@@ -132,7 +141,7 @@ namespace ZalreTor
                     SW.WriteLine(lastELement.ToString());
                 }
                 SW.Close();
-                File.WriteAllText(FolderXml + "\\Warning_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt", logger.ToString());
+                File.WriteAllText(Path.Combine(FolderXml, "Warning_" + DateTime.Now.ToString("s").Replace(":", "_").Replace("-", "_") + ".txt"), logger.ToString());
                 throw new Exception();
             }
         }
@@ -257,7 +266,7 @@ namespace ZalreTor
             }
             if (ordine.HasValue)
             {
-                modificata = rc.Ordine != ordine.Value;
+                modificata |= rc.Ordine != ordine.Value;
                 rc.Ordine = ordine.Value;
             }
             rc.pubblicaSuEcommerce = pubblicaSuEcommerce;
@@ -324,7 +333,7 @@ namespace ZalreTor
             return caratteristica.id;
         }
 
-        private void ImportListino(XElement element)
+        protected virtual void ImportListino(XElement element)
         {
             string CodiceArticolo = ImportXMLNode_String(element, "CodiceArticolo");
             int? IDArticolo = Util.GetIDArticoloFromCodiceArticolo(CodiceArticolo, _ConnectionString);
@@ -520,7 +529,7 @@ namespace ZalreTor
             return barcode.BarCode;
         }
 
-        private void ImportVariante(XElement element)
+        protected virtual void ImportVariante(XElement element)
         {
             DataClassesDUEDataContext dataContext = new DataClassesDUEDataContext(_ConnectionString); 
             string CodiceArticolo = ImportXMLNode_String(element, "Codice_Articolo");
@@ -711,7 +720,7 @@ namespace ZalreTor
             }
         }
 
-        private void ImportArticolo(XElement element)
+        protected virtual void ImportArticolo(XElement element)
         {
             string CodiceArticolo = ImportXMLNode_String(element, "Codice");
             List<LanguageElement> Nome = ImportXMLNode_Lingue(element, "Nome");
@@ -1416,7 +1425,7 @@ namespace ZalreTor
             DataClassesDUEDataContext dataContext = new DataClassesDUEDataContext(_ConnectionString); 
 
             var query = dataContext.tabGiacenzes.Where(ci => ci.Barcode == barcode && ci.IdMagazzino == IDMagazzino && ci.IdArticolo == IDArticolo);
-            if (query.Count() > 2)
+            if (query.Count() > 1)
             {
                 logger.AppendLine(string.Format("Giacenza - Conflitto più campi con giacenza. Barcode: {0}, IDMagazzino: {1}, IDArticolo = {2}", barcode, IDMagazzino, IDArticolo));
             }
@@ -1568,7 +1577,7 @@ namespace ZalreTor
 
         #region Funzioni per ottenere valori da XElement
 
-        private static string ImportXMLNode_String(XElement element, string Name)
+        internal static string ImportXMLNode_String(XElement element, string Name)
         {
             XElement ElementValue = element.Element(Name);
             if (ElementValue != null)
@@ -1578,7 +1587,7 @@ namespace ZalreTor
             return null;
         }
 
-        private bool? ImportXMLNode_Bool(XElement element, string Name)
+        internal bool? ImportXMLNode_Bool(XElement element, string Name)
         {
             XElement ElementValue = element.Element(Name);
             if (ElementValue != null)
@@ -1597,7 +1606,7 @@ namespace ZalreTor
             return null;
         }
 
-        private decimal? ImportXMLNode_Decimal(XElement element, string Name)
+        internal decimal? ImportXMLNode_Decimal(XElement element, string Name)
         {
 
             decimal? RetVal = null;
@@ -1610,7 +1619,7 @@ namespace ZalreTor
             return RetVal;
         }
 
-        private static int? ImportXMLNode_Int(XElement element, string Name)
+        internal static int? ImportXMLNode_Int(XElement element, string Name)
         {
             int? RetVal = null;
             XElement ElementValue = element.Element(Name);
@@ -1633,7 +1642,7 @@ namespace ZalreTor
             return retValue;
         }
 
-        private static List<LanguageElement> ImportXMLNode_Lingue(XElement element, string Name = null)
+        internal static List<LanguageElement> ImportXMLNode_Lingue(XElement element, string Name = null)
         {
             List<LanguageElement> retValue = new List<LanguageElement>();
             XElement datiComplessi;
@@ -1675,7 +1684,7 @@ namespace ZalreTor
             return retValue;
         }
 
-        private List<string> ImportXMLNode_Immagine(XElement element, string Name)
+        internal List<string> ImportXMLNode_Immagine(XElement element, string Name)
         {
             List<string> retValue = new List<string>();
             XElement datiComplessi = element.Element(Name);
