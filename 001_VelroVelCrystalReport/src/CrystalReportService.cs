@@ -159,7 +159,7 @@ namespace VelroVel.CrystalReport
 				crystalReport.RecordSelectionFormula = printReportParameter.RecordSelectionFormula;
 			}
 			crystalReport.Refresh();
-			crystalReport.PrintOptions.CustomPaperSource = new PaperSource
+			crystalReport.PrintOptions.CustomPaperSource = new System.Drawing.Printing.PaperSource
 			{
 				RawKind = 15
 			};
