@@ -146,7 +146,11 @@ namespace VelroVel.DTO
             OnSuccess = 1,
             OnFailure = 2,
             Delay = 4,
-            Never = 134217728
+            Never = 134217728,
+            /// <summary>
+            /// OnFailure | Delay: gli avvisi che un server SMTP manda quando non se ne chiedono altri (RFC 3461).
+            /// </summary>
+            Standard = 6
         }
 
         /// <summary>
@@ -1996,6 +2000,124 @@ namespace VelroVel.DTO
         {
             StampaConto = 0,
             ChiusuraFiscale = 1
+        }
+
+        /// <summary>
+        /// Tipo di un link dell'anagrafica (PIZ_tabLink.tipoLink).
+        /// </summary>
+        public enum TipoLink
+        {
+            ANAGRAFICA_LINK,
+            ANAGRAFICA_FILE
+        }
+
+        /// <summary>
+        /// Da dove arriva una chiamata al cameriere (PIZ_tabChiamateCamerieri.origineChiamata): nessun membro è
+        /// ancora nominato dal codice, il valore passa come numero.
+        /// </summary>
+        public enum TipoOrigineChiamataCameriere
+        {
+        }
+
+        /// <summary>
+        /// Modello di bilancia (tabBilance.TipoBilancia); -1 vuol dire non impostato.
+        /// </summary>
+        public enum enmTipoBilancia
+        {
+            RESVTEC_800
+        }
+
+        /// <summary>
+        /// Ambito di un link dell'anagrafica: il numero compare fra parentesi quadre in PIZ_tabLink.ambitiUtilizzo.
+        /// </summary>
+        public enum TipoClientAnagrafica
+        {
+            EasyPosMobile,
+            WebAppSelfOrder,
+            TotemApi,
+            TabletApi
+        }
+
+        /// <summary>
+        /// Pietanza venduta a peso (pietanzaPeso = 1): il prezzo complessivo non si divide per la quantità.
+        /// </summary>
+        public enum EnumPietanzaPeso
+        {
+            ListinoPeso = 1
+        }
+
+        /// <summary>
+        /// Quale unità di misura dell'articolo vale per il magazzino (TipoUmMagazzino): 1 la prima (UM), altrimenti UM2.
+        /// </summary>
+        public enum UnitaMisuraMagazzino
+        {
+            PrincipaleM1 = 1
+        }
+
+        [System.Runtime.InteropServices.ComVisible(true)]
+        public enum QrCodeSupportedImageFormat
+        {
+            Png,
+            Jpg,
+            Bmp,
+            Gif,
+            Tiff,
+            Svg
+        }
+
+        // Codici di errore di FwkException (ErrorNumber): partono da 1, 0 non è un errore.
+
+        public enum enumTipoExc
+        {
+            TABELLA_ANAGRAFICA_errVarObbl = 1,
+            TABELLA_ANAGRAFICA_eccezioneBloccante,
+            COLLI_errVarObbl,
+            COLLI_errTipoPagamentoNonTrovato,
+            VENDITA_errBarcodeInesistente,
+            PRIMANOTA_ERR_tipoPagamentoNonTrovato
+        }
+
+        public enum EnumErrorDtoService
+        {
+            NotImplemented = 1,
+            NoInputEntered,
+            CausaleNotFound,
+            ARTProCodeNotFound,
+            OptionRptReportPathIsNullOrEmpty
+        }
+
+        public enum WarningMessageException
+        {
+            ValorizzaCampo = 1,
+            NotFound,
+            CampiNonConsistenti,
+            ArticoloNonTrovato
+        }
+
+        public enum ExceptionMessage
+        {
+            CrystalReportNonValido = 1
+        }
+
+        public enum EnumEccezioni
+        {
+            ParametroMancante = 1
+        }
+
+        public enum enumTypeOfClientException
+        {
+            NumeroDocumentoNonAssegnabile = 1
+        }
+
+        /// <summary>
+        /// Codici passati a FwkException come int.
+        /// </summary>
+        public static class Eccezioni
+        {
+            public const int BloccaErroreCoustom = 1;
+            public const int ArticoloNonTrovato = 2;
+            public const int ArticoloPriveConversione = 3;
+            public const int ArticoloConversione0 = 4;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using VelroVel.DTO.Stampa;
 using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.DTO
@@ -154,6 +153,7 @@ namespace VelroVel.DTO
         public System.Nullable<double> SpeseTrasporto { get; set; }
         public Boolean IsPagata { get; set; }
         public System.Nullable<int> IdZona { get; set; }
+        public System.Nullable<int> IdTipologiaConsegna { get; set; }
         public System.Nullable<int> IdPony { get; set; }
 
         public EnumeratoriDTO.EnumOrigineConsegna OrigineConsegna { get; set; }
