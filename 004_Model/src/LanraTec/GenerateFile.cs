@@ -16,7 +16,6 @@ using FatturaElettronica.Ordinaria.FatturaElettronicaHeader.CedentePrestatore;
 using FatturaElettronica.Ordinaria.FatturaElettronicaHeader.CessionarioCommittente;
 using FatturaElettronica.Ordinaria.FatturaElettronicaHeader.DatiTrasmissione;
 using FluentValidation.Results;
-using VelroVel.DataAccessLayer;
 using LanraTec.ORM;
 using FluentValidation.TestHelper;
 using Model;
