@@ -26,8 +26,8 @@ namespace FatturaElettronica
     {
         public DatiAnagraficiValidator()
         {
-            RuleFor(x => x.IdFiscaleIVA).SetValidator(new IdFiscaleIVAValidator());
-            RuleFor(x => x.CodiceFiscale).NotEmpty().When(x => x.IdFiscaleIVA == null)
+            RuleFor(x => x.IdFiscaleIVA).SetValidator(new IdFiscaleIVAValidator()).When(x => x.IdFiscaleIVA?.IsEmpty() == false);
+            RuleFor(x => x.CodiceFiscale).NotEmpty().When(x => x.IdFiscaleIVA?.IsEmpty() != false)
                 .WithMessage("IdFiscaleIVA o CodiceFiscale obbligatorio");
             RuleFor(x => x.Anagrafica).NotNull()
                 .Must(a => !string.IsNullOrEmpty(a.Denominazione) || (!string.IsNullOrEmpty(a.Nome) && !string.IsNullOrEmpty(a.Cognome)))
@@ -61,7 +61,7 @@ namespace FatturaElettronica
             RuleFor(x => x.FatturaElettronicaHeader.CedentePrestatore).NotNull().ChildRules(c =>
             {
                 c.RuleFor(x => x.DatiAnagrafici).NotNull().SetValidator(new DatiAnagraficiValidator());
-                c.RuleFor(x => x.DatiAnagrafici.IdFiscaleIVA).NotNull();
+                c.RuleFor(x => x.DatiAnagrafici.IdFiscaleIVA).NotNull().SetValidator(new IdFiscaleIVAValidator());
                 c.RuleFor(x => x.DatiAnagrafici.RegimeFiscale).NotEmpty();
                 c.RuleFor(x => x.Sede).NotNull().SetValidator(new SedeValidator());
             });
