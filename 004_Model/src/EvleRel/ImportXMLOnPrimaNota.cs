@@ -147,7 +147,7 @@ namespace EvleRel
                 testata.Protocollo = Progressivi(context, testata.DataDocumento.Value.Year, "REGC_2"); //in realtà dipende dall'anno del documento;
                                     //controlliamo che la prima nota non esista
                 if (context.tabPrimaNota_Intestazione.Any(ci => 
-                    ci.Numerazione == testata.Numerazione &&
+                    ci.NumeroDocumento == testata.NumeroDocumento &&
                     ci.DataDocumento == testata.DataDocumento &&
                     ci.idCausaleContabile == testata.idCausaleContabile &&
                     ci.idCliente == testata.idCliente))

@@ -27,7 +27,7 @@ namespace LanraTec
             try
             {
                 //Cambio Path  in nuova cartella di destinazione
-                String pathImported = loadXmlFromThisDirectory + "\\Imported";
+                String pathImported = Path.Combine(loadXmlFromThisDirectory, "Imported");
                 if (!Directory.Exists(pathImported))
                 {
                     Directory.CreateDirectory(pathImported);
@@ -46,7 +46,7 @@ namespace LanraTec
             catch (Exception e)
             {
                 resString = e.Message;
-                resInnerExeption = e.Message ;
+                resInnerExeption = e.InnerException?.Message ?? "";
                 return false;
             }
         }
@@ -148,13 +148,13 @@ namespace LanraTec
                 {
                     continue;
                 }
-                string strPath = PathFile + "Xml\\" + nomeFileSalvataggio;
+                string strPath = Path.Combine(PathFile, "Xml", nomeFileSalvataggio);
                 if (!System.IO.File.Exists(strPath))
                 {
                     ret = true; 
                     System.IO.File.WriteAllBytes(strPath, fatt.FileFattura);
                     //Crea Html da Xsl
-                    CreaHtml(PathFileXsl, strPath, PathFile + "Html\\" + nomeFileSalvataggio + ".html"); 
+                    CreaHtml(PathFileXsl, strPath, Path.Combine(PathFile, "Html", nomeFileSalvataggio + ".html")); 
                 }
 
             }
@@ -251,7 +251,6 @@ namespace LanraTec
             {
                 Console.WriteLine("VELROVEL XML to HTML - FINE");
             }
-            Console.ReadLine();
         }
 
         private static Dictionary<string, XslCompiledTransform> cachedTransforms = new Dictionary<string, XslCompiledTransform>();

@@ -453,7 +453,7 @@ namespace LanraTec
                             LettIntento = ctx.tabDichiarazioneIntentis.Where(x => x.Id == dbTestataFattura.IdDichiarazioneIntento).FirstOrDefault();
                         }
                         else 
-                            LettIntento = ctx.tabDichiarazioneIntentis.OrderByDescending(x => x.DataRegistrazione).FirstOrDefault();
+                            LettIntento = ctx.tabDichiarazioneIntentis.Where(x => x.IdCliente == dbCliente.IdCLiente).OrderByDescending(x => x.DataRegistrazione).FirstOrDefault();
                         if (LettIntento != null)
                         {
                             feBodyDatiDoc.Causale.Add(string.Format("LETTERA D'INTENTO N. {0} DEL {1:d}", LettIntento.NumRegistrazione ?? 0, LettIntento.DataRegistrazione ?? new DateTime(2000, 1, 1)));
@@ -689,7 +689,7 @@ namespace LanraTec
                         }
                     }
 
-                    path = cartellaLivello2 + "\\" + fileName;
+                    path = Path.Combine(cartellaLivello2, fileName);
 
 
                     
