@@ -61,11 +61,13 @@ namespace LanraTec
         {
             GenerateFile gf = new GenerateFile(connDBString);
 
-            string nomeFile = "";
+            string emailCliente = "";
             bool bMulti = false;
             String NumFatt = "";
 
-            var ris = gf.FatturaElettronica(idFattura, ref nomeFile, ref bMulti, ref NumFatt); 
+            var ris = gf.FatturaElettronica(idFattura, ref emailCliente, ref bMulti, ref NumFatt); 
+            var trasmittente = ris.FatturaClass?.FatturaElettronicaHeader.DatiTrasmissione.IdTrasmittente;
+            string nomeFile = trasmittente?.IdPaese + trasmittente?.IdCodice + "_" + Util.IntToLetters(idFattura) + ".xml";
 
             ZalbeZo.Gestione2CSolution g = new ZalbeZo.Gestione2CSolution(User, Password, CodiceUfficio);
             ZalbeZo.ServiceReferenceFatturaAttiva.SendInvoiceResponse response = g.SendFatturaAttiva(ris.Fattura, nomeFile); 
@@ -78,7 +80,7 @@ namespace LanraTec
             //Invia Saldo Riepilogativo Crediti
             InviaSaldoCrediti(connDBString, User, g); 
 
-            return (response.IdSdi.ToString()) ?? "-1";
+            return response.IdSdi?.ToString() ?? "-1";
         }
 
         public Vb6Collection GetStatoFattureAttiveXgg(String connDBString, String User, String Password, String CodiceUfficio, Int32 NumGiorni)
