@@ -27,9 +27,13 @@ namespace VelroVel.Tests.Model004
             {
                 while (!Volatile.Read(ref done))
                 {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible);
-                    if (f != null)
-                        f.Invoke((Action)(() => { if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close(); }));
+                    try
+                    {
+                        var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible);
+                        if (f != null && f.IsHandleCreated)
+                            f.Invoke((Action)(() => { if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close(); }));
+                    }
+                    catch (Exception) { } // the window closed meanwhile
                     Thread.Sleep(200);
                 }
             }) { IsBackground = true };
