@@ -249,6 +249,35 @@ namespace VelroVel.ORM
         public virtual DbSet<PIZ_tabComandeGuest> PIZ_tabComandeGuest { get; set; }
         public virtual DbSet<tabDataServiceStockVisible> tabDataServiceStockVisible { get; set; }
         public virtual DbSet<tabDettaglioAccontiClienti> tabDettaglioAccontiClienti { get; set; }
+        public virtual DbSet<I18NData> I18NData { get; set; }
+        public virtual DbSet<PIZ_Promo_Applicazioni> PIZ_Promo_Applicazioni { get; set; }
+        public virtual DbSet<PIZ_Promo_Caratteristiche> PIZ_Promo_Caratteristiche { get; set; }
+        public virtual DbSet<PIZ_Promo_Dettagli> PIZ_Promo_Dettagli { get; set; }
+        public virtual DbSet<PIZ_Promo_FasceOrarie> PIZ_Promo_FasceOrarie { get; set; }
+        public virtual DbSet<PIZ_Promo_Gruppi> PIZ_Promo_Gruppi { get; set; }
+        public virtual DbSet<PIZ_Promo_Testate> PIZ_Promo_Testate { get; set; }
+        public virtual DbSet<tabValute_Cambi> tabValute_Cambi { get; set; }
+        public virtual DbSet<PIZ_tabComandeBackup> PIZ_tabComandeBackup { get; set; }
+        public virtual DbSet<PIZ_tabChiamateRicevute> PIZ_tabChiamateRicevute { get; set; }
+        public virtual DbSet<PIZ_tabGruppiVariazioni> PIZ_tabGruppiVariazioni { get; set; }
+        public virtual DbSet<PIZ_tabDettagliGruppiVariazioni> PIZ_tabDettagliGruppiVariazioni { get; set; }
+        public virtual DbSet<tabTestateRedistribuzione> tabTestateRedistribuzione { get; set; }
+        public virtual DbSet<tabDettaglioRedistribuzione> tabDettaglioRedistribuzione { get; set; }
+        public virtual DbSet<tabArticoli_Lingue> tabArticoli_Lingue { get; set; }
+        public virtual DbSet<tabTestateLotto> tabTestateLotto { get; set; }
+        public virtual DbSet<PIZ_tabChiamateCamerieri> PIZ_tabChiamateCamerieri { get; set; }
+        public virtual DbSet<tabBuoniMerce> tabBuoniMerce { get; set; }
+        public virtual DbSet<TabTipoBuoniMerce> TabTipoBuoniMerce { get; set; }
+        public virtual DbSet<PIZ_tabTipologieConsegna> PIZ_tabTipologieConsegna { get; set; }
+        public virtual DbSet<PIZ_tabTipologieConsegnaZone> PIZ_tabTipologieConsegnaZone { get; set; }
+        public virtual DbSet<PIZ_tabTipologieConsegnaAttiva> PIZ_tabTipologieConsegnaAttiva { get; set; }
+        public virtual DbSet<PIZ_tabLink> PIZ_tabLink { get; set; }
+        public virtual DbSet<PIZ_Totem_StatoRichieste> PIZ_Totem_StatoRichieste { get; set; }
+        public virtual DbSet<tabScortaArticoli> tabScortaArticoli { get; set; }
+        public virtual DbSet<tabDatiStoricoCliente> tabDatiStoricoCliente { get; set; }
+        public virtual DbSet<PIZ_tabOrigini> PIZ_tabOrigini { get; set; }
+        public virtual DbSet<PIZ_tabTag> PIZ_tabTag { get; set; }
+        public virtual DbSet<tabBilance> tabBilance { get; set; }
     
         public virtual int Inserisci_Messaggio_PuntoTavoli(Nullable<int> idComanda, string tipoMessaggio, string utenteMittente, Nullable<int> statoMessaggio, Nullable<int> messaggioLetto, Nullable<int> messaggioInviato, Nullable<int> stampaCompleta, string messaggio1, string messaggio2, Nullable<int> compattaComanda, Nullable<int> turnoDaStampare, string ipDestinatario, string nomiStampanti, Nullable<int> idUtente, string testoMessaggio, ObjectParameter iNDEX_MESSAGGIO_CREATO)
         {

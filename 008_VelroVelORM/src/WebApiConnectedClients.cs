@@ -17,5 +17,6 @@ namespace VelroVel.ORM
         public string appVersion { get; set; }
         public Nullable<int> IdUtente { get; set; }
         public string ShortToken { get; set; }
+        public Nullable<int> idCassa { get; set; }
     }
 }

@@ -90,5 +90,7 @@ namespace VelroVel.ORM
         public Nullable<double> ScontoFinanziario { get; set; }
         public Nullable<bool> ApplicaScontoFinanziario { get; set; }
         public Nullable<long> IdCloud { get; set; }
+        public Nullable<int> signatureRequest { get; set; }
+        public byte[] signatureImg { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 namespace VelroVel.ORM
 {
     using System;
+    using System.ComponentModel.DataAnnotations.Schema;
     
     public class tabUtilizzoLottiFornitori
     {
@@ -18,5 +19,14 @@ namespace VelroVel.ORM
         public Nullable<System.DateTime> DataAgg { get; set; }
         public Nullable<bool> IsEliminato { get; set; }
         public Nullable<System.DateTime> DataScadenza { get; set; }
+
+        [ForeignKey("IdArticolo")]
+        public virtual tabArticoli tabArticoli { get; set; }
+        [ForeignKey("IdFornitore")]
+        public virtual tabClienti tabFornitori { get; set; }
+        [ForeignKey("IdMagazzino")]
+        public virtual tabMagazzini tabMagazzini { get; set; }
+        [ForeignKey("IdUtente")]
+        public virtual tabUtenti tabUtenti { get; set; }
     }
 }
