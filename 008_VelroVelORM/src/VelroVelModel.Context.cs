@@ -15,6 +15,7 @@ namespace VelroVel.ORM
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             _ = System.Data.Entity.SqlServer.SqlProviderServices.Instance;
+            CodeFirstModel.Configure(modelBuilder);
         }
     
         public virtual DbSet<PIZ_tabSale> PIZ_tabSale { get; set; }
