@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -54,12 +55,17 @@ namespace VelroVel.Tests.CrystalReport
             Assert.False(File.Exists(pdf));
         }
 
-        /// <summary>Needs a display: run under xvfb-run (see README); without DISPLAY it checks nothing.</summary>
+        /// <summary>On the X display of the environment (e.g. xvfb-run), else on a private Xvfb started here.</summary>
         [Fact]
         public void ShowReport_OpensPreviewWithTheReport()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
-                return;
+            {
+                // Xvfb ends with this test process (a watchdog shell: the test host may be killed without exit events).
+                string watch = "Xvfb -displayfd 1 -nolisten tcp & x=$!; while kill -0 " + Process.GetCurrentProcess().Id + " 2>/dev/null; do sleep 1; done; kill $x";
+                var xvfb = Process.Start(new ProcessStartInfo("sh", "-c \"" + watch + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine().Trim());
+            }
             Assert.True(new DueCrystalReportManager().ShowReport("GaranziaCessione.rpt", "127.0.0.1", "sa", "pwd", "VelroVel",
                 Formula, "", MakeShare()));
             Application.DoEvents();
