@@ -50,7 +50,8 @@ namespace VelroVel.ORM
             public void InitializeDatabase(VelroVelModelContext context)
             {
                 if (context.Database.SqlQuery<long>("SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 'tabclienti'").Single() == 0)
-                    context.Database.ExecuteSqlCommand(TransactionalBehavior.DoNotEnsureTransaction, ((IObjectContextAdapter)context).ObjectContext.CreateDatabaseScript());
+                    foreach (var statement in ((IObjectContextAdapter)context).ObjectContext.CreateDatabaseScript().Split(';').Where(s => s.Trim() != ""))
+                        context.Database.ExecuteSqlCommand(TransactionalBehavior.DoNotEnsureTransaction, statement);
             }
         }
 
