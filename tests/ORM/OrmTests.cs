@@ -24,6 +24,22 @@ namespace VelroVel.Tests.ORM
         }
 
         [Fact]
+        public void ProceduresReachedThroughFunctionImports()
+        {
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                var index = new System.Data.Entity.Core.Objects.ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
+                ctx.Inserisci_Messaggio_PuntoTavoli(7, "STAMPA", "cassa", 0, 0, 0, 1, "m1", "m2", 1, 2, "127.0.0.1", "Cucina", 3, "testo", index);
+                var id = (int)index.Value;
+                Assert.Equal("Cucina", ctx.PIZ_Messaggi.Single(x => x.id == id).nomiStampanti);
+
+                var errore = new System.Data.Entity.Core.Objects.ObjectParameter("errore", typeof(string));
+                ctx.SetStatoTavolo(-12345, 1, errore);
+                Assert.NotEqual("", errore.Value);
+            }
+        }
+
+        [Fact]
         public void EntityWrittenIsReadBack()
         {
             int id;
