@@ -152,11 +152,11 @@ namespace VelroVel.Service
         {
             switch (priorita)
             {
-                case PrioritaMessaggioSms.LOW_QUALITY:
+                case PrioritaMessaggioSms.Bassa:
                     return MESSAGE_LOW_QUALITY;
-                case PrioritaMessaggioSms.MEDIUM_QUALITY:
+                case PrioritaMessaggioSms.Media:
                     return MESSAGE_MEDIUM_QUALITY;
-                case PrioritaMessaggioSms.HIGH_QUALITY:
+                case PrioritaMessaggioSms.Alta:
                     return MESSAGE_HIGH_QUALITY;
                 default:
                     return MESSAGE_MEDIUM_QUALITY;

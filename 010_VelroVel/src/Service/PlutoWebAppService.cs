@@ -1,3 +1,4 @@
+using VelroVel.DTO;
 using VelroVel.LogNet;
 using VelroVel.ORM;
 using Newtonsoft.Json;

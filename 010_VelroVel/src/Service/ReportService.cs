@@ -35,11 +35,11 @@ namespace VelroVel.Service
                 case TipoDocumento.Fattura:
                     return "FV";
                 case TipoDocumento.MovimentoMagazzino:
-                case TipoDocumento.MovimentoMagazzinoAutomatico:
+                case TipoDocumento.MovimentoMagazzinoCarico:
                     return "MM";
-                case TipoDocumento.Etichette:
+                case TipoDocumento.ColloEtichetta:
                     return "ETICH";
-                case TipoDocumento.PackingList:
+                case TipoDocumento.ColloGenerico:
                     return "PR";
                 case TipoDocumento.OrdineCliente:
                     return "OC";
@@ -147,11 +147,11 @@ namespace VelroVel.Service
             {
                 case TipoDocumento.DDT:
                 case TipoDocumento.MovimentoMagazzino:
-                case TipoDocumento.MovimentoMagazzinoAutomatico:
+                case TipoDocumento.MovimentoMagazzinoCarico:
                     return "{tabTestateMagazzino.IdTestata} = " + filterId;
                 case TipoDocumento.Fattura:
                     return "{tabTestateFatture.IdTestata} = " + filterId;
-                case TipoDocumento.Etichette:
+                case TipoDocumento.ColloEtichetta:
                     return "{TabGridEtichette.IdUtente} = " + filterId;
                 case TipoDocumento.OrdineFornitore:
                     return "{tabTestateOrdiniFornitore.idOrdine} = " + filterId;

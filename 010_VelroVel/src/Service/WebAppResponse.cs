@@ -42,7 +42,7 @@ namespace VelroVel.Service
         public string dataEmissione { get; set; }
         [DTO.GrdColAttr(Visible = false, Caption = "Assegnato il")]
         public string dataAssegnazione { get; set; }
-        [DTO.GrdColAttr(Visible = true, Caption = "Importo", FontBold = true, DataType = DTO.EnumeratoriDTO.TipoProprietaDTO.DATO_DECIMALE)]
+        [DTO.GrdColAttr(Visible = true, Caption = "Importo", FontBold = true, DataType = DTO.EnumeratoriDTO.TipoProprietaDTO.Prezzo)]
         public decimal creditoCaricato { get; set; }
         [DTO.GrdColAttr(Visible = false)]
         public TipoCoupon coupon { get; set; }
@@ -53,7 +53,7 @@ namespace VelroVel.Service
         public int id { get; set; }
         [DTO.GrdColAttr(Visible = true, Caption = "Descrizione")]
         public string nome { get; set; }
-        [DTO.GrdColAttr(Visible = true, Caption = "Importo sconto", DataType = DTO.EnumeratoriDTO.TipoProprietaDTO.DATO_DECIMALE)]
+        [DTO.GrdColAttr(Visible = true, Caption = "Importo sconto", DataType = DTO.EnumeratoriDTO.TipoProprietaDTO.Prezzo)]
         public decimal scontoPos { get; set; }
         [DTO.GrdColAttr(Visible = false)]
         public string img { get; set; }

@@ -326,7 +326,7 @@ namespace VelroVel.Service.RestClient
                     //La aggiungo
 
                     int  ModelloTesseraId = -1; //non dobbiamo dare questa informazione al tablet
-                    int newId = ctx.GetNewId("dbo", "tabFidelity_Tessere");
+                    int newId = ctx.GetNewId("dbo", "tabFidelity_Tessere", "ID");
 
                     service.Insert(new DTOTessera
                     {

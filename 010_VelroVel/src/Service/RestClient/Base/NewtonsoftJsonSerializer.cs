@@ -10,7 +10,7 @@ namespace VelroVel.Service.RestClient.Base
     /// Lets RestSharp serialize and deserialize with Newtonsoft.Json and the settings given in the
     /// constructor.
     /// </summary>
-    public class NewtonsoftJsonSerializer : IJsonSerializer, ISerializer, IDeserializer
+    public class NewtonsoftJsonSerializer : ISerializer, IDeserializer
     {
         private readonly Newtonsoft.Json.JsonSerializer serializer;
 

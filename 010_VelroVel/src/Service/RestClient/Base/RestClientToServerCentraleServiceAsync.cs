@@ -1,4 +1,5 @@
 using VelroVel.DTO;
+using VelroVel.DTO.DTO.EInvoice;
 using VelroVel.DTO.RestClient;
 using VelroVel.ORM;
 using System;
