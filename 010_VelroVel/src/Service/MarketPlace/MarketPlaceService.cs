@@ -295,7 +295,7 @@ namespace VelroVel.Service.MarketPlace
                             }
 
                             break;
-                        case TipoDatoTabWebEnum.Variante:
+                        case TipoDatoTabWebEnum.ValoreVariante:
                             //idTipoOperazione: 1 inserimento - 2 cancellato - 3 aggiornato
                             if (!string.IsNullOrEmpty(aggiornamento.Codice1))
                             {
@@ -362,7 +362,7 @@ namespace VelroVel.Service.MarketPlace
                             }
 
                             break;
-                        case TipoDatoTabWebEnum.Articolo:
+                        case TipoDatoTabWebEnum.Prodotto:
                             //Aggiornamento automatico effettuato sulla tabella articoli attraverso trigger e AfterSaveChanges
                             //il trigger sugli articoli potrebbero non arrivare a tabella di coda
                             if (aggiornamento.idTipoOperazione == 3)
