@@ -7,7 +7,7 @@ using static VelroVel.DTO.EnumeratoriDTO;
 namespace VelroVel.Service
 {
     /// <summary>
-    /// Printers of the operating system (the spooler's list) and those associated with reports.
+    /// Printers of the operating system (the spooler's list).
     /// </summary>
     public class StampanteService : BaseDALService
     {
@@ -20,27 +20,6 @@ namespace VelroVel.Service
             return PrinterSettings.InstalledPrinters.Cast<string>()
                 .Select(nome => new DTOStampante { NomeStampante = nome, TipoStampante = TipoStampante.Windows })
                 .ToList();
-        }
-
-        /// <summary>
-        /// Printers tabReportsStampanti associates with the report for the warehouse, till and user
-        /// of the input (rows with those columns empty apply to all), the heaviest first.
-        /// </summary>
-        public List<DTOStampante> GetStampantiReport(string report, DTOStampanteReportInput input)
-        {
-            input = input ?? new DTOStampanteReportInput();
-            using (var context = GetVelroVelModelContext())
-            {
-                return context.tabReportsStampanti
-                    .Where(x => x.Report == report
-                                && (!x.IdMagazzino.HasValue || x.IdMagazzino == input.IdMagazzino)
-                                && (!x.IdCassa.HasValue || x.IdCassa == input.IdCassa)
-                                && (!x.IdUtente.HasValue || x.IdUtente == input.IdUtente))
-                    .OrderByDescending(x => x.Peso)
-                    .ToList()
-                    .Select(x => new DTOStampante { Id = x.Id, NomeStampante = x.Stampante, TipoStampante = TipoStampante.Windows })
-                    .ToList();
-            }
         }
 
         /// <summary>
