@@ -49,19 +49,20 @@ namespace VelroVel.Service
 
         /// <summary>
         /// Validates the data annotations of the object, nested objects included (the items one by
-        /// one when a collection is passed), and throws ValidationInServiceException naming every failure.
+        /// one when a collection is passed; validationContextItems reach the validators), and
+        /// throws ValidationInServiceException naming every failure.
         /// </summary>
-        protected void AnnotationValidation<T>(T dtoobject)
+        protected void AnnotationValidation<T>(T dtoobject, IDictionary<object, object> validationContextItems = null)
         {
             var results = new List<ValidationResult>();
             if (dtoobject is IEnumerable items && !(dtoobject is string))
             {
                 foreach (var item in items)
-                    if (item != null) _validator.TryValidateObjectRecursive(item, results);
+                    if (item != null) _validator.TryValidateObjectRecursive(item, results, validationContextItems);
             }
             else if (dtoobject != null)
             {
-                _validator.TryValidateObjectRecursive(dtoobject, results);
+                _validator.TryValidateObjectRecursive(dtoobject, results, validationContextItems);
             }
 
             if (results.Any())
