@@ -13,7 +13,7 @@ using VelroVel.DTO.PersistentModel;
 using VelroVel.Service.Mail;
 using VelroVel.DTO.Mail;
 using VelroVel.Service.Barcode;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.DtoForCom;
 
 namespace VeldeDex
@@ -143,7 +143,7 @@ namespace VeldeDex
                     #endregion
                    
 
-                    SchedulerCommonService.SendEmail(tbFrom, tbTo, ckSSL, tbPort, tbUsername, tbPassword, tbHost, tbSubject, ListaFileContent.AsEnumerable(), ListaFileName[ListaFileName.Length-1], tbCorpo, isInitSslAttivo, protocollo, tbPathFiles);
+                    SchedulerCommonService.SendEmail(tbFrom, tbTo, ckSSL, tbPort, tbUsername, tbPassword, tbHost, tbSubject, ListaFileContent.AsEnumerable(), SchedulerCommonService.GetFileName(ListaFileName[ListaFileName.Length-1], "CSV"), tbCorpo, isInitSslAttivo, protocollo, tbPathFiles);
                 }
             }
             catch (Exception e)

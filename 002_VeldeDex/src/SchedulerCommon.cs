@@ -22,7 +22,7 @@ using System.Collections.Generic;
 using ZalreTor;
 using VelroVel.DTO.Mail;
 using VelroVel.Service.Mail;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.Service;
 using VelroVel.DTO.DtoForCom;
 using VelroVel.DTO;
@@ -37,7 +37,7 @@ namespace VeldeDex
 
         private static log4net.ILog logger = log4net.LogManager.GetLogger(typeof(SchedulerCommon).Name);
 
-        private string ConnectionString = @"Data Source=C:\SELVARIO\VelroVel.Scheduler\scheduler.db;Version=3;";
+        private string ConnectionString = @"Data Source=" + (System.Configuration.ConfigurationManager.AppSettings["SchedulerDb"] ?? @"C:\SELVARIO\VelroVel.Scheduler\scheduler.db") + ";Version=3;";
 
         #region Inizializza
         public SchedulerCommon()
@@ -419,7 +419,7 @@ namespace VeldeDex
                     var SFTP = new DUE_SFTP.DUE_SFTP();
                     SFTP.InitSFTP(tbFTPServer, tbFTPUser, tbFTPPassword, Convert.ToInt32(nSFTPPort), tbSshHostKeyFingerprint, @"./SFTP.log");
 
-                    string path = @".\Temp\" + tbFTPNomeFile;
+                    string path = Path.Combine("Temp", tbFTPNomeFile);
                     Directory.CreateDirectory("Temp");
                     File.WriteAllBytes(path, stream.ToArray());
 
@@ -485,18 +485,19 @@ namespace VeldeDex
             foreach (var stream in fileContent)
             {
                 i++;
-                Attachment at;
+                string at;
                 if (fileContent.Count() <= 1)
                 {
-                    at = new Attachment(new MemoryStream(stream.ToArray()), nomeFile);
+                    at = nomeFile;
 
                 }
                 else
                 {
-                    at = new Attachment(new MemoryStream(stream.ToArray()), i + "_" + nomeFile);
+                    at = i + "_" + nomeFile;
 
                 }
-               mail.cattachments.Add(Path.Combine(pathFile,nomeFile));
+               File.WriteAllBytes(Path.Combine(pathFile ?? "", at), stream.ToArray());
+               mail.cattachments.Add(Path.Combine(pathFile ?? "", at));
             }
             new MailKitService(null, mail).SendMail();
         }
