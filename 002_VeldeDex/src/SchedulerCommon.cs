@@ -83,7 +83,14 @@ namespace VeldeDex
                     {
                         while (reader.Read()) 
                         {
-                            CreaEvento((Convert.ToInt32(reader["Type"])), (Convert.ToInt32(reader["Attivita"])), reader);
+                            try
+                            {
+                                CreaEvento((Convert.ToInt32(reader["Type"])), (Convert.ToInt32(reader["Attivita"])), reader);
+                            }
+                            catch (Exception ex)
+                            {
+                                logger.Error("SchedulerCommon - Load -> evento" + reader["ID"] + ": " + ex.Message);
+                            }
                         }
                     }
                 }
