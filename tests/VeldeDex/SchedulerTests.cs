@@ -13,6 +13,14 @@ namespace VeldeDex.Tests
 {
     public class SchedulerTests
     {
+        // xunit shadow-copies the assemblies, not System.Data.SQLite's native library: put it beside the copy
+        static SchedulerTests()
+        {
+            var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLite.Interop.dll");
+            var copy = Path.Combine(Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location), "SQLite.Interop.dll");
+            if (File.Exists(native) && !File.Exists(copy)) File.Copy(native, copy);
+        }
+
         internal static string NewDir()
         {
             var dir = Path.Combine(Path.GetTempPath(), "veldedex-" + Guid.NewGuid().ToString("N"));
@@ -64,7 +72,7 @@ namespace VeldeDex.Tests
             AddJob(db, 1, 1, 1, "0000000", 0, 0, 1, "", a);
             AddJob(db, 2, 1, 0, "0000000", 0, 0, 1, "", inactive);
 
-            var exe = typeof(SchedulerCommon).Assembly.Location;
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(SchedulerCommon).Assembly.Location));
             File.WriteAllText(exe + ".config", "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"SchedulerDb\" value=\"" + db
                 + "\"/><add key=\"RefreshSeconds\" value=\"1\"/></appSettings></configuration>");
             var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 0 1") { UseShellExecute = false, RedirectStandardInput = true });

@@ -114,7 +114,7 @@ sys.stdin.read()
                     using (var s = new MemoryStream())
                     {
                         attachment.Content.DecodeTo(s);
-                        Assert.Equal(Csv, Encoding.UTF8.GetString(s.ToArray()));
+                        Assert.Equal(Csv, Encoding.UTF8.GetString(s.ToArray()).Replace("\r\n", "\n"));   // SMTP sends text with CRLF
                     }
                 }
                 finally { server.Kill(); }
