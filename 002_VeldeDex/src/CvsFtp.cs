@@ -139,9 +139,8 @@ namespace VeldeDex
                 #endregion
 
                 #region SendToFtp
-                string path = outputFTP == "1"
-                    ? Path.Combine(tbFTPPath, SchedulerCommonService.GetFileName(ListaFileName[ListaFileName.Length-1], "CSV"))
-                    : SchedulerCommonService.GetFileName(ListaFileName[ListaFileName.Length - 1], "CSV");
+                // SendFtp puts the file in tbFTPPath itself: prefixing it here (outputFTP "1") doubled the path
+                string path = SchedulerCommonService.GetFileName(ListaFileName[ListaFileName.Length - 1], "CSV");
                
                 SchedulerCommonService.SendFtp(ckSFTP, tbFTPServer, tbFTPUser, tbFTPPassword, nSFTPPort, tbSshHostKeyFingerprint, path, ListaFileContent, tbFTPPath);
                 #endregion
