@@ -27,7 +27,7 @@ namespace LanraTec
             try
             {
                 //Cambio Path  in nuova cartella di destinazione
-                String pathImported = loadXmlFromThisDirectory + "\\Imported";
+                String pathImported = Path.Combine(loadXmlFromThisDirectory, "Imported");
                 if (!Directory.Exists(pathImported))
                 {
                     Directory.CreateDirectory(pathImported);
@@ -46,7 +46,7 @@ namespace LanraTec
             catch (Exception e)
             {
                 resString = e.Message;
-                resInnerExeption = e.Message ;
+                resInnerExeption = e.InnerException?.Message ?? "";
                 return false;
             }
         }
@@ -61,11 +61,13 @@ namespace LanraTec
         {
             GenerateFile gf = new GenerateFile(connDBString);
 
-            string nomeFile = "";
+            string emailCliente = "";
             bool bMulti = false;
             String NumFatt = "";
 
-            var ris = gf.FatturaElettronica(idFattura, ref nomeFile, ref bMulti, ref NumFatt); 
+            var ris = gf.FatturaElettronica(idFattura, ref emailCliente, ref bMulti, ref NumFatt); 
+            var trasmittente = ris.FatturaClass?.FatturaElettronicaHeader.DatiTrasmissione.IdTrasmittente;
+            string nomeFile = trasmittente?.IdPaese + trasmittente?.IdCodice + "_" + Util.IntToLetters(idFattura) + ".xml";
 
             ZalbeZo.Gestione2CSolution g = new ZalbeZo.Gestione2CSolution(User, Password, CodiceUfficio);
             ZalbeZo.ServiceReferenceFatturaAttiva.SendInvoiceResponse response = g.SendFatturaAttiva(ris.Fattura, nomeFile); 
@@ -78,7 +80,7 @@ namespace LanraTec
             //Invia Saldo Riepilogativo Crediti
             InviaSaldoCrediti(connDBString, User, g); 
 
-            return (response.IdSdi.ToString()) ?? "-1";
+            return response.IdSdi?.ToString() ?? "-1";
         }
 
         public Vb6Collection GetStatoFattureAttiveXgg(String connDBString, String User, String Password, String CodiceUfficio, Int32 NumGiorni)
@@ -148,13 +150,13 @@ namespace LanraTec
                 {
                     continue;
                 }
-                string strPath = PathFile + "Xml\\" + nomeFileSalvataggio;
+                string strPath = Path.Combine(PathFile, "Xml", nomeFileSalvataggio);
                 if (!System.IO.File.Exists(strPath))
                 {
                     ret = true; 
                     System.IO.File.WriteAllBytes(strPath, fatt.FileFattura);
                     //Crea Html da Xsl
-                    CreaHtml(PathFileXsl, strPath, PathFile + "Html\\" + nomeFileSalvataggio + ".html"); 
+                    CreaHtml(PathFileXsl, strPath, Path.Combine(PathFile, "Html", nomeFileSalvataggio + ".html")); 
                 }
 
             }
@@ -251,7 +253,6 @@ namespace LanraTec
             {
                 Console.WriteLine("VELROVEL XML to HTML - FINE");
             }
-            Console.ReadLine();
         }
 
         private static Dictionary<string, XslCompiledTransform> cachedTransforms = new Dictionary<string, XslCompiledTransform>();
