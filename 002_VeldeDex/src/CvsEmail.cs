@@ -8,11 +8,8 @@ using System.Text;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using VelroVel.Service;
-using VelroVel.DTO.Excel;
-using VelroVel.DTO.PersistentModel;
 using VelroVel.Service.Mail;
 using VelroVel.DTO.Mail;
-using VelroVel.Service.Barcode;
 using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.DtoForCom;
 

@@ -10,8 +10,6 @@ using Quartz;
 using log4net;
 using System.Linq;
 using VelroVel.Service;
-using VelroVel.DTO.Excel;
-using VelroVel.DTO.PersistentModel;
 using VelroVel.Service.Mail;
 using VelroVel.DTO.Mail;
 
