@@ -29,6 +29,9 @@ namespace VelroVel.ORM
 
             mb.Entity<tabTestateRedistribuzione>().HasMany(x => x.tabDettaglioRedistribuzione).WithRequired().HasForeignKey(x => x.idTestata);
             mb.Entity<PIZ_tabTipologieConsegna>().HasMany(x => x.PIZ_tabTipologieConsegnaAttiva).WithRequired().HasForeignKey(x => x.idTipologiaConsegna);
+            mb.Entity<tabProgressivi>().HasKey(x => new { x.AnnoProgressivo, x.Causale, x.Prefisso });
+            mb.Entity<tabProgressivi>().Property(x => x.Causale).HasMaxLength(100);
+            mb.Entity<tabProgressivi>().Property(x => x.Prefisso).HasMaxLength(100);
             mb.Entity<tabSottoCategorie>().Ignore(x => x.tabSottoCategorie1).Ignore(x => x.tabSottoCategorie2);
             mb.Entity<tabBarcode>().HasRequired(x => x.tabAnagraficaVarianti).WithMany(x => x.tabBarcode).HasForeignKey(x => x.idVariante1);
             mb.Entity<tabBarcode>().HasRequired(x => x.tabAnagraficaVarianti1).WithMany(x => x.tabBarcode1).HasForeignKey(x => x.idVariante2);

@@ -38,7 +38,7 @@ namespace VelroVel.Tests.Model004
 
         // J6 draws two counters of the same year (PN_Numeraz, REGC_2) in one SaveChanges: 008's code-first model
         // keys tabProgressivi on AnnoProgressivo alone, so MariaDB refuses the second ("Duplicate entry").
-        [Fact(Skip = "needs tabProgressivi keyed on (AnnoProgressivo, Causale, Prefisso) in 008_VelroVelORM")]
+        [Fact]
         public void Fattura_ricevuta_importata_in_prima_nota()
         {
             Seed();
