@@ -223,7 +223,8 @@ namespace VelroVel.DTO
             PrecontoDefinitivo = 2,
             Scontrino = 3,
             Preconto = 4,
-            Sospeso = 5
+            Sospeso = 5,
+            BON = 6
         }
 
         public enum EnumFormaDiPagamento
@@ -1668,7 +1669,10 @@ namespace VelroVel.DTO
             OrdineCliente = 8,
             OrdineFornitore = 9,
             MovimentoMagazzino = 10,
-            NotaDiCredito = 11
+            NotaDiCredito = 11,
+            MovimentoMagazzinoAutomatico = 12,
+            Etichette = 13,
+            PackingList = 14
         }
 
         /// <summary>
@@ -1682,6 +1686,7 @@ namespace VelroVel.DTO
             FefoSenzaControllo = 0,
             NoFefo = 2,
             FefoConControllo = 1,
+            ScadenzaMinCentroAlleStelle = 3,
             NotSet = -1
         }
 

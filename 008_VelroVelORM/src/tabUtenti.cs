@@ -24,6 +24,7 @@ namespace VelroVel.ORM
         public Nullable<System.DateTime> DataUltimaModifica { get; set; }
         public Nullable<long> IdCloud { get; set; }
     
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("Gruppo")]
         public virtual tabGruppi tabGruppi { get; set; }
     }
 
