@@ -35,11 +35,11 @@ namespace VelroVel.Service
                 case TipoDocumento.Fattura:
                     return "FV";
                 case TipoDocumento.MovimentoMagazzino:
-                case TipoDocumento.MovimentoMagazzinoCarico:
+                case TipoDocumento.MovimentoMagazzinoAutomatico:
                     return "MM";
-                case TipoDocumento.ColloEtichetta:
+                case TipoDocumento.Etichette:
                     return "ETICH";
-                case TipoDocumento.ColloGenerico:
+                case TipoDocumento.PackingList:
                     return "PR";
                 case TipoDocumento.OrdineCliente:
                     return "OC";
@@ -147,11 +147,11 @@ namespace VelroVel.Service
             {
                 case TipoDocumento.DDT:
                 case TipoDocumento.MovimentoMagazzino:
-                case TipoDocumento.MovimentoMagazzinoCarico:
+                case TipoDocumento.MovimentoMagazzinoAutomatico:
                     return "{tabTestateMagazzino.IdTestata} = " + filterId;
                 case TipoDocumento.Fattura:
                     return "{tabTestateFatture.IdTestata} = " + filterId;
-                case TipoDocumento.ColloEtichetta:
+                case TipoDocumento.Etichette:
                     return "{TabGridEtichette.IdUtente} = " + filterId;
                 case TipoDocumento.OrdineFornitore:
                     return "{tabTestateOrdiniFornitore.idOrdine} = " + filterId;
