@@ -59,6 +59,8 @@ namespace VelroVel.Service
         public int NumeroVariantiAttive { get; set; }
 
         public string ImmagineCopertina { get; set; }
+
+        public bool IsAggiornaGiacenze { get; set; }
         public int? IdCategoria { get; set; }
         public int? IdSottoCategoria { get; set; }
         public string CodiceProduttore { get; set; }

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VelroVel.DTO;
+using VelroVel.ORM;
+using VelroVel.Service.OrdineCliente;
+
+namespace VelroVel.Service
+{
+    /// <summary>
+    /// Articles (tabArticoli), found by code or barcode, with their barcodes on request.
+    /// </summary>
+    public class ArticoloService : BaseService<DTOArticolo, tabArticoli, ArticoloContext>
+    {
+        public ArticoloService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
+        {
+        }
+
+        public ArticoloService(OptionManagerIdentifier optionManagerIdentifier, ArticoloContext tcontext) : base(optionManagerIdentifier, tcontext)
+        {
+        }
+
+        public override void FillDBfromDTO(DTOArticolo source, tabArticoli destination)
+        {
+            destination.idArticolo = source.Id;
+            destination.Descrizione = source.Descrizione;
+            destination.UM = source.UM;
+            destination.UM2 = source.UM2;
+            destination.TipoUmMag = source.TipoUmMagazzino;
+            destination.Peso = source.Peso;
+            destination.Volume = source.Volume;
+            destination.DataAgg = DateTime.Now;
+            destination.OraAgg = destination.DataAgg;
+            destination.UtenteUltimoAccesso = getNomeUtenteCorrente();
+        }
+
+        public override bool FillDTOfromDB(tabArticoli source, DTOArticolo destination)
+        {
+            if (Context.IsEscludiArticoliDiSistema && source.idArticolo <= 0)
+                return false;
+
+            destination.Id = source.idArticolo;
+            destination.Descrizione = source.Descrizione;
+            destination.UM = source.UM;
+            destination.UM2 = source.UM2;
+            destination.TipoUmMagazzino = source.TipoUmMag;
+            destination.Peso = source.Peso;
+            destination.Volume = source.Volume;
+            if (Context.IsLoadBarcode)
+                destination.DTOBarcodes = new BarcodeService(OptionManagerIdentifier, Context.BarcodeContext).GetByCondition(x => x.idArticolo == source.idArticolo);
+            return true;
+        }
+
+        /// <summary>
+        /// The articles with this code.
+        /// </summary>
+        public List<DTOArticolo> GetByCodice(string codice)
+        {
+            return GetByCondition(x => x.CodiceArticolo == codice);
+        }
+
+        /// <summary>
+        /// The article that the barcode belongs to (a list: empty when the barcode is unknown).
+        /// </summary>
+        public List<DTOArticolo> GetByBarcode(string barcode)
+        {
+            using (var context = GetVelroVelModelContext())
+            {
+                var idArticoli = context.tabBarcode.Where(x => x.BarCode == barcode).Select(x => x.idArticolo).ToList();
+                return GetByCondition(x => idArticoli.Contains(x.idArticolo), context);
+            }
+        }
+
+        /// <summary>
+        /// The articles of the ids given, each with its barcodes (without stock).
+        /// </summary>
+        public List<DTOArticolo> GetByConditionLightBarcode(List<int> idArticoli)
+        {
+            var context = new ArticoloContext { IsLoadBarcode = true };
+            return new ArticoloService(OptionManagerIdentifier, context).GetByCondition(x => idArticoli.Contains(x.idArticolo));
+        }
+
+        public void Update(DTOArticolo dtoEntity)
+        {
+            AnnotationValidation(dtoEntity);
+            using (var context = GetVelroVelModelContext())
+            {
+                var dbEntity = context.tabArticoli.FirstOrDefault(x => x.idArticolo == dtoEntity.Id);
+                if (dbEntity == null)
+                    throw new FwkException(string.Format("Articolo non trovato. Id: {0}", dtoEntity.Id));
+                FillDBfromDTO(dtoEntity, dbEntity);
+                context.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// Creates the article of the import, or updates the one with the same code, and returns it.
+        /// </summary>
+        public DTOArticolo InsertorUpdateByCodiceArticolo(ArticoloImport articoloImport)
+        {
+            AnnotationValidation(articoloImport);
+            using (var context = GetVelroVelModelContext())
+            {
+                var dbEntity = context.tabArticoli.FirstOrDefault(x => x.CodiceArticolo == articoloImport.Codice);
+                if (dbEntity == null)
+                {
+                    dbEntity = new tabArticoli
+                    {
+                        idArticolo = context.GetNewId("dbo", "tabArticoli", "idArticolo"),
+                        CodiceArticolo = articoloImport.Codice,
+                        DataCreaz = DateTime.Now,
+                        OraCreaz = DateTime.Now,
+                        Attivo = true,
+                        Acquisto = true,
+                        Vendita = true,
+                        Visibile = true
+                    };
+                    context.tabArticoli.Add(dbEntity);
+                }
+
+                dbEntity.Descrizione = articoloImport.Descrizione;
+                dbEntity.DescrizioneWeb = articoloImport.DescrizioneWeb;
+                dbEntity.DescrizioneCassa = articoloImport.DescrizioneCorta;
+                dbEntity.HTMLCode1 = articoloImport.DescrizioneHTML;
+                dbEntity.Peso = articoloImport.Peso;
+                dbEntity.UM = articoloImport.UM;
+                dbEntity.Stagione_Anno = articoloImport.StagioneAnno;
+                dbEntity.Stagione_Periodicita = articoloImport.StagionePeriodicita;
+                dbEntity.CodiceIva = articoloImport.CodiceIva;
+                dbEntity.AliquotaIva = Convert.ToDouble(articoloImport.AliquotaIva);
+                dbEntity.IdProduttore = articoloImport.IdProduttore;
+                dbEntity.idFamiglia = articoloImport.IdFamiglia;
+                dbEntity.idSottoFamiglia = articoloImport.IdSottoFamiglia;
+                dbEntity.IdCategoria = articoloImport.IdCategoria;
+                dbEntity.IdSottoCategoria = articoloImport.IdSottoCategoria;
+                dbEntity.VariantiAttive = articoloImport.NumeroVariantiAttive;
+                dbEntity.Immagine = articoloImport.ImmagineCopertina;
+                dbEntity.AggiornaGiacenze = articoloImport.IsAggiornaGiacenze;
+                dbEntity.DataAgg = DateTime.Now;
+                dbEntity.OraAgg = dbEntity.DataAgg;
+                dbEntity.UtenteUltimoAccesso = getNomeUtenteCorrente();
+                context.SaveChanges();
+
+                return GetByCondition(x => x.idArticolo == dbEntity.idArticolo, context).FirstOrDefault();
+            }
+        }
+    }
+}
