@@ -33,7 +33,7 @@ namespace VelroVel.Service
 
         public event EventHandler<string> ArticoloExcelLogImport;
 
-        public ArticoloExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, sheetNumber)
+        public ArticoloExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, startRow, sheetNumber)
         {
             _produttoreService = new ProduttoreService(OptionManagerIdentifier);
             _fornitoreService = new FornitoreService(OptionManagerIdentifier);

@@ -52,7 +52,7 @@ namespace VelroVel.Service
                     idVariante1 = dtoEntity.IdVariante1,
                     idVariante2 = dtoEntity.IdVariante2,
                     idVariante3 = dtoEntity.IdVariante3,
-                    idStatoVariante = (int?)TipoStatoVariante.AttivoNonOrdinabile,
+                    idStatoVariante = (int?)TipoStatoVariante.kStatoVariante_AttivaEUsata,
                     DataCreaz = DateTime.Now,
                     DataAgg = DateTime.Now,
                     UtenteUltimoAccesso = FwkMessage.NoUser,
@@ -86,7 +86,7 @@ namespace VelroVel.Service
                 IdVariante1 = dtoArticoloVariante.IdVariante1,
                 IdVariante2 = dtoArticoloVariante.IdVariante2,
                 IdVariante3 = dtoArticoloVariante.IdVariante3,
-                IdStatoVariante = TipoStatoVariante.AttivoNonOrdinabile,
+                IdStatoVariante = TipoStatoVariante.kStatoVariante_AttivaEUsata,
             };
             // The returned DTO carries only the ids and state; creation date, update date and user
             // set by Insert are not copied back.
@@ -117,7 +117,7 @@ namespace VelroVel.Service
         {
             // Only the two active states are listed; rows with any other state, including null,
             // are excluded.
-            return GetByCondition(x => x.idArticolo == idArticolo && (x.idStatoVariante == (Int32)TipoStatoVariante.AttivoNonOrdinabile || x.idStatoVariante == (Int32)TipoStatoVariante.AttivoOrdinabile), (DTOConnToken)null);
+            return GetByCondition(x => x.idArticolo == idArticolo && (x.idStatoVariante == (Int32)TipoStatoVariante.kStatoVariante_AttivaEUsata || x.idStatoVariante == (Int32)TipoStatoVariante.kStatoVariante_Attiva), (DTOConnToken)null);
         }
 
         public ArticoloVarianteService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)

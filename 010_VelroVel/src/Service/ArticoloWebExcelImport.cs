@@ -49,7 +49,7 @@ namespace VelroVel.Service
         }
 
         bool doUpdateEmptyCell = false;
-        public ArticoloWebExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, bool isDoUpdateEmptyCell, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, sheetNumber)
+        public ArticoloWebExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, bool isDoUpdateEmptyCell, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, startRow, sheetNumber)
         {
             _articoloFornitoreService = new ArticoloFornitoreService(OptionManagerIdentifier);
             _articoloService = new ArticoloService(OptionManagerIdentifier);

@@ -112,6 +112,20 @@ namespace VelroVel.Service
         }
         #endregion Update
 
+        #region Remove
+        public void Remove(int id)
+        {
+            using (var genericContext = GetVelroVelModelContext())
+            {
+                var dbEntity = genericContext.RecursiveCategories.FirstOrDefault(x => x.id == id);
+                if (dbEntity == null)
+                    return;
+                genericContext.RecursiveCategories.Remove(dbEntity);
+                genericContext.SaveChanges();
+            }
+        }
+        #endregion Remove
+
         #region GetById
         /// <summary>
         /// Ritorna la categoria web c cercandola per ID

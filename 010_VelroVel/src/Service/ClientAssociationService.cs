@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace VelroVel.Service
 {
-    public partial class ClientAssociationService : BaseService<DTOClientAssociation, ClientAssociation, GenericContext>, IClientAssociationService, IService<DTOClientAssociation>
+    public partial class ClientAssociationService : BaseService<DTOClientAssociation, ClientAssociation, GenericContext>, IClientAssociationService
     {
         #region Overrides
         #region FillDBfromDTO

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace VelroVel.Service
 {
-    public partial class ClientGroupService : BaseService<DTOClientGroup, ClientGroup, GenericContext>, IClientGroupService, IService<DTOClientGroup>
+    public partial class ClientGroupService : BaseService<DTOClientGroup, ClientGroup, GenericContext>, IClientGroupService
     {
         #region Overrides
         #region FillDBfromDTO

@@ -94,7 +94,7 @@ namespace VelroVel.Service
             }
             if (!String.IsNullOrEmpty(DTORicerca.Provincia))  //codiceProvincia            1 
             {
-                clientiPredicate = clientiPredicate.And(x => x.CAP.Contains(DTORicerca.Provincia));
+                clientiPredicate = clientiPredicate.And(x => x.Provincia.Contains(DTORicerca.Provincia));
             }
             if (!String.IsNullOrEmpty(DTORicerca.Nazione))  // codiceNazione   1
             {

@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace VelroVel.Service
 {
-    public class ClienteService : BaseService<DTOCliente, tabClienti, GenericContext>, IClienteService, IService<DTOCliente>
+    public partial class ClienteService : BaseService<DTOCliente, tabClienti, GenericContext>, IClienteService, IService<DTOCliente>
     {
         private DestinazioneService _destinazioneSvr { get; }
 
@@ -284,7 +284,7 @@ namespace VelroVel.Service
                 if (tabCli == null) { throw new Exception("Record non trovato"); }
                 FillDBfromDTO(dtoEntity, tabCli);
                 context.tabClienti.Attach(tabCli);
-                context.Entry(tabCli).State = EntityState.Modified;
+                context.Entry(tabCli).State = System.Data.Entity.EntityState.Modified;
                 context.SaveChanges();
             }
         }

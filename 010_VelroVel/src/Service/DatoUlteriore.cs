@@ -1,4 +1,5 @@
 using VelroVel.DTO;
+using VelroVel.DTO.DatiUlteriori;
 
 namespace VelroVel.Service
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using System.Linq;
 using VelroVel.DTO;
+using VelroVel.DTO.DatiUlteriori;
 using VelroVel.ORM;
 
 namespace VelroVel.Service

@@ -1,4 +1,5 @@
 using VelroVel.DTO;
+using VelroVel.DTO.DatiUlteriori;
 using VelroVel.ORM;
 using System.Collections.Generic;
 using mod = VelroVel.ORM;

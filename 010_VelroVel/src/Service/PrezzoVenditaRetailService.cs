@@ -194,6 +194,24 @@ namespace VelroVel.Service
                 x.idVariante3 == id.IdVariante3).FirstOrDefault();
         }
 
+        public void Remove(TabPrezziVenditaKey id)
+        {
+            using (var context = GetVelroVelModelContext())
+            {
+                context.tabPrezziVendita.RemoveRange(context.tabPrezziVendita.Where(x => x.IdArticolo == id.IdArticolo &&
+                    x.IdListino == id.IdListino &&
+                    x.idVariante1 == id.IdVariante1 &&
+                    x.idVariante2 == id.IdVariante2 &&
+                    x.idVariante3 == id.IdVariante3));
+                context.SaveChanges();
+            }
+        }
+
+        public List<DTOPrezzoVenditaRetail> GetAll()
+        {
+            return GetByCondition(null);
+        }
+
         public VelroVel.Service.Importo.Importo CalcolaPrezzoVendita(DTOCalcolaPrezzoVendita dtoCalcolaPrezzoVendita)
         {
             AnnotationValidation(dtoCalcolaPrezzoVendita);

@@ -85,5 +85,40 @@ namespace VelroVel.Service
         public ScontoRicaricoService(OptionManagerIdentifier optionManagerIdentifier, GenericContext tcontext) : base(optionManagerIdentifier, tcontext)
         {
         }
+
+        public override void FillDBfromDTO(DTOScontoRicarico source, tabRegolePrezziVendita destination)
+        {
+            destination.ID = source.Id;
+            destination.IdCliente = source.IdCliente;
+            destination.idReparto = source.IdReparto;
+            destination.idSottoReparto = source.IdSottoReparto;
+            destination.idCategoria = source.IdCategoria;
+            destination.idSottoCategoria = source.IdSottoCategoria;
+            destination.idProduttore = source.IdProduttore;
+            destination.idArticolo = source.IdArticolo;
+            destination.Quantita = source.Quantita;
+            destination.idListino = source.IdListino;
+            destination.idFornitore = source.IdFornitore;
+            destination.idCli_Categoria = source.IdCli_Categoria;
+            destination.idCli_Settore = source.IdCli_Settore;
+            destination.IdScontoListini = source.IdScontoListini;
+            destination.Imponibile = source.Imponibile;
+            destination.Importo = source.Importo;
+            destination.Sconto1 = source.Sconto1;
+            destination.Sconto2 = source.Sconto2;
+            destination.Sconto3 = source.Sconto3;
+            destination.Sconto4 = source.Sconto4;
+            destination.TipoRegola = source.TipoRegola;
+            destination.dataAgg = System.DateTime.Now;
+            destination.UtenteUltimoAccesso = source.UtenteUltimoAccesso ?? getNomeUtenteCorrente();
+            destination.DataInizio = source.DataInizio;
+            destination.DataFine = source.DataFine;
+            destination.isAttiva = source.IsAttiva;
+            destination.MoveImportoToImponibile = source.MoveImportoToImponibile;
+            destination.QuantitaMassima = source.QuantitaMassima;
+            destination.isClienteFidelity = source.IsClienteFidelity;
+            destination.Stagione_Anno = source.Stagione_Anno;
+            destination.Stagione_Periodicita = source.Stagione_Periodicita;
+        }
     }
 }

@@ -140,7 +140,7 @@ namespace VelroVel.Service
             if (string.IsNullOrEmpty(apiKey))
                 return;
 
-            RestClient client = new RestClient(urlWebService);
+            RestSharp.RestClient client = new RestSharp.RestClient(urlWebService);
 
             //Recupero tutte le valute con codice iso valorizzato.
             List<DTOValuta> valute = GetByCondition(x => x.CodiceISO != "");

@@ -92,12 +92,12 @@ namespace VelroVel.Service.Articolo
                 if (dbEntity == null)
                 {
                     dbEntity = new tabStatoArticoli();
-                    ctx.Entry(dbEntity).State = EntityState.Added;
+                    ctx.Entry(dbEntity).State = System.Data.Entity.EntityState.Added;
                     dbEntity.DataCreaz = DateTime.Now;
                 }
                 else
                 {
-                    ctx.Entry(dbEntity).State = EntityState.Modified;
+                    ctx.Entry(dbEntity).State = System.Data.Entity.EntityState.Modified;
                 }
 
 
@@ -135,7 +135,7 @@ namespace VelroVel.Service.Articolo
                 var dbEntity = ctx.tabStatoArticoli.FirstOrDefault(x => x.IdStatoArticolo == id);
                 if (dbEntity != null)
                 {
-                    ctx.Entry(dbEntity).State = EntityState.Deleted;
+                    ctx.Entry(dbEntity).State = System.Data.Entity.EntityState.Deleted;
                     ctx.SaveChanges();
                 }
             }

@@ -19,7 +19,7 @@ namespace VelroVel.Service.Csv
         /// <summary>
         /// startRow is accepted but is not passed to the base class.
         /// </summary>
-        public ArticoloCorrelatoExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, sheetNumber)
+        public ArticoloCorrelatoExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, startRow, sheetNumber)
         {
             _articoloService = new ArticoloService(OptionManagerIdentifier);
             _articoloCorrelatoService = new ArticoloCorrelatoService(OptionManagerIdentifier);

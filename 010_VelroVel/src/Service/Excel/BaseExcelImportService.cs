@@ -40,8 +40,17 @@ namespace VelroVel.Service.Excel
 
         protected abstract void ExcelImportBL(string[] fields);
 
+        /// <summary>
+        /// Runs once before the rows are read; subclasses prepare their state here.
+        /// </summary>
+        protected virtual void BeforeImportExcel()
+        {
+        }
+
         public void ImportExcel()
         {
+                BeforeImportExcel();
+
                 XSSFWorkbook wb = new XSSFWorkbook(_excelFile);
 
 

@@ -14,7 +14,7 @@ namespace VelroVel.Service.Prodotto
     {
         #region Public Method
 
-        public DTOProdotto ValorizzaDTOProdotto(int idArticolo, int idVariante1, int idVariante2, int idVariante3, DateTime? dataScadenza, int? idLotto)
+        public DTOProdotto ValorizzaDTOProdotto(int idArticolo, int idVariante1, int idVariante2, int idVariante3, DateTime? dataScadenza = null, int? idLotto = null)
         {
             return FillDTOProdotto(idArticolo, idVariante1, idVariante2, idVariante3, dataScadenza, idLotto);
         }
