@@ -398,10 +398,10 @@ namespace VelroVel.Service
                 RiferimentoImport = webCatPrincipale
             });
 
-            // webCatAltre comes from the padded array and may be null when the cell is missing;
-            // Split is called on it without a null check. Entries are separated by ';' and empty
-            // entries are dropped, so "a;;b;" yields two secondary categories.
-            webCatAltre.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).ToList().ForEach(categoriaExcel =>
+            // webCatAltre comes from the padded array and is null when the cell is missing.
+            // Entries are separated by ';' and empty entries are dropped, so "a;;b;" yields two
+            // secondary categories.
+            (webCatAltre ?? string.Empty).Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).ToList().ForEach(categoriaExcel =>
             {
                 listaCategorieExcel.Add(new RiferimentoImportCategorieWeb()
                 {

@@ -55,8 +55,7 @@ namespace VelroVel.Service
             destination.ClientGroupsId = source.ClientGroupsId;
             destination.ClientIpAddress = source.ClientIpAddress;
             destination.ClientPort = source.ClientPort;
-            // The lookup is keyed on the client's own Id, not on ClientGroupsId.
-            destination.DTOClientGroup = _clientGroupService.GetById(destination.Id);
+            destination.DTOClientGroup = destination.ClientGroupsId == null ? null : _clientGroupService.GetById(destination.ClientGroupsId.Value);
 
             return true;
         }
