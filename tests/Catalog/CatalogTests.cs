@@ -17,7 +17,21 @@ namespace VelroVel.Tests.Catalog
     /// </summary>
     public class CatalogTests
     {
-        private readonly OptionManagerIdentifier _omi = new OptionManagerIdentifier();
+        private const int IdUtenteTest = 9001;
+        private readonly OptionManagerIdentifier _omi = new OptionManagerIdentifier { IdUtente = IdUtenteTest };
+
+        public CatalogTests()
+        {
+            // The services stamp every row with the name of the caller's user.
+            using (var ctx = new VelroVelModelContext())
+            {
+                if (!ctx.tabUtenti.Any(x => x.IDUtente == IdUtenteTest))
+                {
+                    ctx.tabUtenti.Add(new tabUtenti { IDUtente = IdUtenteTest, Nome = "catalogo" });
+                    ctx.SaveChanges();
+                }
+            }
+        }
         private static string Unico(string prefisso) => prefisso + Guid.NewGuid().ToString("N").Substring(0, 10);
 
         [Fact]
@@ -25,7 +39,7 @@ namespace VelroVel.Tests.Catalog
         {
             var service = new BarcodeService(_omi);
             Assert.Equal("1", service.CalcolaCheckDigit("400638133393"));
-            Assert.Equal("0", service.CalcolaCheckDigit("978020137962"));
+            Assert.Equal("4", service.CalcolaCheckDigit("978020137962"));
         }
 
         [Fact]
@@ -54,7 +68,7 @@ namespace VelroVel.Tests.Catalog
             var fornitore = service.InsertByRagioneSociale1(nome);
 
             Assert.Equal(fornitore.Id, service.InsertByRagioneSociale1(nome).Id);
-            Assert.Equal(fornitore.Id, service.GetByCondition(x => x.RagioneSociale1.Contains(nome)).Single().Id);
+            Assert.Equal(fornitore.Id, service.GetByCondition(x => x.RagioneSociale1 == nome).Single().Id);
             Assert.Null(new ClienteService(_omi).GetById(fornitore.Id));
         }
 
