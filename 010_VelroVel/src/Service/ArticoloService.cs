@@ -36,9 +36,6 @@ namespace VelroVel.Service
 
         public override bool FillDTOfromDB(tabArticoli source, DTOArticolo destination)
         {
-            if (Context.IsEscludiArticoliDiSistema && source.idArticolo <= 0)
-                return false;
-
             destination.Id = source.idArticolo;
             destination.Descrizione = source.Descrizione;
             destination.UM = source.UM;
