@@ -8,12 +8,9 @@ using System.Text;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using VelroVel.Service;
-using VelroVel.DTO.Excel;
-using VelroVel.DTO.PersistentModel;
 using VelroVel.Service.Mail;
 using VelroVel.DTO.Mail;
-using VelroVel.Service.Barcode;
-using VelroVel.DTO.EnumeratoriDTO;
+using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.DtoForCom;
 
 namespace VeldeDex
@@ -143,7 +140,7 @@ namespace VeldeDex
                     #endregion
                    
 
-                    SchedulerCommonService.SendEmail(tbFrom, tbTo, ckSSL, tbPort, tbUsername, tbPassword, tbHost, tbSubject, ListaFileContent.AsEnumerable(), ListaFileName[ListaFileName.Length-1], tbCorpo, isInitSslAttivo, protocollo, tbPathFiles);
+                    SchedulerCommonService.SendEmail(tbFrom, tbTo, ckSSL, tbPort, tbUsername, tbPassword, tbHost, tbSubject, ListaFileContent.AsEnumerable(), SchedulerCommonService.GetFileName(ListaFileName[ListaFileName.Length-1], "CSV"), tbCorpo, isInitSslAttivo, protocollo, tbPathFiles);
                 }
             }
             catch (Exception e)
