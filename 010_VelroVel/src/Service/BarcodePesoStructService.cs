@@ -118,7 +118,7 @@ namespace VelroVel.Service
                 // The incoming idRiga is replaced by a newly generated one, so callers must use
                 // the returned id.
                 ormEntity.idRiga= ctx.GetNewId("dbo", "tabBarcodePesoStruct", "idRiga");
-                ctx.Entry(ormEntity).State = EntityState.Added;
+                ctx.Entry(ormEntity).State = System.Data.Entity.EntityState.Added;
                 ctx.SaveChanges();
             }
             return ormEntity.idRiga;
@@ -138,7 +138,7 @@ namespace VelroVel.Service
                 var ormEntity = ctx.tabBarcodePesoStruct.FirstOrDefault(x => x.idRiga== id);
                 if (ormEntity != null)
                 {
-                    ctx.Entry(ormEntity).State = EntityState.Deleted;
+                    ctx.Entry(ormEntity).State = System.Data.Entity.EntityState.Deleted;
                     ctx.SaveChanges();
                 }
             }
@@ -162,7 +162,7 @@ namespace VelroVel.Service
                     return;
                 }
                 FillDBfromDTO(dtoEntity, ormEntity);
-                ctx.Entry(ormEntity).State = EntityState.Modified;
+                ctx.Entry(ormEntity).State = System.Data.Entity.EntityState.Modified;
                 ctx.SaveChanges();
             }
         }

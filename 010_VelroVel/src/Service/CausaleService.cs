@@ -183,14 +183,14 @@ namespace VelroVel.Service
         /// <param name="constCausaliDocumento"></param>
         public EnumTipoProfilo GetProfiloValidazione(ConstCausaliDocumento constCausaliDocumento)
         {
-            // Only the warehouse load reason maps to the production profile; every other value,
-            // including ones added later, falls to the commercial one.
+            // Only the warehouse load reason maps to the supplier profile; every other value,
+            // including ones added later, falls to customer, contact or supplier.
             switch (constCausaliDocumento)
             {
                 case ConstCausaliDocumento.CaricoMagazzino:
-                    return EnumTipoProfilo.RESPPRODUZIONE;
+                    return EnumTipoProfilo.Fornitore;
                 default:
-                    return EnumTipoProfilo.COMMERCIALE;
+                    return EnumTipoProfilo.Tutti;
             }
         }
 
@@ -210,5 +210,13 @@ namespace VelroVel.Service
                 GetChild(GetByCode(dtoCausale.CausaleMovimentoSecondario), dtoCausali);
         } 
         #endregion Private Methods
+
+        public int? Insert(DTOCausale dtoEntity) { throw new System.NotImplementedException(); }
+
+        public void Remove(int id) { throw new System.NotImplementedException(); }
+
+        public void Update(DTOCausale dtoEntity) { throw new System.NotImplementedException(); }
+
+        public override void FillDBfromDTO(DTOCausale source, tabCausali destination) { throw new System.NotImplementedException(); }
     }
 }

@@ -73,15 +73,15 @@ namespace VelroVel.Service
             destination.Sconto4 = source.Sconto4;
 
             //Valorizzazione ed adeguamento totali
-            var imp = new Importo.Importo(optioManagerIdentifier: OptionManagerIdentifier
-                , Quantita: (decimal)destination.Quantita.Value
-                , Prezzo: (decimal)(source.Prezzo ?? 0)
-                , PrezzoIvato: (decimal)(source.PrezzoNettoIva ?? 0)
-                , ScontoRicaricoNetto1: (decimal)(source.Sconto1 ?? 0)
-                , ScontoRicaricoNetto2: (decimal)(source.Sconto2 ?? 0)
-                , ScontoRicaricoNetto3: (decimal)(source.Sconto3 ?? 0)
-                , ScontoRicaricoNetto4: (decimal)(source.Sconto4 ?? 0)
-                , IdCodiceIva: source.CodiceIva
+            var imp = new Importo.Importo(optionManagerIdentifier: OptionManagerIdentifier
+                , quantita: (decimal)destination.Quantita.Value
+                , prezzoLordo: (decimal)(source.Prezzo ?? 0)
+                , prezzoImponibile: (decimal)(source.PrezzoNettoIva ?? 0)
+                , sconto1: (decimal)(source.Sconto1 ?? 0)
+                , sconto2: (decimal)(source.Sconto2 ?? 0)
+                , sconto3: (decimal)(source.Sconto3 ?? 0)
+                , sconto4: (decimal)(source.Sconto4 ?? 0)
+                , codiceIva: source.CodiceIva
                 );
 
             // Totale and TotaleNettoSconto get the same value, the VAT-inclusive total with

@@ -3,6 +3,7 @@ using VelroVel.ORM;
 using VelroVel.Service.OrdineFornitore;
 using System;
 using System.Linq;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -178,9 +179,9 @@ namespace VelroVel.Service
                 {
                     throw new FwkException($"Il barcode {dtoColloDettaglio.Barcode} non esiste", -32);
                 }
-                // The VAT lookup is keyed by the article id through the idIvaArticolo parameter. A
-                // null result would fail when the rate is read below.
-                var dtoAliquotaIva = _aliquotaIvaService.GetAliquota(idIvaArticolo: dtoArticolo.Id);
+                // The VAT lookup is keyed by the article id. A null result would fail when the rate
+                // is read below.
+                var dtoAliquotaIva = _aliquotaIvaService.GetAliquota(idArticolo: dtoArticolo.Id);
                 var prezzoAcquistoRetailService = new PrezzoAcquistoRetailService(OptionManagerIdentifier);
                 // The purchase cost is worked out per variant from the barcode's article and
                 // variants, for the parcel quantity. A null Quantita throws here, before the line
@@ -203,7 +204,7 @@ namespace VelroVel.Service
                     Barcode = dtoColloDettaglio.Barcode,
                     IdArticolo = dtoArticolo.Id,
                     Descrizione = dtoArticolo.Descrizione,
-                    UM = dtoArticolo.TipoUmMagazzino == (int)DTOUMArticolo.UMGestionale1 ? dtoArticolo.UM : dtoArticolo.UM2,
+                    UM = dtoArticolo.TipoUmMagazzino == (int)EnumeratoriDTO.UnitaMisuraMagazzino.PrincipaleM1 ? dtoArticolo.UM : dtoArticolo.UM2,
                     PrezzoVendita = dtoColloDettaglio.Prezzo ?? 0,
                     PrezzoVenditaNettoIva = dtoColloDettaglio.PrezzoNettoIva ?? 0,
                     AliquotaIva = (double)dtoAliquotaIva.AliquotaIva,
@@ -220,7 +221,7 @@ namespace VelroVel.Service
                     CostoSconto2 = (double)importoAcquisto.Sconto2,
                     CostoSconto3 = (double)importoAcquisto.Sconto3,
                     CostoSconto4 = (double)importoAcquisto.Sconto4,
-                    UM2 = dtoArticolo.TipoUmMagazzino == (int)DTOUMArticolo.UMGestionale1 ? dtoArticolo.UM : dtoArticolo.UM2,
+                    UM2 = dtoArticolo.TipoUmMagazzino == (int)EnumeratoriDTO.UnitaMisuraMagazzino.PrincipaleM1 ? dtoArticolo.UM : dtoArticolo.UM2,
                     Volume = dtoArticolo.Volume,
                     Peso = dtoArticolo.Peso,
                     Quantita2 = (decimal)dtoColloDettaglio.Quantita.Value
@@ -277,7 +278,7 @@ namespace VelroVel.Service
             result.IsDocumentoFornitore = false;
             result.TipoDocumento = EnumeratoriDTO.TipoDocumento.DDT;
             result.EtichettaPulsante = EnumeratoriDTO.TipoDocumento.DDT.ToString();
-            result.Operazione = EnumeratoriDTO.PermessiUtente.DueRetailMobile_EvasioneCliente_AbilitatoCreazioneDDT;
+            result.Operazione = EnumeratoriDTO.PermessiUtente.kDueRetailMobile_EvasioneCliente_ConsentiTastoDDT;
 
             result.NumeroCopiePredefinito = OptionManagerService.DueRetailMobile_EvasioneCliente_NumeroCopie.OptionValue;
 
@@ -298,5 +299,14 @@ namespace VelroVel.Service
 
             return result;
         }
+
+        // A DDT is a warehouse movement: header mapping, totals and ids are those of the movements.
+        public override void FillDBfromDTO(DTOMovimentoMagazzino source, tabTestateMagazzino destination) => _movimentoMagazzinoService.FillDBfromDTO(source, destination);
+
+        public override bool FillDTOfromDB(tabTestateMagazzino source, DTOMovimentoMagazzino destination) => _movimentoMagazzinoService.FillDTOfromDB(source, destination);
+
+        public void AggiornaTotaliTestata(int idTestata) => _movimentoMagazzinoService.AggiornaTotaliTestata(idTestata);
+
+        public int GetNewId() => _movimentoMagazzinoService.GetNewId();
     }
 }

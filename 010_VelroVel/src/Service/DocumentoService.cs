@@ -1,6 +1,7 @@
 using VelroVel.DTO;
 using VelroVel.DTO.Documento;
 using static VelroVel.DTO.EnumeratoriDTO;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -40,13 +41,13 @@ namespace VelroVel.Service
                     return _fatturaService.CreaDocumentoFromCollo(dtoCreaDocumentoDaCollo);
                 case TipoDocumento.Preventivo:
                     return _preventivoService.CreaDocumentoFromCollo(dtoCreaDocumentoDaCollo);
-                case TipoDocumento.Ordine_Cliente:
+                case TipoDocumento.OrdineCliente:
                     return _ordineClienteService.CreaDocumentoFromCollo(dtoCreaDocumentoDaCollo);
-                case TipoDocumento.Ordine_Fornitore:
+                case TipoDocumento.OrdineFornitore:
                     return _ordineFornitoreService.CreaDocumentoFromCollo(dtoCreaDocumentoDaCollo);
-                case TipoDocumento.Movimento_Di_Magazzino:
+                case TipoDocumento.MovimentoMagazzino:
                     return _movimentoMagazzinoService.CreaDocumentoFromCollo(dtoCreaDocumentoDaCollo);
-                case TipoDocumento.Nota_Di_Credito:
+                case TipoDocumento.NotaDiCredito:
                     return _fatturaService.CreaNotaDiCreditoFromCollo(dtoCreaDocumentoDaCollo);
                 default:
                     throw new FwkException($"Tipo documento non supportato. {dtoCreaDocumentoDaCollo.TipoDocumento}", -87);

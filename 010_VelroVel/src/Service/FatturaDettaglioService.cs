@@ -301,7 +301,7 @@ namespace VelroVel.Service
 
             // Converts the ordered quantity and unit into the first and second units used on the
             // invoice; Quantita and Quantita2 come from here, not from the order as given.
-            var lUnitaMisura = new UnitaMisura(OptionManagerIdentifier, EnumeratoriDTO.TipoDocumento.FATTURA_ACCOMPAGNATORIA, lDtoArticolo.Id, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, dtoEvasioneOrdineClienteFatturaDettaglio.Um);
+            var lUnitaMisura = new UnitaMisura(OptionManagerIdentifier, EnumeratoriDTO.TipoDocumento.Fattura, lDtoArticolo.Id, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, dtoEvasioneOrdineClienteFatturaDettaglio.Um);
 
             //Prezzo vendita
             var lImportoPrezzoVenditaWork = new PrezzoVenditaRetailService(OptionManagerIdentifier).CalcolaPrezzoVendita(new DTOCalcolaPrezzoVendita
@@ -334,12 +334,12 @@ namespace VelroVel.Service
             // used, so the mapping below never dereferences null and the row gets zero amounts.
             if (lImportoPrezzoVenditaWork == null)
             {
-                lImportoPrezzoVenditaWork = new Service.Importo.Importo(OptionManagerIdentifier, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, 0, 0, Decimal.Zero, Decimal.Zero, Decimal.Zero, Decimal.Zero, null, true, ScontoRicarico.NonApplicato, null);
+                lImportoPrezzoVenditaWork = new Service.Importo.Importo(OptionManagerIdentifier, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, 0, 0, Decimal.Zero, Decimal.Zero, Decimal.Zero, Decimal.Zero, null, true, ScontoRicarico.Nessuno, null);
             }
 
             if (lImportoPrezzoAcquistoWork == null)
             {
-                lImportoPrezzoAcquistoWork = new Service.Importo.Importo(OptionManagerIdentifier, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, 0, 0, Decimal.Zero, Decimal.Zero, Decimal.Zero, Decimal.Zero, null, true, ScontoRicarico.NonApplicato, null);
+                lImportoPrezzoAcquistoWork = new Service.Importo.Importo(OptionManagerIdentifier, dtoEvasioneOrdineClienteFatturaDettaglio.Quantita, 0, 0, Decimal.Zero, Decimal.Zero, Decimal.Zero, Decimal.Zero, null, true, ScontoRicarico.Nessuno, null);
 
             }
 
@@ -428,5 +428,15 @@ namespace VelroVel.Service
 
 
 
+
+        public System.Collections.Generic.List<DTOFatturaDettaglio> GetAll() { throw new NotImplementedException(); }
+
+        public DTOFatturaDettaglio GetById(int id) { throw new NotImplementedException(); }
+
+        public void Remove(int id) { throw new NotImplementedException(); }
+
+        public void Update(DTOFatturaDettaglio dtoEntity) { throw new NotImplementedException(); }
+
+        public void RemoveByIdTestata(int idTestata) { throw new NotImplementedException(); }
     }
 }

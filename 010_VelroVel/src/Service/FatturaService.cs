@@ -14,6 +14,7 @@ using VelroVel.DTO.PrimaNota;
 using VelroVel.Service.Importo;
 using static VelroVel.DTO.EnumeratoriDTO;
 using CsvHelper;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -477,7 +478,7 @@ namespace VelroVel.Service
                 DataDecorrenzaPagamento = System.DateTime.Now,
                 IdTestata = idTestata,
                 IdTipoPagamento = IdPagamento,
-                TipoDocumentoScadenze = EnumeratoriDTO.EnumTipoDocumentoScadenze.Fattura,
+                TipoDocumentoScadenze = EnumeratoriDTO.EnumTipoDocumentoScadenze.TipoDocumentoScadenze_FatturaVendita,
                 TotaleImporto = Convert.ToDouble(totaleivato)
             });
 
@@ -537,7 +538,7 @@ namespace VelroVel.Service
                 IsDocumentoFornitore = false,
                 TipoDocumento = EnumeratoriDTO.TipoDocumento.Fattura,
                 EtichettaPulsante = "Fattura",
-                Operazione = EnumeratoriDTO.PermessiUtente.DueRetailMobileClickAndCollect_Fattura,
+                Operazione = EnumeratoriDTO.PermessiUtente.kDueRetailMobile_EvasioneCliente_ConsentiTastoFattura,
                 NumeroCopiePredefinito = OptionManagerService.DueRetailMobile_EvasioneCliente_NumeroCopie.OptionValue,
                 DTOCausali = _causaleService.GetByCondition(x => x.Fatture == true && x.CausaleMovimentoSecondario != null),
                 DTOCausalePredefinita = _causaleService.GetById(OptionManagerService.DueRetailMobile_EvasioneCliente_CausaleFattura.OptionValue),
@@ -791,9 +792,9 @@ namespace VelroVel.Service
             // NotaAccreditoCliente. Any type other than that or Fattura is rejected with code -108
             // before anything is posted.
             var causaleContabile = OptionManagerService.CausCont_FattCliente.OptionValue;
-            if (dtoContabilizzaInPrimaNota.TipoDocumento == EnumeratoriDTO.TipoDocumento.NotaAccreditoCliente)
+            if (dtoContabilizzaInPrimaNota.TipoDocumento == EnumeratoriDTO.TipoDocumento.NotaDiCredito)
                 causaleContabile = OptionManagerService.CausCont_NoteAccreditoCli.OptionValue;
-            if (dtoContabilizzaInPrimaNota.TipoDocumento != EnumeratoriDTO.TipoDocumento.NotaAccreditoCliente &&
+            if (dtoContabilizzaInPrimaNota.TipoDocumento != EnumeratoriDTO.TipoDocumento.NotaDiCredito &&
                 dtoContabilizzaInPrimaNota.TipoDocumento != EnumeratoriDTO.TipoDocumento.Fattura)
                 throw new FwkException($@"Tipo documento {dtoContabilizzaInPrimaNota.TipoDocumento} non suportato.", -108);
             var result = new List<DTOPrimaNotaResult>();
@@ -807,9 +808,9 @@ namespace VelroVel.Service
                     if (dtoFattura.Contabilizzato == true)
                         continue;
                     //Se la causale non è una nota di accredito lo considero come one shot allora non faccio la contabilizzazione
-                    if (dtoFattura.IdCausale == 19 && dtoContabilizzaInPrimaNota.TipoDocumento != EnumeratoriDTO.TipoDocumento.NotaAccreditoCliente)
+                    if (dtoFattura.IdCausale == 19 && dtoContabilizzaInPrimaNota.TipoDocumento != EnumeratoriDTO.TipoDocumento.NotaDiCredito)
                         continue;
-                    if (dtoFattura.IdCausale != 19 && dtoContabilizzaInPrimaNota.TipoDocumento == EnumeratoriDTO.TipoDocumento.NotaAccreditoCliente)
+                    if (dtoFattura.IdCausale != 19 && dtoContabilizzaInPrimaNota.TipoDocumento == EnumeratoriDTO.TipoDocumento.NotaDiCredito)
                         continue;
                     //Richiamo la causale contabile in base al tipo documento
                     tabCausaliContabili dbCausaliContabili = null;
@@ -1188,7 +1189,7 @@ namespace VelroVel.Service
                         DataDecorrenzaPagamento = DateTime.Now,
                         IdTestata = -1,
                         IdTipoPagamento = idTipoPagamento,
-                        TipoDocumentoScadenze = EnumeratoriDTO.EnumTipoDocumentoScadenze.Fattura,
+                        TipoDocumentoScadenze = EnumeratoriDTO.EnumTipoDocumentoScadenze.TipoDocumentoScadenze_FatturaVendita,
                         TotaleImporto = Convert.ToDouble(valoreDesiderato)
                     });
                     if (scadenzeList != null && scadenzeList.Any())
@@ -1407,7 +1408,7 @@ namespace VelroVel.Service
                 if (!string.IsNullOrEmpty(dtoColloDettaglio.CodiceIva))
                     dtoAliquotaIva = _aliquotaIvaService.GetByCondition(x => x.Codice == dtoColloDettaglio.CodiceIva).FirstOrDefault();
 
-                var importo = new Importo(OptionManagerIdentifier,
+                var importo = new Importo.Importo(OptionManagerIdentifier,
                     (decimal)dtoColloDettaglio.Quantita,
                     (decimal?)(dtoColloDettaglio.Prezzo ?? 0),
                     (decimal?)(dtoColloDettaglio.PrezzoNettoIva ?? 0),
@@ -1431,7 +1432,7 @@ namespace VelroVel.Service
                 // Without a purchase price the cost fields fall back to zero prices and zero
                 // discounts.
                 if (importoPrezzoAcquisto == null)
-                    importoPrezzoAcquisto = new Importo(OptionManagerIdentifier,
+                    importoPrezzoAcquisto = new Importo.Importo(OptionManagerIdentifier,
                         (decimal)dtoColloDettaglio.Quantita,
                         new decimal?(),
                         new decimal?(),
@@ -1448,9 +1449,9 @@ namespace VelroVel.Service
                     BarCode = dtobarcode.Barcode,
                     Descrizione = string.IsNullOrEmpty(dtoColloDettaglio.Descrizione) ? dtoArticolo.Descrizione : dtoColloDettaglio.Descrizione,
                     Quantita = dtoColloDettaglio.Quantita,
-                    UM = dtoArticolo.TipoUmMagazzino == (byte)EnumeratoriDTO.EnumunitaMisura.UnitaMisura1 ? dtoArticolo.UM : dtoArticolo.UM2,
+                    UM = dtoArticolo.TipoUmMagazzino == (byte)EnumeratoriDTO.UnitaMisuraMagazzino.PrincipaleM1 ? dtoArticolo.UM : dtoArticolo.UM2,
                     Quantita2 = dtoColloDettaglio.Quantita,
-                    UM2 = dtoArticolo.TipoUmMagazzino == (byte)EnumeratoriDTO.EnumunitaMisura.UnitaMisura1 ? dtoArticolo.UM : dtoArticolo.UM2,
+                    UM2 = dtoArticolo.TipoUmMagazzino == (byte)EnumeratoriDTO.UnitaMisuraMagazzino.PrincipaleM1 ? dtoArticolo.UM : dtoArticolo.UM2,
                     PrezzoVendita = (double?)importo.PrezzoLordoUnitario.Value,
                     PrezzoVenditaNettoIva = (double?)importo.PrezzoImponibileUnitario.Value,
                     AliquotaIva = (double?)dtoAliquotaIva.AliquotaIva,

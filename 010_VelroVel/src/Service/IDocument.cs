@@ -1,4 +1,5 @@
 using VelroVel.DTO;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -15,7 +16,7 @@ namespace VelroVel.Service
 
         int GetNewId();
 
-        string CreaDocumentoFromCollo(DTO.DTOCreaDocumentoDaCollo dtoCreaDocumentoDaCollo);
+        string CreaDocumentoFromCollo(DTOCreaDocumentoDaCollo dtoCreaDocumentoDaCollo);
 
         /// <summary>
         /// Carica le informazioni necessarie per caricare le informazioni necessarie per creare un documento

@@ -816,5 +816,9 @@ namespace VelroVel.Service
             magazzinoMovimentoService.AggiornaTotaliTestata(dtoEntity.IdDTOMovimentoMagazzino ?? -1);
             return idDettaglio;
         }
+
+        public List<DTOMovimentoMagazzinoDettaglio> GetAll() { throw new NotImplementedException(); }
+
+        public void RemoveByIdTestata(int idTestata) { throw new NotImplementedException(); }
     }
 }

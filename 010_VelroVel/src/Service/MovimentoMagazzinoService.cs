@@ -15,6 +15,7 @@ using VelroVel.Service.Documento.BarcodeProcessor;
 using VelroVel.Service.Importo;
 using VelroVel.Service.OrdineFornitore;
 using VelroVel.Service.Prodotto;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -905,7 +906,7 @@ namespace VelroVel.Service
 			result.IsDocumentoFornitore = true;
 			result.TipoDocumento = TipoDocumento.MovimentoMagazzino;
 			result.EtichettaPulsante = "Movimento di magazzino";
-			result.Operazione = PermessiUtente.InserisciMovimentoMagazzino;
+			result.Operazione = PermessiUtente.kDueRetailMobile_CreaDocumento_ConsentiTastoMovMagCli;
 			result.NumeroCopiePredefinito =
 				OptionManagerService.DueRetailMobile_CreaDocumento_NumeroCopieMovimentoMagazzino.OptionValue;
 			result.DTOCausali = _causaleService
@@ -1098,7 +1099,7 @@ namespace VelroVel.Service
 					result.DescrizioneListino = "Listino Fornitore";
 					break;
 				}
-				case EnumTipoProfilo.CliOrContettoOrForn:
+				case EnumTipoProfilo.Tutti:
 				{
 					result.DTOCliente = _clienteService.GetCliOrContOrFornById(dtoCreaDocumentoDaCollo.DtoCollo.IdCliente.Value);
 					if (result.DTOCliente == null)
@@ -1443,16 +1444,16 @@ namespace VelroVel.Service
 			switch (tipoMovimento)
 			{
 				case "S":
-					tipoRigaDocumento = TipoRigaDocumento.Uscita_Magazzino;
+					tipoRigaDocumento = TipoRigaDocumento.MovimentoMagazzinoScarico;
 					break;
 				case "N":
-					tipoRigaDocumento = TipoRigaDocumento.Neutro_Magazzino;
+					tipoRigaDocumento = TipoRigaDocumento.MovimentoMagazzinoNeutro;
 					break;
 				case "C":
-					tipoRigaDocumento = TipoRigaDocumento.Carico_Magazzino;
+					tipoRigaDocumento = TipoRigaDocumento.MovimentoMagazzinoCarico;
 					break;
 				default:
-					tipoRigaDocumento = TipoRigaDocumento.Neutro_Magazzino;
+					tipoRigaDocumento = TipoRigaDocumento.MovimentoMagazzinoNeutro;
 					break;
 
 			}

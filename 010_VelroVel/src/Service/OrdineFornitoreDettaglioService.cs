@@ -372,5 +372,7 @@ namespace VelroVel.Service
         {
             return GetByCondition(x => x.idOrdine == id).ToList();
         }
+
+        public void RemoveByIdTestata(int idTestata) { throw new System.NotImplementedException(); }
     }
 }

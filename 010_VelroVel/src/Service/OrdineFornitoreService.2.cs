@@ -15,6 +15,8 @@ using VelroVel.Service.OrdineFornitore;
 using VelroVel.Service.Prodotto;
 using static VelroVel.DTO.EnumeratoriDTO;
 using static VelroVel.ORM.Extensions;
+using VelroVel.DTO.Documenti;
+using VelroVel.Service.Documento;
 
 namespace VelroVel.Service
 {
@@ -448,16 +450,15 @@ namespace VelroVel.Service
                 var stockCalcolator = new Importo.Importo(
                     optionManagerIdentifier: OptionManagerIdentifier,
                     quantita: (decimal)itemCollo.Quantita.Value,
-                    prezzoLordoUnitario: (decimal?)(itemCollo.Prezzo ?? 0),
-                    prezzoImponibileUnitario: (decimal?)(itemCollo.PrezzoNettoIva ?? 0),
+                    prezzoLordo: (decimal?)(itemCollo.Prezzo ?? 0),
+                    prezzoImponibile: (decimal?)(itemCollo.PrezzoNettoIva ?? 0),
                     sconto1: (decimal)(itemCollo.Sconto1 ?? 0),
                     sconto2: (decimal)(itemCollo.Sconto2 ?? 0),
                     sconto3: (decimal)(itemCollo.Sconto3 ?? 0),
                     sconto4: (decimal)(itemCollo.Sconto4 ?? 0),
-                    codiceAliquota: dtoAliquotaIva.Codice,
-                    isScorporaIva: true,
-                    scontoRicarico: EnumeratoriDTO.ScontoRicarico.Sconto,
-                    idFornitore: null
+                    codiceIva: dtoAliquotaIva.Codice,
+                    isCalcolaPartendoDaPrezzoLordo: true,
+                    scontoRicarico: EnumeratoriDTO.ScontoRicarico.Sconto
                 );
 
                 var dtoOrdineFornitoreDettaglio = new DTOOrdineFornitoreDettaglio
@@ -522,7 +523,7 @@ namespace VelroVel.Service
                 IsDocumentoFornitore = true,
                 TipoDocumento = TipoDocumento.OrdineFornitore,
                 EtichettaPulsante = "Ordine fornitore",
-                Operazione = PermessiUtente.RFCO_5045,
+                Operazione = PermessiUtente.kDueRetailMobile_CreaDocumento_ConsentiTastoOrdineFornitore,
                 NumeroCopiePredefinito = OptionManagerService.DueRetailMobile_CreaDocumento_NumeroCopieOrdineFornitore.OptionValue,
                 DTOStampanti = _stampanteService.GetStampantiSO(),
                 DTOStampantePredefinita = new DTOStampante { NomeStampante = OptionManagerService.DueRetailMobile_CreaDocumento_StampanteOrdineFornitore.OptionValue },
@@ -542,7 +543,7 @@ namespace VelroVel.Service
         public DTOListaAcquisibili ValidaBarcode(DTOValidaBarcode dtoValidaBarcode)
         {
             return new StruttureAcquisizioneBarcodeService(this.OptionManagerIdentifier).Preprocess(dtoValidaBarcode?.ListaBarcodeDaValidare.ToList(),
-                TipoRigaDocumento.RigaDiscreta,
+                TipoRigaDocumento.MovimentoMagazzinoCarico,
                 -1,
                 dtoValidaBarcode.IdUtente,
                 -1,
@@ -577,7 +578,7 @@ namespace VelroVel.Service
                     IdMagazzino = OptionManagerService.IdMagazzinoCorrente.OptionValue,
                     IdUtente = OptionManagerIdentifier.IdUtente
                 }).GetReportsByTipoDocumento(TipoDocumento.MovimentoMagazzino),
-                Operazione = PermessiUtente.RFOF_5026,
+                Operazione = PermessiUtente.kDueRetailMobile_EvasioneFornitore_ConsentiEvasioneDiretta,
                 DTOReportPredefinito = new DTOReport
                 {
                     NomeReport = OptionManagerService.DueRetailMobile_EvasioneFornitore_ReportMovimentoMagazzino.OptionValue,
@@ -716,7 +717,7 @@ namespace VelroVel.Service
 
         public DTOValidaBarcodePickingResponse ValidaBarcodePicking(DTOValidaBarcodePicking dtoValidaBarcodePicking)
         {
-            bool userIsAmministratore = _permessoService.PossiedePermesso(dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente, PermessiUtente.AMPI_5016);
+            bool userIsAmministratore = _permessoService.PossiedePermesso(dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente, PermessiUtente.kOverloadPickingOrdineFornitore);
 
             //subset degli ordini fornitore includendo solo le righe in sospeso
             ExpressionStarter<tabDettaglioOrdiniFornitore> subsetOrdiniFilter = PredicateBuilder.New<tabDettaglioOrdiniFornitore>();
@@ -734,7 +735,7 @@ namespace VelroVel.Service
             // The barcodes are counted after GestisciRigheDaApp, because that method appends the
             // out-of-order barcodes to the list being validated.
             var dtoBarcodeCounted = new StruttureAcquisizioneBarcodeService(this.OptionManagerIdentifier).Preprocess(dtoValidaBarcodePicking?.DTOValidaBarcode?.ListaBarcodeDaValidare.ToList(),
-                TipoRigaDocumento.RigaDiscreta,
+                TipoRigaDocumento.MovimentoMagazzinoCarico,
                 -1,
                 dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente,
                 -1,
@@ -874,7 +875,7 @@ namespace VelroVel.Service
                     // A row is still to be fulfilled while its unconsumed picking is below its
                     // ordered quantity. The filter runs in memory with one query per row.
                     return totalePickingNotEvase < x.TabDettaglioOrdiniFornitore.Quantita;
-                }).OrderBy("TabTestateOrdiniFornitore.DataArrivo ASC, TabTestateOrdiniFornitore.Data ASC").ToList();
+                }).AsQueryable().OrderBy("TabTestateOrdiniFornitore.DataArrivo ASC, TabTestateOrdiniFornitore.Data ASC").ToList();
                 return righeDaEvadere;
             }
         }
@@ -1047,7 +1048,7 @@ namespace VelroVel.Service
 
         public List<int> EvasioneOrdiniFornitorePicking(List<DTOOrdineFornitore> dtoOrdiniFornitore, int idUtente, int? idCausale, int? idBollettario, int? idMagazzino, DateTime? dataDocumentoDDT = null, string numeroDocumentoDDT = null, DateTime? dataDocumentoFattura = null, string numeroDocumentoFattura = null, int? idMovimentoMagazzino = null)
         {
-            bool userIsAmministratore = _permessoService.PossiedePermesso(idUtente, PermessiUtente.AMPI_5016);
+            bool userIsAmministratore = _permessoService.PossiedePermesso(idUtente, PermessiUtente.kOverloadPickingOrdineFornitore);
 
             // When the caller supplies no DDT or invoice reference at all, the DDT date defaults
             // to now, so the movement always has at least one document date.
@@ -1580,7 +1581,7 @@ namespace VelroVel.Service
             expressionStarter?.And(x => x.Stato == "A");
 
             // se l'utente ha magazzino di default specifico allora può vedere solo i docuemnti relativi al suo magazzino mente se non ha default può vedere tutti i documenti seppur di magazzini diversi
-            if (dtoSearchOrdineFornitore.IdUtente != null && !_permessoService.PossiedePermesso(dtoSearchOrdineFornitore.IdUtente.Value, PermessiUtente.AMFM_5062))
+            if (dtoSearchOrdineFornitore.IdUtente != null && !_permessoService.PossiedePermesso(dtoSearchOrdineFornitore.IdUtente.Value, PermessiUtente.kDueRetailMobile_EvasioneFornitore_OrdiniDaTuttiMagazzini))
                 expressionStarter?.And(x => x.idMagazzino == this.OptionManagerService.IdMagazzinoCorrente.OptionValue);
 
             return expressionStarter;
@@ -1589,5 +1590,27 @@ namespace VelroVel.Service
         #endregion "Evasione su giacenza: selezione fornitori degli ordini aperti"
 
         #endregion "Public"
+
+        public List<DTOOrdineFornitore> GetAll() { throw new NotImplementedException(); }
+
+        public void Update(DTOOrdineFornitore dtoEntity) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// The open rows (Evasa N) of the selected orders with their headers, read at once, each with
+        /// the product of its barcode.
+        /// </summary>
+        private List<TestataDettaglioOrdineFornitore> GetRigheOrdineWithProdotto(ExpressionStarter<tabDettaglioOrdiniFornitore> subsetOrdiniFilter)
+        {
+            using (var context = GetVelroVelModelContext())
+            {
+                var righe = context.tabDettaglioOrdiniFornitore
+                    .Where(subsetOrdiniFilter)
+                    .Where(x => x.Evasa == "N")
+                    .Join(context.tabTestateOrdiniFornitore, detForn => detForn.idOrdine, ordForn => ordForn.IdOrdine,
+                    (detForn, ordForn) => new TestataDettaglioOrdineFornitore { TabTestateOrdiniFornitore = ordForn, TabDettaglioOrdiniFornitore = detForn }).ToList();
+                righe.ForEach(x => x.DtoProdottoEvasione = new DTOProdottoEvasione { DtoProdotto = _barcodeService.GetProdottoFromBarcode(x.TabDettaglioOrdiniFornitore.barcode) });
+                return righe;
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Dynamic;
 using System.Linq.Expressions;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {

@@ -11,6 +11,7 @@ using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using VelroVel.Service;
 using VelroVel.Service.Importo;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -239,7 +240,7 @@ namespace VelroVel.Service
                 // The entity is already tracked because it was loaded through this context.
                 // Marking it Modified makes SaveChanges write every column of the row, not only
                 // the three totals.
-                dc.Entry(testata).State = EntityState.Modified;
+                dc.Entry(testata).State = System.Data.Entity.EntityState.Modified;
                 dc.SaveChanges();
             }
         }
@@ -351,8 +352,8 @@ namespace VelroVel.Service
                     Descrizione = articolo.Descrizione,
                     Barcode = detail.Barcode,
                     //Unità di misura
-                    UM = articolo.TipoUmMagazzino == (byte)ETipoUmMagazzino.MagByUM ? articolo.UM : articolo.UM2,
-                    UM2 = articolo.TipoUmMagazzino == (byte)ETipoUmMagazzino.MagByUM ? articolo.UM : articolo.UM2,
+                    UM = articolo.TipoUmMagazzino == (byte)UnitaMisuraMagazzino.PrincipaleM1 ? articolo.UM : articolo.UM2,
+                    UM2 = articolo.TipoUmMagazzino == (byte)UnitaMisuraMagazzino.PrincipaleM1 ? articolo.UM : articolo.UM2,
                     //Iva
                     CodiceIva = aliquotaIva?.Codice,
                     AliquotaIva = (double)aliquotaIva?.AliquotaIva,
@@ -414,7 +415,7 @@ namespace VelroVel.Service
                 IsDocumentoFornitore = false,
                 TipoDocumento = TipoDocumento.Preventivo,
                 EtichettaPulsante = "Preventivo", 
-                Operazione = PermessiUtente.PreventiviInserisciModifica,
+                Operazione = PermessiUtente.kDueRetailMobile_CreaDocumento_ConsentiTastoPreventivo,
                 NumeroCopiePredefinito = OptionManagerService.DueRetailMobile_CreaDocumento_NumeroCopiePreventivo.OptionValue,
                 DTOCausali = _causaleService.GetByCondition(cau => cau.Preventivo == true),
                 DTOCausalePredefinita = _causaleService.GetByCondition(cau => cau.Preventivo == true && cau.isPredefinita == true).FirstOrDefault(),

@@ -15,6 +15,7 @@ using System.Linq.Expressions;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Permissions;
 using System.Threading;
+using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
@@ -277,7 +278,7 @@ namespace VelroVel.Service
                                 ordineClienteService.CreaDocumentoFromCollo(new DTOCreaDocumentoDaCollo()
                                 {
                                     DtoCollo = colloService.GetById((int)idCollo),
-                                    TipoDocumento = TipoDocumento.ORDINE_CLIENTE
+                                    TipoDocumento = TipoDocumento.OrdineCliente
                                 });
                             }
                         }
@@ -957,7 +958,7 @@ namespace VelroVel.Service
                             ordineClienteService.CreaDocumentoFromCollo(new DTOCreaDocumentoDaCollo()
                             {
                                 DtoCollo = colloService.GetById((int)idCollo),
-                                TipoDocumento = TipoDocumento.ORDINE_CLIENTE
+                                TipoDocumento = TipoDocumento.OrdineCliente
                             });
                         }
                     }
@@ -1248,7 +1249,7 @@ namespace VelroVel.Service
                                         ordineClienteService.CreaDocumentoFromCollo(new DTOCreaDocumentoDaCollo()
                                         {
                                             DtoCollo = colloService.GetById((int)idCollo),
-                                            TipoDocumento = TipoDocumento.ORDINE_CLIENTE
+                                            TipoDocumento = TipoDocumento.OrdineCliente
                                         });
                                     }
                                 }
@@ -1312,7 +1313,7 @@ namespace VelroVel.Service
                                 movimentoMagService.CreaDocumentoFromCollo(new DTOCreaDocumentoDaCollo()
                                 {
                                     DtoCollo = colloService.GetById((int)idCollo),
-                                    TipoDocumento = TipoDocumento.SPOSTA_MAG_INTERNO_PART,
+                                    TipoDocumento = TipoDocumento.MovimentoMagazzino,
                                     IdCausale = idCausalePerProdottoInEccesso
                                 });
                             }

@@ -55,7 +55,7 @@ namespace VelroVel.Service
             }
             else
             {
-                if (att.Tipo == enmFillerTypeTracciatoExport.Numerico)
+                if (att.Tipo == enmFillerTypeTracciatoExport.FillWithZero)
                     r = retVal.PadLeft(att.Lunghezza, '0').Substring(0, att.Lunghezza);
                 else
                     r = retVal.PadRight(att.Lunghezza, ' ').Substring(0, att.Lunghezza);

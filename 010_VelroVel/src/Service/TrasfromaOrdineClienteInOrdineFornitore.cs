@@ -155,7 +155,7 @@ namespace VelroVel.Service
             {
                 // Takes the next header id from the database before the record exists, so each
                 // call uses one id.
-                destination.Id = context.GetNewId("dbo", nameof(tabTestateOrdiniFornitore), nameof(tabTestateOrdiniFornitore.idOrdine));
+                destination.Id = context.GetNewId("dbo", nameof(tabTestateOrdiniFornitore), nameof(tabTestateOrdiniFornitore.IdOrdine));
                 destination.BarcodeDocumento = "";
                 destination.Stato = "A";
                 destination.RiferimentoDocFornitore = "";

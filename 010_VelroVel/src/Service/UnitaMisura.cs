@@ -68,7 +68,7 @@ namespace VelroVel.Service
                         if (!articolo.CoeffConversione.HasValue) throw new FwkException(string.Format("Inserire il coefficiente di conversione per l'articolo {0}.", articolo.CodiceArticolo), VelroVel.DTO.EnumeratoriDTO.Eccezioni.ArticoloPriveConversione);
                         if (articolo.CoeffConversione.HasValue && articolo.CoeffConversione == 0) throw new FwkException(string.Format("Il coefficiente di conversione per l'articolo {0} deve essre maggiore di 0.", articolo.CodiceArticolo), VelroVel.DTO.EnumeratoriDTO.Eccezioni.ArticoloConversione0);
 
-                        if (TipoDocumento == TipoDocumento.Scarico)
+                        if (TipoDocumento == TipoDocumento.Fattura)
                         {
                             if (UmIn == articolo.UM2)
                             {

@@ -175,9 +175,9 @@ namespace VelroVel.Service
                                 DataAgg = lott.DataAgg,
                                 DataCreaz = lott.DataCreaz,
                                 Articolo = lott.tabArticoli.CodiceArticolo,
-                                Fornitore = lott.tabFornitori.Denominazione,
-                                Magazzino = lott.tabMagazzini.CodiceMagazzino,
-                                Utente = lott.tabUtenti.User_Name,
+                                Fornitore = lott.tabFornitori.RagioneSociale1,
+                                Magazzino = lott.tabMagazzini.codice,
+                                Utente = lott.tabUtenti.Nome,
                             };
 
 

@@ -1,0 +1,11 @@
+namespace VelroVel.Service.Core
+{
+    public static class StringExtensions
+    {
+        /// <summary>The string cut to at most maxLength characters (null stays null).</summary>
+        public static string Truncate(this string value, int maxLength)
+        {
+            return value == null || value.Length <= maxLength ? value : value.Substring(0, maxLength);
+        }
+    }
+}
