@@ -41,7 +41,7 @@ namespace VelroVel.Service
 
             var resp = new DTOValidaBarcodePickingResponse();
             var sottoStrutturaBarcodeGestione = new Documento.BarcodeProcessor.StruttureAcquisizioneBarcodeService(OptionManagerIdentifier);
-            var listaAcquisibili = sottoStrutturaBarcodeGestione.Preprocess(dtoValidaBarcodePicking?.DTOValidaBarcode?.ListaBarcodeDaValidare.ToList(), TipoRigaDocumento.OrdineCliente, -1, dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente); //non importa il documento visto che non stiamo creando righe documento
+            var listaAcquisibili = sottoStrutturaBarcodeGestione.Preprocess(dtoValidaBarcodePicking?.DTOValidaBarcode?.ListaBarcodeDaValidare.ToList(), TipoRigaDocumento.MovimentoMagazzinoScarico, -1, dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente); //non importa il documento visto che non stiamo creando righe documento
 
             resp.DtoListaAcquisibili = listaAcquisibili;
 
@@ -159,7 +159,7 @@ namespace VelroVel.Service
                         // Runs only after all matching lines had their share and some scanned
                         // quantity is still left, and only for users with
                         // ConsentiPickingArticoloErrato.
-                        if (_permessoService.PossiedePermesso(dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente, PermessiUtente.ConsentiPickingArticoloErrato) && totaleRestanteBarcode > 0)
+                        if (_permessoService.PossiedePermesso(dtoValidaBarcodePicking.DTOValidaBarcode.IdUtente, PermessiUtente.kOverloadPickingOrdineCliente) && totaleRestanteBarcode > 0)
                         {
                             // This is the same line list, filtered before this scan's records were
                             // inserted, so the first matching line can be one the first pass has
