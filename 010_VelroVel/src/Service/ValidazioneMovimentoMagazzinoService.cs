@@ -95,7 +95,7 @@ namespace VelroVel.Service
                 // Only client and destination pairs that are distinct and both non-null are kept.
                 // A client with several destinations is therefore returned once per destination,
                 // each copy holding that one destination.
-                var query = context.tabTestateMagazzino.Where(predMovimentiDaValidare).Select(x => new ct<int?, int?>(x.IdCliente, x.IdDestinazione)).Distinct().ToList();
+                var query = context.tabTestateMagazzino.Where(predMovimentiDaValidare).Select(x => new { x.IdCliente, x.IdDestinazione }).Distinct().ToList();
 
                 foreach (var head in query)
                 {
@@ -153,7 +153,7 @@ namespace VelroVel.Service
             // Values in the source are kept when present.
             if (string.IsNullOrEmpty(source.Descrizione) || source.IdArticolo == null)
             {
-                barcodeArticolo = _barcodeService?.GetBarcodeArticoloFlatByBarcode(source.Barcode);
+                barcodeArticolo = _barcodeService?.GetBarcodeArticoloFlat(source.Barcode)?.FirstOrDefault();
             }
 
             if (source.IdArticolo == null && barcodeArticolo != null)
@@ -667,12 +667,12 @@ namespace VelroVel.Service
 	    {
 			// LinqKit ExpressionStarter.And and Or change the starter in place, so the calls below
 			// whose results are not assigned still take effect.
-			var predMovimentiDaValidare = PredicateBuilder.New<tabTestateMagazzino>(null);
+			var predMovimentiDaValidare = PredicateBuilder.New<tabTestateMagazzino>();
 
 		    // Se viene passata una ragione sociale 1/2 (Cliente/Fornitore) si va a filtrare sopra l'anagrafica e non sulla testata
 			if (!string.IsNullOrEmpty(dtoSearchValidazioneMovimentoMagazzino?.RagioneSociale1Cliente))
 		    {
-			    var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
+			    var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>();
 
                 List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Cliente), (DTOConnToken)null).ToList();
 
@@ -687,7 +687,7 @@ namespace VelroVel.Service
             }
 			else if (!string.IsNullOrEmpty(dtoSearchValidazioneMovimentoMagazzino?.RagioneSociale2Cliente))
 			{
-				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
+				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>();
 
 				List<DTOCliente> listaDTOClienti = _clienteService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Cliente), (DTOConnToken)null).ToList();
 
@@ -704,7 +704,7 @@ namespace VelroVel.Service
 			// Se viene passata una ragione sociale 1/2 (Cliente/Fornitore) si va a filtrare sopra l'anagrafica e non sulla testata
 			if (!string.IsNullOrEmpty(dtoSearchValidazioneMovimentoMagazzino?.RagioneSociale1Fornitore))
 			{
-				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
+				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>();
 
 				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale1.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale1Fornitore), (DTOConnToken)null).ToList();
 
@@ -719,7 +719,7 @@ namespace VelroVel.Service
 			}
 			else if (!string.IsNullOrEmpty(dtoSearchValidazioneMovimentoMagazzino?.RagioneSociale2Fornitore))
 			{
-				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>(null);
+				var predPerTrovareClienteInTestataConIdCliente = PredicateBuilder.New<tabTestateMagazzino>();
 
 				List<DTOFornitore> listaDTOClienti = _fornitoreService.GetByCondition(x => x.RagioneSociale2.Contains(dtoSearchValidazioneMovimentoMagazzino.RagioneSociale2Fornitore), (DTOConnToken)null).ToList();
 
