@@ -96,7 +96,7 @@ namespace VelroVel.Service
 
         public void ApplicaPromo(int idTestata)
         {
-            motorePromo.ApplicaPromo(idTestata, VelroVel.DTO.EnumeratoriDTO.TipoRigaDocumento.rigaVendita, false);
+            motorePromo.ApplicaPromo(idTestata, VelroVel.DTO.EnumeratoriDTO.TipoRigaDocumento.VenditaPuntoCassa, false);
         }
 
         public OffertaPromozioneDettaglioService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
@@ -323,9 +323,8 @@ namespace VelroVel.Service
         {
             using (VelroVelModelContext ctx = base.GetVelroVelModelContext())
             {
-                // Barcode lookup always goes through the PromozioniA_Futuro factory, whatever the
-                // detail's real type.
-                var factory = DettaglioPromoFactory.Create(ctx, EnumeratoriDTO.TipoPromo.PromozioniA_Futuro);
+                // Barcode lookup goes through every type's factory, whichever factory is asked.
+                var factory = DettaglioPromoFactory.Create(ctx, EnumeratoriDTO.TipoPromo.TaglioPrezzo);
                 return factory.GetDettagliobyBarcode(idTestataPromo, Barcode);
             }
         }
@@ -333,7 +332,7 @@ namespace VelroVel.Service
         {
             using (VelroVelModelContext ctx = base.GetVelroVelModelContext())
             {
-                var factory = DettaglioPromoFactory.Create(ctx, EnumeratoriDTO.TipoPromo.PromozioniA_Futuro);
+                var factory = DettaglioPromoFactory.Create(ctx, EnumeratoriDTO.TipoPromo.TaglioPrezzo);
                 return factory.GetAllDettaglio(idTestataPromo, dtoProdottoOffertaPromozioneDettaglio);
             }
         }
@@ -361,7 +360,7 @@ namespace VelroVel.Service
                      .Select(t => DettaglioPromoFactory.Create(cntx, t))
                      .Any(fk => fk.DeleteDettaglioPromo(idTestataPromo, idDettaglioPromo, true)))
                 {
-                    DettaglioPromoFactory DQM = DettaglioPromoFactory.Create(cntx, EnumeratoriDTO.TipoPromo.DeterminazioneQuantita);
+                    DettaglioPromoFactory DQM = DettaglioPromoFactory.Create(cntx, EnumeratoriDTO.TipoPromo.TaglioPrezzo);
                     // The header is flagged as updated so the change is picked up by the next sync
                     // between point-of-sale and back-office.
                     DQM.FlagTestataAggiornata(idTestataPromo, true);
@@ -394,6 +393,41 @@ namespace VelroVel.Service
         }
 
         #endregion
+
+        #region IService Members
+        // A detail's key is its primaryHash, a GetNewId number unique across the promotion types.
+        public List<DTOOffertaPromozioneDettaglio> GetAll()
+        {
+            List<int> ids;
+            using (VelroVelModelContext ctx = base.GetVelroVelModelContext())
+                ids = ctx.tabTestatePromo.Select(x => x.IdPromo).ToList();
+            return ids.SelectMany(GetDettagli).ToList();
+        }
+
+        public DTOOffertaPromozioneDettaglio GetById(int id)
+        {
+            return GetAll().FirstOrDefault(x => x.primaryHash == id.ToString());
+        }
+
+        public int? Insert(DTOOffertaPromozioneDettaglio dati)
+        {
+            SetDettaglioPromo(dati.idPromo, dati.primaryHash, dati);
+            return int.TryParse(dati.primaryHash, out int id) ? id : (int?)null;
+        }
+
+        public void Update(DTOOffertaPromozioneDettaglio dati)
+        {
+            SetDettaglioPromo(dati.idPromo, dati.primaryHash, dati);
+        }
+
+        public void Remove(int id)
+        {
+            var dati = GetById(id);
+            if (dati != null)
+                DeleteDettaglioPromo(dati.idPromo, dati.primaryHash);
+        }
+        #endregion
+
         protected virtual void OnStep(int numstep, int maxstep, string description)
         {
             // Step is read twice; a handler removed between the check and the call on another

@@ -38,7 +38,7 @@ namespace VelroVel.Service
                 datoOut.TipoPromozione = tipiPromo.FirstOrDefault(x => (int)x.idTipoPromo == datoin.idTipoPromo)?.Descrizione;
                 datoOut.CodicePaniere = datoin.CodicePaniere;
 
-                if (datoin.TipoApplicazione == TipoApplicazionePromo.DataScadenza)
+                if (datoin.TipoApplicazione == TipoApplicazionePromo.ArticoloScadenza)
                 {
                     datoOut.DataScadenza = datoin.DataScadenza.ToString("d");
                 }
@@ -123,7 +123,7 @@ namespace VelroVel.Service
                 DateTime tempData = DateTime.MinValue;
                 // The expiry date is parsed, and so required, only for the expiry-date application
                 // type; for others tempData stays DateTime.MinValue and is not copied.
-                if (enType == TipoApplicazionePromo.DataScadenza && !DateTime.TryParse(datoin.DataScadenza, out tempData))
+                if (enType == TipoApplicazionePromo.ArticoloScadenza && !DateTime.TryParse(datoin.DataScadenza, out tempData))
                 {
                     throw new ArgumentException($"la Data di scadenza deve essere valorizzata");
                 }
@@ -140,14 +140,14 @@ namespace VelroVel.Service
                         datoOut.idVariante2 = dbBarcode?.idVariante2 ?? -1;
                         datoOut.idVariante3 = dbBarcode?.idVariante3 ?? -1;
                         break;
-                    case TipoApplicazionePromo.DataScadenza:
+                    case TipoApplicazionePromo.ArticoloScadenza:
                         datoOut.idArticolo = dbBarcode?.idArticolo ?? -1;
                         datoOut.idVariante1 = dbBarcode?.idVariante1 ?? -1;
                         datoOut.idVariante2 = dbBarcode?.idVariante2 ?? -1;
                         datoOut.idVariante3 = dbBarcode?.idVariante3 ?? -1;
                         datoOut.DataScadenza = tempData;
                         break;
-                    case TipoApplicazionePromo.BarcodeSingolo:
+                    case TipoApplicazionePromo.Barcode:
                         // For a single barcode only the barcode is kept; article and variant ids
                         // are left at their defaults.
                         datoOut.barcode = dbBarcode?.BarCode;
@@ -163,8 +163,8 @@ namespace VelroVel.Service
             var escludi = new List<TipoCampoPromo>()
             {
                 TipoCampoPromo.Barcode,
-                TipoCampoPromo.ArticoloCodice,
-                TipoCampoPromo.DataScadenza,
+                TipoCampoPromo.Stringa,
+                TipoCampoPromo.TipoApplicazione,
                 TipoCampoPromo.TipoPromo
             };
             #endregion

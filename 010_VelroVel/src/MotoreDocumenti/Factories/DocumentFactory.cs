@@ -16,7 +16,7 @@ namespace VelroVel.MotoreDocumenti.Factories
         {
             switch(tipoRighe)
             {
-                case TipoRigaDocumento.Scontrino:
+                case TipoRigaDocumento.VenditaPuntoCassa:
                     return new DettaglioScontrino(optionManagerIdentifier, Context);
             }
 

@@ -118,7 +118,7 @@ namespace VelroVel.MotorePromo.Factories
                                     && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2
                                     && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case TipoApplicazionePromo.Scadenza:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     q = Context.tabDettaglioPromoArticoli1xP.Where(
                         x => x.IdPromo == idTestata
                               && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo
@@ -128,7 +128,7 @@ namespace VelroVel.MotorePromo.Factories
                               && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero)
                               );
                     break;
-                case TipoApplicazionePromo.Standard:
+                case TipoApplicazionePromo.ArticoloVariante:
                     q = Context.tabDettaglioPromoArticoli1xP.Where(
                       x => x.IdPromo == idTestata
                               && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo
@@ -175,7 +175,7 @@ namespace VelroVel.MotorePromo.Factories
             temp.PrezzoImposto = Math.Round(datoin.PrezzoArticoloP, 2);
             temp.CodicePaniere = datoin.CodiceGruppoP;
             temp.primaryHash = datoin.primaryHash;
-            temp.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.Articolo1xP;
+            temp.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.UnoxP;
             temp.QuantitaMassima = (double)datoin.QuantitaMassima;
             temp.idPromo = datoin.IdPromo;
             return temp;

@@ -41,7 +41,7 @@ namespace VelroVel.MotorePromo.Factories
             temp.barcode = x.Barcode;
             temp.CodicePaniere = x.CodicePaniere;
             temp.primaryHash = x.primaryHash;
-            temp.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.ScaglioniPrezzo;
+            temp.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.PromoAScaglioni;
             temp.QuantitaMassima = x.tabDettaglioPromoNPezziQuantita?.QuantitaMassima ?? 0;
             temp.idPromo = x.IdPromo;
             return temp;
@@ -165,7 +165,7 @@ namespace VelroVel.MotorePromo.Factories
                                     && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2
                                     && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case TipoApplicazionePromo.Scadenza:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     q = Context.tabDettaglioPromoScaglioni.Where(
                         x => x.IdPromo == idTestata
                               && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo
@@ -175,7 +175,7 @@ namespace VelroVel.MotorePromo.Factories
                               && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero)
                               );
                     break;
-                case TipoApplicazionePromo.Standard:
+                case TipoApplicazionePromo.ArticoloVariante:
                     q = Context.tabDettaglioPromoScaglioni.Where(
                       x => x.IdPromo == idTestata
                               && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo

@@ -48,23 +48,23 @@ namespace VelroVel.MotorePromo.Factories
             {
                 case TipoPromo.MixMatch:
                     return new DettaglioPromoMixMatchFactory(context);
-                case TipoPromo.NperM:
+                case TipoPromo.NPerM:
                     return new DettaglioPromoNxMFactory(context);
-                case TipoPromo.PrendiNScontaX:
+                case TipoPromo.PrendiNScontaXPerCento:
                     return new DettaglioPromoPrendiNScontoXFactory(context);
-                case TipoPromo.QallaQ_meno_prezzo:
+                case TipoPromo.QPiu:
                     return new DettaglioPromoQPiuFactory(context);
-                case TipoPromo.ScontoPerc:
+                case TipoPromo.ScontoPercentuale:
                     return new DettaglioPromoScontoPercentualeFactory(context);
-                case TipoPromo.ImportoFisso:
+                case TipoPromo.TaglioPrezzo:
                     return new DettaglioPromoTaglioPrezzoFactory(context);
-                case TipoPromo._1xPagoP:
+                case TipoPromo.UnoxP:
                     return new DettaglioPromo1xPFactory(context);
-                case TipoPromo.NPezziAprezzoTot:
+                case TipoPromo.PromoSuNPezzi:
                     return new DettaglioPromoNPezziFactory(context);
-                case TipoPromo.QallaQpiuPezziAprezzoTot:
+                case TipoPromo.PromoQPiuSuNPezzi:
                     return new DettaglioPromoQPiuNPezziFactory(context);
-                case TipoPromo.Scaglioni:
+                case TipoPromo.PromoAScaglioni:
                     return new DettaglioPromoAScaglioniFactory(context);
                 // Every TipoPromo value needs a case here, since the cross-type loops call Create
                 // for each enum value and would throw on a missing one.

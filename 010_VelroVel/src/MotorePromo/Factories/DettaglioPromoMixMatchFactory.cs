@@ -129,7 +129,7 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoArticoliMixMatch> items;
             switch (dati.TipoApplicazione)
             {
-                case TipoApplicazionePromo.SULLEMODALITA:
+                case TipoApplicazionePromo.Barcode:
                     // By mode: a stored line with no barcode matches any barcode, and a line with
                     // no date matches only when the given date is before DateZero.
                     items = Context.tabDettaglioPromoArticoliMixMatch.Where(x => x.IdPromo == idTestata
@@ -137,14 +137,14 @@ namespace VelroVel.MotorePromo.Factories
                         && (!x.DataScadenza.HasValue && dati.DataScadenza < DateZero || x.DataScadenza.Value == dati.DataScadenza)
                         && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case TipoApplicazionePromo.SULLEDATE:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     // By date: an undated line, or one dated before DateZero, matches any date
                     // given.
                     items = Context.tabDettaglioPromoArticoliMixMatch.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3)
                            && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case TipoApplicazionePromo.NONMODIFICABILE:
+                case TipoApplicazionePromo.ArticoloVariante:
                     items = Context.tabDettaglioPromoArticoliMixMatch.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;

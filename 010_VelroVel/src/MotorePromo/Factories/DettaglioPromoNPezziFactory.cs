@@ -150,18 +150,18 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoNPezzi> items;
             switch (dati.TipoApplicazione)
             {
-                case TipoApplicazionePromo.SULLEMODALITA:
+                case TipoApplicazionePromo.Barcode:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                         && (x.Barcode == dati.barcode || string.IsNullOrEmpty(x.Barcode))
                         && (!x.DataScadenza.HasValue && dati.DataScadenza < DateZero || x.DataScadenza.Value == dati.DataScadenza)
                         && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case TipoApplicazionePromo.SULLEDATE:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3)
                            && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case TipoApplicazionePromo.NONMODIFICABILE:
+                case TipoApplicazionePromo.ArticoloVariante:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;

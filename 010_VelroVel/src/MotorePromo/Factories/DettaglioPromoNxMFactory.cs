@@ -4,7 +4,6 @@ using System.Linq;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using System.Data.SqlClient;
-using System.Data;
 using System.Data.Entity;
 using VelroVel.MotorePromo.Factories;
 
@@ -120,7 +119,7 @@ namespace VelroVel.MotorePromo.Factories {
 		public override IEnumerable<DTOOffertaPromozioneDettaglio> GetMatches(DTOOffertaPromozioneDettaglio dati, int idTestata) {
 			IEnumerable<tabDettaglioPromoArticoliNXM> matches;
 			switch (dati.TipoApplicazione) {
-				case EnumeratoriDTO.TipoApplicazionePromo.BarcodeOArticoloArt:
+				case EnumeratoriDTO.TipoApplicazionePromo.Barcode:
 					// The barcode matches exactly, or the row has none. With no stored expiry,
 					// dati must carry a date before DateZero.
 					matches = Context.tabDettaglioPromoArticoliNXM.Where(x=>x.IdPromo==idTestata && 
@@ -133,7 +132,7 @@ namespace VelroVel.MotorePromo.Factories {
 					);
 					break;
 				// Rows with no expiry match any requested expiry.
-				case EnumeratoriDTO.TipoApplicazionePromo.Articolo:
+				case EnumeratoriDTO.TipoApplicazionePromo.ArticoloScadenza:
 					matches = Context.tabDettaglioPromoArticoliNXM.Where(x => x.IdPromo==idTestata &&
 					(
 					(x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) && 
@@ -143,7 +142,7 @@ namespace VelroVel.MotorePromo.Factories {
 					);
 					break;
 				// Like the others, but expiry and barcode are ignored.
-				case EnumeratoriDTO.TipoApplicazionePromo.Categoria:
+				case EnumeratoriDTO.TipoApplicazionePromo.ArticoloVariante:
 					matches = Context.tabDettaglioPromoArticoliNXM.Where(x=>x.IdPromo==idTestata &&
 					(
 					x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) && 		

@@ -105,7 +105,7 @@ namespace VelroVel.MotorePromo.Factories {
 		public override IEnumerable<DTOOffertaPromozioneDettaglio> GetMatches(DTOOffertaPromozioneDettaglio dati, int idTestata) {
 			IEnumerable<tabDettaglioPromoArticoliQPiu> matches;
 			switch (dati.TipoApplicazione) {
-				case EnumeratoriDTO.TipoApplicazionePromo.BarcodeOArticoloArt:
+				case EnumeratoriDTO.TipoApplicazionePromo.Barcode:
 					// The barcode is equal or missing. A null stored expiry requires a request
 					// date before DateZero.
 					matches = Context.tabDettaglioPromoArticoliQPiu.Where(x => x.IdPromo==idTestata && (
@@ -115,7 +115,7 @@ namespace VelroVel.MotorePromo.Factories {
 						);
 					break;
 				// A row with no expiry matches any requested expiry.
-				case EnumeratoriDTO.TipoApplicazionePromo.Articolo:
+				case EnumeratoriDTO.TipoApplicazionePromo.ArticoloScadenza:
 					matches = Context.tabDettaglioPromoArticoliQPiu.Where(x => x.IdPromo == idTestata &&
 					((x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) &&
 					((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza)|| !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero)
@@ -124,7 +124,7 @@ namespace VelroVel.MotorePromo.Factories {
 					
 					break;
 				// Only article and variants are compared.
-				case EnumeratoriDTO.TipoApplicazionePromo.Categoria:
+				case EnumeratoriDTO.TipoApplicazionePromo.ArticoloVariante:
 					matches = Context.tabDettaglioPromoArticoliQPiu.Where(x => x.IdPromo == idTestata &&
 					((x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) 
 					)

@@ -38,7 +38,7 @@ namespace VelroVel.MotorePromo.Factories
                 barcode = x.Barcode,
                 CodicePaniere = x.CodicePaniere,
                 primaryHash = x.primaryHash,
-                idTipoPromo = (int)EnumeratoriDTO.TipoPromoOfferte.QPiuNPezzi,
+                idTipoPromo = (int)EnumeratoriDTO.TipoPromo.PromoQPiuSuNPezzi,
                 QuantitaMassima = x.tabDettaglioPromoNPezziQuantita?.QuantitaMassima ?? 0,
                 idPromo = x.IdPromo,
                 ScontoPercentuale = Math.Round(x.Sconto, 2),
@@ -148,18 +148,18 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoQpiuNPezzi> result;
             switch (dati.TipoApplicazione)
             {
-                case EnumeratoriDTO.TipoApplicazionePromo.PerCodiceMerceologico:
+                case EnumeratoriDTO.TipoApplicazionePromo.Barcode:
                     // By barcode: a row with no barcode matches any barcode. A row with no date
                     // matches only when the incoming date is before DateZero; otherwise the dates
                     // must be equal.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.Barcode == dati.barcode || String.IsNullOrEmpty(x.Barcode)) && ((!x.DataScadenza.HasValue && dati.DataScadenza < DateZero) || x.DataScadenza.Value == dati.DataScadenza) && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerColore:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloScadenza:
                     // By colour: article and all three variants must match; a row with no date
                     // matches any date.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerArticolo:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloVariante:
                     // By article: only article and variants are compared; barcode and date are
                     // ignored.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));

@@ -29,7 +29,7 @@ namespace VelroVel.MotorePromo.Factories
             retVal.barcode = x.Barcode;
             retVal.ScontoPercentuale = Math.Round(x.scontoPercentuale, 2);
             retVal.primaryHash = x.primaryHash;
-            retVal.idTipoPromo = (int)EnumeratoriDTO.TipoPromoOfferte.ScontoPercentuale;
+            retVal.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.ScontoPercentuale;
             retVal.QuantitaMassima = x.QuantitaMassima;
             retVal.idPromo = x.IdPromo;
             return retVal;
@@ -110,16 +110,16 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoArticoliScontoPercentuale> result;
             switch (dati.TipoApplicazione)
             {
-                case EnumeratoriDTO.TipoApplicazionePromo.PerCodiceMerceologico:
+                case EnumeratoriDTO.TipoApplicazionePromo.Barcode:
                     // By barcode: a row with no barcode matches any barcode, and a null-date row
                     // matches only an incoming date before DateZero.
                     result = Context.tabDettaglioPromoArticoliScontoPercentuale.Where(x => x.IdPromo == idTestata && (x.Barcode == dati.barcode || String.IsNullOrEmpty(x.Barcode)) && ((!x.DataScadenza.HasValue && dati.DataScadenza < DateZero) || x.DataScadenza.Value == dati.DataScadenza) && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerColore:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloScadenza:
                     // By colour: the date is checked only when the row has one.
                     result = Context.tabDettaglioPromoArticoliScontoPercentuale.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerArticolo:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloVariante:
                     // By article: only article and variant ids are compared.
                     result = Context.tabDettaglioPromoArticoliScontoPercentuale.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;

@@ -6,14 +6,13 @@ using VelroVel.DTO;
 using static VelroVel.DTO.EnumeratoriDTO;
 using System.Data.Common;
 using System.Data.SqlClient;
-using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 
 namespace VelroVel.MotorePromo.Factories
 {
     /// <summary>
-    /// Handler for TipoPromo.ImportoFisso, stored in tabDettaglioPromoArticoliPrezzoImposto.
+    /// Handler for TipoPromo.TaglioPrezzo, stored in tabDettaglioPromoArticoliPrezzoImposto.
     /// </summary>
     public class DettaglioPromoTaglioPrezzoFactory : DettaglioPromoFactory
     {
@@ -40,7 +39,7 @@ namespace VelroVel.MotorePromo.Factories
                 barcode = x.Barcode,
                 PrezzoImposto = Math.Round((double)x.PrezzoOfferta, 2),
                 primaryHash = x.primaryHash,
-                idTipoPromo = (int)TipoPromo.ImportoFisso,
+                idTipoPromo = (int)TipoPromo.TaglioPrezzo,
                 QuantitaMassima = (double)x.QuantitaMassima,
                 idPromo = x.IdPromo,
             };
@@ -124,7 +123,7 @@ namespace VelroVel.MotorePromo.Factories
             // barcode and expiry take part.
             switch (dati.TipoApplicazione)
             {
-                case TipoApplicazionePromo.SuArticolo:
+                case TipoApplicazionePromo.Barcode:
                     // A row with no barcode matches any barcode. A row with no expiry matches only
                     // when the requested date is before DateZero, e.g. MinValue from getDettaglio.
                     matches = Context.tabDettaglioPromoArticoliPrezzoImposto.Where(x => x.IdPromo == idTestata
@@ -138,7 +137,7 @@ namespace VelroVel.MotorePromo.Factories
                                )
                           );
                     break;
-                case TipoApplicazionePromo.SuArticoloSenzaScadenza:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     // Ignores barcode. Rows with no expiry or a pre-1950 expiry match any
                     // requested date, and dated rows match only the same date.
                     matches = Context.tabDettaglioPromoArticoliPrezzoImposto.Where(x => x.IdPromo == idTestata
@@ -151,7 +150,7 @@ namespace VelroVel.MotorePromo.Factories
                             && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero)
                           );
                     break;
-                case TipoApplicazionePromo.SuTutto:
+                case TipoApplicazionePromo.ArticoloVariante:
                     // Matches on article and variants alone, ignoring barcode and expiry.
                     matches = Context.tabDettaglioPromoArticoliPrezzoImposto.Where(x => x.IdPromo == idTestata
                             && (

@@ -38,38 +38,38 @@ namespace VelroVel.MotorePromo.Factories
             {
                 switch (tipopromo)
                 {
-                    case TipoPromo.offertaBbyA:
+                    case TipoPromo.UnoxP:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoli1xP());
                         break;
                     case TipoPromo.MixMatch:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoliMixMatch());
                         break;
-                    case TipoPromo.offertaNPerM:
+                    case TipoPromo.NPerM:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoliNXM());
                         break;
-                    case TipoPromo.prendiNpaghiXpercento:
+                    case TipoPromo.PrendiNScontaXPerCento:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoliPrendiNScontoX());
                         break;
-                    case TipoPromo.prezzopiuprezzopromo:
+                    case TipoPromo.QPiu:
                         result.Add(new SyncTables.SyncTabdettaglioPromoArticoliQPiu());
                         break;
-                    case TipoPromo.scontopercentuale:
+                    case TipoPromo.ScontoPercentuale:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoliScontoPercentuale());
                         break;
-                    case TipoPromo.ScontoPrezzoImposto:
+                    case TipoPromo.TaglioPrezzo:
                         result.Add(new SyncTables.SynctabDettaglioPromoArticoliPrezzoImposto());
                         break;
-                    case TipoPromo.offertaNPezzi:
+                    case TipoPromo.PromoSuNPezzi:
                         //Aggunta ndelle nuove tipologie promo includendo le tabelle 
                         result.Add(new SyncTables.SynctabDettaglioPromoSuNPezzi());
                         break;
-                    case TipoPromo.prezzopiuprezzoscontatosuNpezzi:
+                    case TipoPromo.PromoQPiuSuNPezzi:
                         //Aggunta ndelle nuove tipologie promo includendo le tabelle 
                         result.Add(new SyncTables.SynctabDettaglioPromoQpiuSuNPezzi());
                         break;
                     // Tiered promotions are the only type that needs two sync tables, one for the
                     // article detail and one for the tiers.
-                    case TipoPromo.offertaBbyAScaglioni:
+                    case TipoPromo.PromoAScaglioni:
                         result.Add(new SynctabDettaglioPromoAScaglioni());
                         result.Add(new SynctabDettaglioScaglioni());
                         break;
@@ -89,7 +89,7 @@ namespace VelroVel.MotorePromo.Factories
         /// e un OptionManagerIdentifier
         /// </summary>
         /// <returns></returns>
-        public static BasePromoClass getPromoEngine(TipoPromo idTipoPromo, OptionManagerIdentifier optionManagerIdentifier)
+        public static BasePromoClass getPromoEngine(this TipoPromo idTipoPromo, OptionManagerIdentifier optionManagerIdentifier)
         {
             // Each engine gets TipoPromo set to the requested id, so the engine knows which type
             // it was built for.
@@ -103,7 +103,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.offertaNPerM:
+                case TipoPromo.NPerM:
                     return new PromoNperM(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -111,7 +111,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.prendiNpaghiXpercento:
+                case TipoPromo.PrendiNScontaXPerCento:
                     return new PromoPrendiNScontaXPerCento(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -119,7 +119,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.prezzopiuprezzopromo:
+                case TipoPromo.QPiu:
                     return new PromoQPiu(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -127,7 +127,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.scontopercentuale:
+                case TipoPromo.ScontoPercentuale:
                     return new PromoScontoPercentuale(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -135,7 +135,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.ScontoPrezzoImposto:
+                case TipoPromo.TaglioPrezzo:
                     return new PromoTaglioPrezzo(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -143,7 +143,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.offertaBbyA:
+                case TipoPromo.UnoxP:
                     return new Promo1XP(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -151,7 +151,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.offertaNPezzi:
+                case TipoPromo.PromoSuNPezzi:
                     return new PromoSuNPezzi(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -159,7 +159,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.prezzopiuprezzoscontatosuNpezzi:
+                case TipoPromo.PromoQPiuSuNPezzi:
                     return new Service.Promozione.OffertaPromozione.Private.PromoQPiuNPezzi(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -167,7 +167,7 @@ namespace VelroVel.MotorePromo.Factories
                             idTipoPromo = idTipoPromo
                         }
                     };
-                case TipoPromo.offertaBbyAScaglioni:
+                case TipoPromo.PromoAScaglioni:
                     return new PromoAScaglioni(optionManagerIdentifier)
                     {
                         TipoPromo = new DTOTipoPromozioni()
@@ -280,10 +280,10 @@ namespace VelroVel.MotorePromo.Factories
             // IQueryable is not materialised.
             IQueryable<tabPromoApplicazione> filtri = context.tabPromoApplicazione.Where(x => x.idPromo == testata.IdPromo);
             result.FiltroClienti = new List<int>();
-            result.FiltroFidelity = PopolaFiltro(filtri, TipoFiltroPromozioni.fidelity);
-            result.FiltroListini = PopolaFiltro(filtri, TipoFiltroPromozioni.listino);
-            result.FiltroCategorieClienti = PopolaFiltro(filtri, TipoFiltroPromozioni.catcliente);
-            result.FiltroSettoriClienti = PopolaFiltro(filtri, TipoFiltroPromozioni.ceco);
+            result.FiltroFidelity = PopolaFiltro(filtri, TipoFiltroPromozioni.ModelloFidelity);
+            result.FiltroListini = PopolaFiltro(filtri, TipoFiltroPromozioni.Listino);
+            result.FiltroCategorieClienti = PopolaFiltro(filtri, TipoFiltroPromozioni.CategorieCliente);
+            result.FiltroSettoriClienti = PopolaFiltro(filtri, TipoFiltroPromozioni.SettoriCliente);
             // SoloFidelizzati is true when a type-1 filter row with a positive value exists.
             // SetDatiTestataPromo writes that row with value 1.
             result.SoloFidelizzati = filtri.Any(x => x.tipoFiltro == 1 && x.ValoreFiltro > 0);
@@ -379,10 +379,10 @@ namespace VelroVel.MotorePromo.Factories
             }
             // ordine di inserimento: fidelity, categorie clienti, settori clienti, listino
 
-            SetFiltri(datitestata.FiltroFidelity, TipoFiltroPromozioni.fidelity, testata.IdPromo, context);
-            SetFiltri(datitestata.FiltroCategorieClienti, TipoFiltroPromozioni.catcliente, testata.IdPromo, context);
-            SetFiltri(datitestata.FiltroSettoriClienti, TipoFiltroPromozioni.ceco, testata.IdPromo, context);
-            SetFiltri(datitestata.FiltroListini, TipoFiltroPromozioni.listino, testata.IdPromo, context);
+            SetFiltri(datitestata.FiltroFidelity, TipoFiltroPromozioni.ModelloFidelity, testata.IdPromo, context);
+            SetFiltri(datitestata.FiltroCategorieClienti, TipoFiltroPromozioni.CategorieCliente, testata.IdPromo, context);
+            SetFiltri(datitestata.FiltroSettoriClienti, TipoFiltroPromozioni.SettoriCliente, testata.IdPromo, context);
+            SetFiltri(datitestata.FiltroListini, TipoFiltroPromozioni.Listino, testata.IdPromo, context);
 
             if (datitestata.SoloFidelizzati)
             {

@@ -122,7 +122,7 @@ namespace VelroVel.MotorePromo.Services
                             DettagliDaRimuovere.Add(dettaglio);
                             paghiM -= dettaglio.Quantita;
                             dettaglio.DatiPromo.idPromo = idTestataPromo;
-                            dettaglio.DatiPromo.idTipoPromo = 3;
+                            dettaglio.DatiPromo.idTipoPromo = 7;
                             
                             ListaApplicati.Add(dettaglio.JSonClone());
                             DettagliDaRimuovere.Add(dettaglio);
@@ -138,7 +138,7 @@ namespace VelroVel.MotorePromo.Services
                             ListaApplicati.Add(dettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].Quantita = paghiM;
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 3;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 7;
                             paghiM = 0;
 
                             OnApplicatoDettaglioPromo(idTestataPromo, dettaglioCampione.primaryHash, ListaApplicati[ListaApplicati.Count - 1].Quantita, dettaglioCampione);
@@ -150,7 +150,7 @@ namespace VelroVel.MotorePromo.Services
                             paghiM = 0;
                             ListaApplicati.Add(dettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 3;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 7;
                             OnApplicatoDettaglioPromo(idTestataPromo, dettaglioCampione.primaryHash, ListaApplicati[ListaApplicati.Count - 1].Quantita, dettaglioCampione);
                             break;
                         }
@@ -168,7 +168,7 @@ namespace VelroVel.MotorePromo.Services
                             dettaglio.Sconto3 = 0;
                             dettaglio.Sconto4 = 0;
                             dettaglio.DatiPromo.idPromo = idTestataPromo;
-                            dettaglio.DatiPromo.idTipoPromo = 3;
+                            dettaglio.DatiPromo.idTipoPromo = 7;
 
                             ListaApplicati.Add(dettaglio.JSonClone());
                             OnApplicatoDettaglioPromo(idTestataPromo, dettaglioCampione.primaryHash, dettaglio.Quantita, dettaglioCampione);
@@ -184,7 +184,7 @@ namespace VelroVel.MotorePromo.Services
                             ListaApplicati.Add(dettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].Quantita = NumArtGratis;
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 3;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = 7;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto1 = 100;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto2 = 0;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto3 = 0;
@@ -198,7 +198,7 @@ namespace VelroVel.MotorePromo.Services
                             DettagliDaRimuovere.Add(dettaglio);
                             NumArtGratis = 0;
                             dettaglio.DatiPromo.idPromo = idTestataPromo;
-                            dettaglio.DatiPromo.idTipoPromo = 3;
+                            dettaglio.DatiPromo.idTipoPromo = 7;
                             OnApplicatoDettaglioPromo(idTestataPromo, dettaglioCampione.primaryHash, dettaglio.Quantita, dettaglioCampione);
                             dettaglio.Sconto1 = 100;
                             dettaglio.Sconto2 = 0;

@@ -94,9 +94,7 @@ namespace VelroVel.MotorePromo.Services
                     dettagliNonRaggruppati = dettagli.Select(Mybarcode =>
                     {
                         var datiItem = new QtaHash();
-                        // The "mm" specifier is minutes, not month, so this key holds year,
-                        // minutes and day of the expiry value.
-                        datiItem.HashCode = Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" + Mybarcode.DatiPromo.DataScadenza.ToString("yy-mm-dd");
+                        datiItem.HashCode = Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" + Mybarcode.DatiPromo.DataScadenza.ToString("yy-MM-dd");
                         datiItem.Quantita = Mybarcode.Quantita;
                         return datiItem;
                     });
@@ -121,7 +119,7 @@ namespace VelroVel.MotorePromo.Services
         {
             // Matches a row under any of the three keys, whichever grouping produced HashCode. The
             // query is lazy and is re-read against the current list on each foreach.
-            var ArticoliDaPrendere = DettagliPromozionabili.Where(Mybarcode => Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" == HashCode || Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" + Mybarcode.DatiPromo.DataScadenza.ToString("yy-mm-dd") == HashCode || Mybarcode.Barcode == HashCode);
+            var ArticoliDaPrendere = DettagliPromozionabili.Where(Mybarcode => Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" == HashCode || Mybarcode.DatiPromo.idArticolo + ";" + Mybarcode.DatiPromo.idVariante1 + ";" + Mybarcode.DatiPromo.idVariante2 + ";" + Mybarcode.DatiPromo.idVariante3 + ";" + Mybarcode.DatiPromo.DataScadenza.ToString("yy-MM-dd") == HashCode || Mybarcode.Barcode == HashCode);
 
             // Example with PrendiM 3 and PaghiN 2: prendi is 2 paid units and Omaggi is 1 free
             // unit.
@@ -151,7 +149,7 @@ namespace VelroVel.MotorePromo.Services
                             DettagliDaRimuovere.Add(itemDettaglio);
                             prendi = prendi - itemDettaglio.Quantita;
                             itemDettaglio.DatiPromo.idPromo = idTestataPromo;
-                            itemDettaglio.DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            itemDettaglio.DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             ListaApplicati.Add(itemDettaglio.JSonClone());
                             DettagliDaRimuovere.Add(itemDettaglio);
                             OnApplicatoDettaglioPromo(idTestataPromo, qta.primaryHash, itemDettaglio.Quantita, qta);
@@ -166,7 +164,7 @@ namespace VelroVel.MotorePromo.Services
                             ListaApplicati.Add(itemDettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].Quantita = prendi;
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             prendi = 0;
                             // This passes the leftover quantity of the row, not the taken quantity
                             // stored in the clone.
@@ -178,7 +176,7 @@ namespace VelroVel.MotorePromo.Services
                             prendi = 0;
                             ListaApplicati.Add(itemDettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             OnApplicatoDettaglioPromo(idTestataPromo, qta.primaryHash, ListaApplicati[ListaApplicati.Count - 1].Quantita, qta);
                         }
 
@@ -199,7 +197,7 @@ namespace VelroVel.MotorePromo.Services
                             chkItemDetOm.Sconto3 = 0;
                             chkItemDetOm.Sconto4 = 0;
                             chkItemDetOm.DatiPromo.idPromo = idTestataPromo;
-                            chkItemDetOm.DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            chkItemDetOm.DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             ListaApplicati.Add(chkItemDetOm);
                             OnApplicatoDettaglioPromo(idTestataPromo, qta.primaryHash, chkItemDetOm.Quantita, qta);
                         }
@@ -210,7 +208,7 @@ namespace VelroVel.MotorePromo.Services
                             ListaApplicati.Add(itemDettaglio.JSonClone());
                             ListaApplicati[ListaApplicati.Count - 1].Quantita = Omaggi;
                             ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idPromo = idTestataPromo;
-                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            ListaApplicati[ListaApplicati.Count - 1].DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto1 = 100;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto2 = 0;
                             ListaApplicati[ListaApplicati.Count - 1].Sconto3 = 0;
@@ -224,7 +222,7 @@ namespace VelroVel.MotorePromo.Services
                             Omaggi = 0;
                             var Castitem = itemDettaglio.JSonClone();
                             Castitem.DatiPromo.idPromo = idTestataPromo;
-                            Castitem.DatiPromo.idTipoPromo = (int)EnumPromo.PromoNxM;
+                            Castitem.DatiPromo.idTipoPromo = (int)EnumeratoriDTO.TipoPromo.NPerM;
                             Castitem.Sconto1 = 100;
                             Castitem.Sconto2 = 0;
                             Castitem.Sconto3 = 0;

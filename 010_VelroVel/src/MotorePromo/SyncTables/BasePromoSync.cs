@@ -2,7 +2,6 @@ using VelroVel.ORM;
 using VelroVel.TableSync;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.Entity;
 using System.Linq;
 
