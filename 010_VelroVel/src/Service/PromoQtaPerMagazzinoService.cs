@@ -12,8 +12,7 @@ namespace VelroVel.Service
     public class PromoQtaPerMagazzinoService : BaseService<DTOQtaPromozionataMagazzino, tabPromoQuantitaPerMagazzino, GenericContext>, IPromoQtaPerMagazzinoService, IService<DTOQtaPromozionataMagazzino>
     {
         /// <summary>
-        /// A row is identified by promotion, detail, promotion type and warehouse; the basket code
-        /// is not part of this key.
+        /// A row is identified by promotion, detail, promotion type, warehouse and basket code.
         /// </summary>
         public Expression<Func<tabPromoQuantitaPerMagazzino, bool>> FindRowCondition(DTOQtaPromozionataMagazzino dtoEntity)
         {
@@ -21,7 +20,8 @@ namespace VelroVel.Service
             return x => x.IdPromo == dtoEntity.IdPromo &&
                                 x.idDettaglioPromo == dtoEntity.HashSetDettaglio &&
                                 x.TipoPromo == tp &&
-                                x.idMagazzino == dtoEntity.idMagazzino;
+                                x.idMagazzino == dtoEntity.idMagazzino &&
+                                x.codicePaniere == dtoEntity.CodicePaniere;
         }
 
 
@@ -141,9 +141,6 @@ namespace VelroVel.Service
             foreach (var detail in pendingDetails)
             {
                 int tp = (int)detail.TipoPromo;
-                // This lookup also matches on basket code, while the write in insertOrUpdate
-                // matches without it, so two rows differing only by basket code end up on the same
-                // stored row.
                 DTOQtaPromozionataMagazzino currentRow = GetByCondition(x => x.IdPromo == detail.IdPromo &&
                                 x.idDettaglioPromo == detail.HashSetDettaglio &&
                                 x.idMagazzino == detail.idMagazzino &&

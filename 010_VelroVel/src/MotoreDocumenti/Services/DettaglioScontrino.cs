@@ -70,7 +70,7 @@ namespace VelroVel.MotoreDocumenti.Services
                                       Imponibile = x.Imponibile.HasValue ? (double)x.Imponibile.Value : 0.0d,
                                       CodiceArticolo = x.CodiceArticolo,
                                       //DaStampare gestito al contrario!
-                                      ArticoloDaStampare = !(x.ScontriniNonStampare.Value && x.ScontriniNonStampare.Value),
+                                      ArticoloDaStampare = !(x.ScontriniNonStampare.HasValue && x.ScontriniNonStampare.Value),
                                       DatiPromo = new DTOOffertaPromozioneDettaglio
                                       {
                                           DataScadenza = x.DataScadenza.HasValue ? x.DataScadenza.Value : DateTime.MinValue,

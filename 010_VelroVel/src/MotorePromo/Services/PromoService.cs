@@ -94,7 +94,7 @@ namespace VelroVel.MotorePromo.Services
         }
         /// <summary>
         /// Loads only promotions whose start and end dates, compared by day without time, include
-        /// today, ordered by Priorita.
+        /// today (a missing date is no limit), ordered by Priorita.
         /// </summary>
         public void LoadData()
         {
@@ -103,10 +103,10 @@ namespace VelroVel.MotorePromo.Services
                 ListaPromozioni = new List<SinglePromoService>();
                 // TruncateTime drops the time part, so a promotion ending today is still valid for
                 // the whole day.
-                var lista = context.tabTestatePromo.OrderBy(x => x.Priorita).Where(x => EntityFunctions.TruncateTime(x.DataInizio) <=
-                EntityFunctions.TruncateTime(DateTime.Now)
-                && EntityFunctions.TruncateTime(x.DataFine) >=
+                var lista = context.tabTestatePromo.OrderBy(x => x.Priorita).Where(x => (x.DataInizio == null || EntityFunctions.TruncateTime(x.DataInizio) <=
                 EntityFunctions.TruncateTime(DateTime.Now))
+                && (x.DataFine == null || EntityFunctions.TruncateTime(x.DataFine) >=
+                EntityFunctions.TruncateTime(DateTime.Now)))
                     .Select(x => new { x.IdPromo, x.Descrizione }).ToList();
                 var done = 0;
                 foreach (var tpromozione in lista)
@@ -151,7 +151,7 @@ namespace VelroVel.MotorePromo.Services
                     exp = exp
                         .Or(x => x.idPromoAttivata == promozioni.idPromo &&
                     x.idTipoPromoAttivata == promozioni.TipoPromo);
-                    listaAggiornamenti.AddRange(serviceDettagli.GetQuantitaDaAggiornareByCondition(x => x.idPromoAttivata == promozioni.idPromo &&
+                    listaAggiornamenti.AddRange(serviceDettagli.GetQuantitaDaAggiornareByCondition(x => x.IdTestata == idTestata && x.idPromoAttivata == promozioni.idPromo &&
                     x.idTipoPromoAttivata == promozioni.TipoPromo, promozioni.idPromo, promozioni.CodicePaniere, promozioni.TTipoPromo));
                 }
 
