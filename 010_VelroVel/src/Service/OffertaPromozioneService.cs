@@ -125,13 +125,13 @@ namespace VelroVel.Service
         private IQueryable<tabTestatePromo> GetPromoAttiveDbQueryable(VelroVelModelContext context, int idListino = -1)
         {
             int idMagazzino = OptionManagerService.IdMagazzinoCorrente.OptionValue;
-            int filtrolistini = (int)TipoPromoApplicazione.PromoApplicazioneListiniCliente;
+            int filtrolistini = (int)TipoFiltroPromozioni.Listino;
 
             // A header counts as active when its status is Attivo and it has no end date or ends
             // today or later. It must also have no warehouse rows at all, or a row for the current
             // warehouse. The price-list clause applies only when idListino is zero or more; the
             // default of -1 skips it.
-            Expression<Func<tabTestatePromo, bool>> getDatiTestataPromo = tabTestatePromo => tabTestatePromo.idStatoPromo == (int)TipoStatoPromo.Attivo
+            Expression<Func<tabTestatePromo, bool>> getDatiTestataPromo = tabTestatePromo => tabTestatePromo.idStatoPromo == (int)StatoPromo.Attiva
                                                                                    && (!tabTestatePromo.DataFine.HasValue || tabTestatePromo.DataFine.Value >= DateTime.Today)
                                                                                    && (!context.tabDettaglioPromoMagazzini.Any(PrmMag => PrmMag.IdPromo == tabTestatePromo.IdPromo)
                                                                                    || context.tabDettaglioPromoMagazzini.Any(PrmMag => PrmMag.IdPromo == tabTestatePromo.IdPromo && PrmMag.IdMagazzino == idMagazzino))

@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VelroVel.DTO;
+using VelroVel.MotorePromo.Factories;
+using VelroVel.MotorePromo.Services;
+using VelroVel.ORM;
+using VelroVel.Service;
+using Xunit;
+using static VelroVel.DTO.EnumeratoriDTO;
+
+namespace VelroVel.Tests.Promo
+{
+    /// <summary>
+    /// Promotions on till receipts, against the MariaDB stand-in (connection "VelroVelModelContext").
+    /// Each test makes its own promotion and receipt, with article ids of its own, and deletes the
+    /// promotion at the end, since the engine loads every promotion of the database.
+    /// </summary>
+    public class PromoTests
+    {
+        static int nextArticolo = new Random().Next(100000, 900000) * 10;
+        readonly int A = ++nextArticolo, B = ++nextArticolo, C = ++nextArticolo;
+
+        static DTOOffertaPromozioneDettaglio Det(int art, string paniere = null) =>
+            new DTOOffertaPromozioneDettaglio { idArticolo = art, CodicePaniere = paniere, DataScadenza = DateTime.MinValue };
+
+        static int CreaPromo(TipoPromo tipo, params DTOOffertaPromozioneDettaglio[] dettagli)
+        {
+            using (var ctx = new VelroVelModelContext())
+            {
+                int id = ctx.SetDatiTestataPromo(-1, new DTOOffertaPromozione
+                {
+                    DescrizionePromo = "test " + tipo, StatoPromo = StatoPromo.Attiva, TipoPromoDiDefault = tipo,
+                    GiorniDellaSettimana = Enumerable.Range(0, 7).ToList(), Magazzini = new List<int>(),
+                    FiltroFidelity = new List<int>(), FiltroCategorieClienti = new List<int>(),
+                    FiltroSettoriClienti = new List<int>(), FiltroListini = new List<int>(), FiltroClienti = new List<int>()
+                });
+                var factory = DettaglioPromoFactory.Create(ctx, tipo);
+                foreach (var d in dettagli)
+                {
+                    d.idTipoPromo = (int)tipo;
+                    factory.SetDettaglioPromo(d, id, null, d.CodicePaniere, true);
+                }
+                return id;
+            }
+        }
+
+        static int CreaScontrino(params (int art, double qta, double prezzo)[] righe)
+        {
+            using (var ctx = new VelroVelModelContext())
+            {
+                int id = ctx.GetNewId("dbo", "tabTestate", "idTestata");
+                ctx.tabTestate.Add(new tabTestate { idTestata = id, Data = DateTime.Today });
+                foreach (var r in righe)
+                    ctx.tabDettaglio.Add(new tabDettaglio
+                    {
+                        idDettaglio = ctx.GetNewId("dbo", "tabDettaglio", "idDettaglio"), IdTestata = id, IdCausale = 1,
+                        BarCode = "B" + r.art, BarcodePerAnalisiPromo = r.art + ";0;0;0", Prezzo = r.prezzo, Quantita = r.qta,
+                        Sconto1 = 0, Sconto2 = 0, Sconto3 = 0, Sconto4 = 0, Aiva = 22, TotaleNettoSconto = r.prezzo * r.qta
+                    });
+                ctx.SaveChanges();
+                return id;
+            }
+        }
+
+        /// <summary>Applies the loaded promotions; returns "article qty price discount type" per line.</summary>
+        List<string> Applica(int idTestata)
+        {
+            var service = new PromoService(new OptionManagerIdentifier(), null);
+            service.LoadData();
+            service.ApplicaPromo(idTestata, TipoRigaDocumento.VenditaPuntoCassa, false);
+            return Righe(idTestata);
+        }
+
+        List<string> Righe(int idTestata)
+        {
+            using (var ctx = new VelroVelModelContext())
+                return ctx.tabDettaglio.Where(x => x.IdTestata == idTestata).ToList()
+                    .Select(x => $"{Nome(x.BarCode)} {x.Quantita} {x.Prezzo:0.00} {x.Sconto1} {x.idTipoPromoAttivata}".Trim())
+                    .OrderBy(x => x).ToList();
+        }
+
+        string Nome(string barcode) => barcode == "B" + A ? "A" : barcode == "B" + B ? "B" : barcode == "B" + C ? "C" : barcode;
+
+        List<string> ConPromo(TipoPromo tipo, (int, double, double)[] righe, params DTOOffertaPromozioneDettaglio[] dettagli)
+        {
+            int idPromo = CreaPromo(tipo, dettagli);
+            try
+            {
+                return Applica(CreaScontrino(righe));
+            }
+            finally
+            {
+                using (var ctx = new VelroVelModelContext())
+                    ctx.DeleteTestataPromo(idPromo);
+            }
+        }
+
+        [Fact]
+        public void NxM_ThirdPieceFree()
+        {
+            var d = Det(A); d.PrendiM = 3; d.PaghiN = 2;
+            Assert.Equal(new[] { "A 1 10.00 100 3", "A 2 10.00 0 3", "B 1 5.00 0" },
+                ConPromo(TipoPromo.NPerM, new[] { (A, 3.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void MixMatch_CheapestOfTheBasketFree()
+        {
+            var a = Det(A, "G"); a.PrendiM = 3; a.PaghiN = 2;
+            var c = Det(C, "G"); c.PrendiM = 3; c.PaghiN = 2;
+            Assert.Equal(new[] { "A 2 10.00 0 7", "B 1 5.00 0", "C 1 4.00 100 7" },
+                ConPromo(TipoPromo.MixMatch, new[] { (A, 2.0, 10.0), (B, 1.0, 5.0), (C, 1.0, 4.0) }, a, c));
+        }
+
+        [Fact]
+        public void ScontoPercentuale()
+        {
+            var d = Det(A); d.ScontoPercentuale = 20;
+            Assert.Equal(new[] { "A 2 10.00 20 2", "B 1 5.00 0" },
+                ConPromo(TipoPromo.ScontoPercentuale, new[] { (A, 2.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void TaglioPrezzo_ImposedPrice()
+        {
+            var d = Det(A); d.PrezzoImposto = 7;
+            Assert.Equal(new[] { "A 2 7.00 0 1", "B 1 5.00 0" },
+                ConPromo(TipoPromo.TaglioPrezzo, new[] { (A, 2.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void QPiu_GroupPriceOnFullGroups()
+        {
+            var d = Det(A); d.PrendiM = 3; d.PrezzoImposto = 24;
+            Assert.Equal(new[] { "A 1 10.00 0", "A 3 8.00 0 5", "B 1 5.00 0" },
+                ConPromo(TipoPromo.QPiu, new[] { (A, 4.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void UnoXP_BasketPrice()
+        {
+            var d = Det(A, "P"); d.PrezzoImposto = 6;
+            Assert.Equal(new[] { "A 2 6.00 0 6", "B 1 5.00 0" },
+                ConPromo(TipoPromo.UnoxP, new[] { (A, 2.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void SuNPezzi_NewPriceUpToTheCap()
+        {
+            var d = Det(A, "N"); d.PrezzoImposto = 8; d.QuantitaMassima = 3;
+            Assert.Equal(new[] { "A 2 10.00 0", "A 3 8.00 0 9", "B 1 5.00 0" },
+                ConPromo(TipoPromo.PromoSuNPezzi, new[] { (A, 5.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void QPiuSuNPezzi_NewPriceOnGroupsOfQ()
+        {
+            var d = Det(A, "Q"); d.PrendiM = 2; d.PrezzoImposto = 6;
+            Assert.Equal(new[] { "A 1 10.00 0", "A 2 6.00 0 10", "B 1 5.00 0" },
+                ConPromo(TipoPromo.PromoQPiuSuNPezzi, new[] { (A, 3.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void PrendiNScontaX_DiscountOnTheTotal()
+        {
+            var d = Det(-1); d.PrendiM = 3; d.ScontoPercentuale = 10;
+            Assert.Equal(new[] { "9999999999999 1 2.50 0 8", "A 2 10.00 0", "B 1 5.00 0" },
+                ConPromo(TipoPromo.PrendiNScontaXPerCento, new[] { (A, 2.0, 10.0), (B, 1.0, 5.0) }, d));
+        }
+
+        [Fact]
+        public void AScaglioni_HighestTierReached()
+        {
+            var d = Det(A, "S");
+            int idPromo = CreaPromo(TipoPromo.PromoAScaglioni, d);
+            try
+            {
+                using (var ctx = new VelroVelModelContext())
+                {
+                    foreach (var (da, sconto) in new[] { (2m, 10m), (4m, 25m) })
+                        ctx.tabDettaglioScaglioni.Add(new tabDettaglioScaglioni { ID = ctx.GetNewId("due_prm", "tabDettaglioScaglioni", "ID"), IdPromo = idPromo, CodicePaniere = "S", QuantitaDA = da, ScontoPercentuale = sconto, NuovoPrezzo = 0 });
+                    ctx.SaveChanges();
+                }
+                Assert.Equal(new[] { "A 4 10.00 25 11", "B 1 5.00 0" }, Applica(CreaScontrino((A, 4.0, 10.0), (B, 1.0, 5.0))));
+            }
+            finally
+            {
+                using (var ctx = new VelroVelModelContext())
+                    ctx.DeleteTestataPromo(idPromo);
+            }
+        }
+
+        [Fact]
+        public void MixMatch_RecalculatedOnAChangedReceipt()
+        {
+            var a = Det(A, "G"); a.PrendiM = 2; a.PaghiN = 1;
+            int idPromo = CreaPromo(TipoPromo.MixMatch, a);
+            try
+            {
+                int idTestata = CreaScontrino((A, 1.0, 10.0));
+                Assert.Equal(new[] { "A 1 10.00 0" }, Applica(idTestata));
+                using (var ctx = new VelroVelModelContext())
+                {
+                    ctx.tabDettaglio.Single(x => x.IdTestata == idTestata).Quantita = 2;
+                    ctx.SaveChanges();
+                }
+                Assert.Equal(new[] { "A 1 10.00 0 7", "A 1 10.00 100 7" }, Applica(idTestata));
+            }
+            finally
+            {
+                using (var ctx = new VelroVelModelContext())
+                    ctx.DeleteTestataPromo(idPromo);
+            }
+        }
+
+        [Fact]
+        public void HeaderAndDetail_SavedReadDeleted()
+        {
+            var service = new OffertaPromozioneDettaglioService(new OptionManagerIdentifier());
+            int id = CreaPromo(TipoPromo.ScontoPercentuale);
+            var testata = service.GetTestatapromo(id);
+            Assert.Equal(StatoPromo.Attiva, testata.StatoPromo);
+            Assert.Equal(7, testata.GiorniDellaSettimana.Count);
+
+            var d = Det(A); d.ScontoPercentuale = 15; d.idTipoPromo = (int)TipoPromo.ScontoPercentuale;
+            service.SetDettaglioPromo(id, null, d);
+            var letto = service.GetDettagli(id).Single();
+            Assert.Equal(new object[] { A, 15.0, TipoApplicazionePromo.ArticoloVariante }, new object[] { letto.idArticolo, letto.ScontoPercentuale, letto.TipoApplicazione });
+
+            service.EliminaPromo(id);
+            Assert.Null(service.GetTestatapromo(id));
+            Assert.Empty(service.GetDettagli(id));
+        }
+    }
+}
