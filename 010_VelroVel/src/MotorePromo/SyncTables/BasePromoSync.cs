@@ -26,7 +26,7 @@ namespace VelroVel.MotorePromo.SyncTables
         /// </summary>
         public void SyncTable(VelroVelModelContext backOffice, VelroVelModelContext FrontEnd)
         {
-            var dati = this.getDati(backOffice,-1);
+            var dati = this.getDati(backOffice,-1).ToList();
             foreach (var Riga in dati)
                 backOffice.Entry(Riga).State = EntityState.Detached;
             setDati(FrontEnd, dati);

@@ -193,7 +193,7 @@ namespace VelroVel.Service.Promozione
                 foreach (var dettaglio in comandaAtt.DTOComandaDettagli)
                 {
                     dataValidita = dettaglio.DataAgg;
-                    if (comandaAtt.TipoComanda == EnumTipoComanda.Banco && comandaAtt.DatiAsporto != null && (comandaAtt.DatiAsporto.TipoConsegna == EnumTipoConsegna.Asporto || comandaAtt.DatiAsporto.TipoConsegna == EnumTipoConsegna.Domicilio) && comandaAtt.DatiAsporto.OraConsegna >= DateTime.Today)
+                    if (comandaAtt.TipoComanda == EnumTipoComanda.Banco && comandaAtt.DatiAsporto != null && (comandaAtt.DatiAsporto.TipoConsegna == EnumTipoConsegna.RitiraCliente || comandaAtt.DatiAsporto.TipoConsegna == EnumTipoConsegna.Domicilio) && comandaAtt.DatiAsporto.OraConsegna >= DateTime.Today)
                     {
                         //CONSEGNA FUTURA
                         dataValidita = comandaAtt.DatiAsporto.OraConsegna;
@@ -358,7 +358,7 @@ namespace VelroVel.Service.Promozione
                                              if (y.car.IsDomicilio.Value != true)
                                                  applica = false;
                                              break;
-                                         case EnumTipoConsegna.Asporto:
+                                         case EnumTipoConsegna.RitiraCliente:
                                              if (y.car.IsAsporto.Value != true)
                                                  applica = false;
                                              break;
