@@ -121,7 +121,7 @@ namespace VelroVel.Service
             List<DTO.DTOOffertaPromozione> value = new List<DTOOffertaPromozione>();
             using (VelroVelModelContext ctx = base.GetVelroVelModelContext())
             {
-                IEnumerable<int> ids = ctx.tabTestatePromo.Select<tabTestatePromo, int>(x => x.IdPromo);
+                IEnumerable<int> ids = ctx.tabTestatePromo.Select<tabTestatePromo, int>(x => x.IdPromo).ToList();
                 foreach (int id in ids)
                     value.Add(ctx.GetDatiTestataPromo(id));
             }

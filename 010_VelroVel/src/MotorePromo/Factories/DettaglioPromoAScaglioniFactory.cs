@@ -105,7 +105,7 @@ namespace VelroVel.MotorePromo.Factories
         {
             // Unlike the fixed-price factory, a null codicePaniere does not select every basket.
             var dettaglio = Context.tabDettaglioPromoScaglioni.Where(x => x.IdPromo == idTestata && codicePaniere == x.CodicePaniere);
-            foreach (var d in dettaglio)
+            foreach (var d in dettaglio.ToList())
             {
                 // Re-reads each line by its hash, so each line costs one more query.
                 yield return GetDettaglio(idTestata, d.primaryHash);
@@ -200,7 +200,7 @@ namespace VelroVel.MotorePromo.Factories
         {
             var j = Context.tabDettaglioPromoScaglioni.Where(x => x.IdPromo == idTestata);
 
-            foreach (var d in j)
+            foreach (var d in j.ToList())
             {
                 Context.Entry(d).State = EntityState.Deleted;
                 // The same quantity row can be reached from several lines of a basket; marking it

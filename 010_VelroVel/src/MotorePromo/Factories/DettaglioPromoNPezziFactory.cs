@@ -105,7 +105,7 @@ namespace VelroVel.MotorePromo.Factories
         public override IEnumerable<DTOOffertaPromozioneDettaglio> GetDettagliPromo(int idTestata, string codicePaniere)
         {
             IQueryable<tabDettaglioPromoNPezzi> dettagli = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata && x.CodicePaniere == codicePaniere);
-            foreach (var dettaglio in dettagli)
+            foreach (var dettaglio in dettagli.ToList())
             {
                 // Each line is loaded again by id, which costs one extra query per row; the result
                 // is the same as mapping the row directly.
@@ -180,7 +180,7 @@ namespace VelroVel.MotorePromo.Factories
         /// </summary>
         public override void DeleteDettagliPromo(int idTestata)
         {
-            foreach (var item in Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata))
+            foreach (var item in Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata).ToList())
             {
                 Context.Entry(item).State = EntityState.Deleted;
                 // The same quantity row can be reached from several lines; it is marked as deleted

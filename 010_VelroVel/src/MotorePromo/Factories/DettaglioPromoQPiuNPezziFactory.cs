@@ -110,10 +110,9 @@ namespace VelroVel.MotorePromo.Factories
 
         public override IEnumerable<DTOOffertaPromozioneDettaglio> GetDettagliPromo(int idTestata, string codicePaniere)
         {
-            // Lazy: each yielded item runs a second lookup through GetDettaglio while this query
-            // is still being enumerated.
+            // Each yielded item runs a second lookup through GetDettaglio, after the lines are read.
             var elements = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && codicePaniere == x.CodicePaniere);
-            foreach (var e in elements)
+            foreach (var e in elements.ToList())
             {
                 yield return GetDettaglio(idTestata, e.primaryHash);
             }
@@ -176,7 +175,7 @@ namespace VelroVel.MotorePromo.Factories
         {
             // Each detail is deleted together with its quantity row, and the changes are saved
             // right away.
-            foreach (var item in Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata))
+            foreach (var item in Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata).ToList())
             {
                 Context.Entry(item).State = System.Data.Entity.EntityState.Deleted;
                 if(item.tabDettaglioPromoNPezziQuantita != null)
