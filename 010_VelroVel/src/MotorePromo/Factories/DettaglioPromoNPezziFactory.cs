@@ -105,7 +105,7 @@ namespace VelroVel.MotorePromo.Factories
         public override IEnumerable<DTOOffertaPromozioneDettaglio> GetDettagliPromo(int idTestata, string codicePaniere)
         {
             IQueryable<tabDettaglioPromoNPezzi> dettagli = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata && x.CodicePaniere == codicePaniere);
-            foreach (var dettaglio in dettagli)
+            foreach (var dettaglio in dettagli.ToList())
             {
                 // Each line is loaded again by id, which costs one extra query per row; the result
                 // is the same as mapping the row directly.
@@ -150,18 +150,18 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoNPezzi> items;
             switch (dati.TipoApplicazione)
             {
-                case TipoApplicazionePromo.SULLEMODALITA:
+                case TipoApplicazionePromo.Barcode:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                         && (x.Barcode == dati.barcode || string.IsNullOrEmpty(x.Barcode))
                         && (!x.DataScadenza.HasValue && dati.DataScadenza < DateZero || x.DataScadenza.Value == dati.DataScadenza)
                         && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case TipoApplicazionePromo.SULLEDATE:
+                case TipoApplicazionePromo.ArticoloScadenza:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3)
                            && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case TipoApplicazionePromo.NONMODIFICABILE:
+                case TipoApplicazionePromo.ArticoloVariante:
                     items = Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata
                            && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
@@ -180,7 +180,7 @@ namespace VelroVel.MotorePromo.Factories
         /// </summary>
         public override void DeleteDettagliPromo(int idTestata)
         {
-            foreach (var item in Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata))
+            foreach (var item in Context.tabDettaglioPromoNPezzi.Where(x => x.IdPromo == idTestata).ToList())
             {
                 Context.Entry(item).State = EntityState.Deleted;
                 // The same quantity row can be reached from several lines; it is marked as deleted

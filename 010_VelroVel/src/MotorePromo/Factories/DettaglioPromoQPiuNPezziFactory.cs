@@ -38,7 +38,7 @@ namespace VelroVel.MotorePromo.Factories
                 barcode = x.Barcode,
                 CodicePaniere = x.CodicePaniere,
                 primaryHash = x.primaryHash,
-                idTipoPromo = (int)EnumeratoriDTO.TipoPromoOfferte.QPiuNPezzi,
+                idTipoPromo = (int)EnumeratoriDTO.TipoPromo.PromoQPiuSuNPezzi,
                 QuantitaMassima = x.tabDettaglioPromoNPezziQuantita?.QuantitaMassima ?? 0,
                 idPromo = x.IdPromo,
                 ScontoPercentuale = Math.Round(x.Sconto, 2),
@@ -110,10 +110,9 @@ namespace VelroVel.MotorePromo.Factories
 
         public override IEnumerable<DTOOffertaPromozioneDettaglio> GetDettagliPromo(int idTestata, string codicePaniere)
         {
-            // Lazy: each yielded item runs a second lookup through GetDettaglio while this query
-            // is still being enumerated.
+            // Each yielded item runs a second lookup through GetDettaglio, after the lines are read.
             var elements = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && codicePaniere == x.CodicePaniere);
-            foreach (var e in elements)
+            foreach (var e in elements.ToList())
             {
                 yield return GetDettaglio(idTestata, e.primaryHash);
             }
@@ -148,18 +147,18 @@ namespace VelroVel.MotorePromo.Factories
             IEnumerable<tabDettaglioPromoQpiuNPezzi> result;
             switch (dati.TipoApplicazione)
             {
-                case EnumeratoriDTO.TipoApplicazionePromo.PerCodiceMerceologico:
+                case EnumeratoriDTO.TipoApplicazionePromo.Barcode:
                     // By barcode: a row with no barcode matches any barcode. A row with no date
                     // matches only when the incoming date is before DateZero; otherwise the dates
                     // must be equal.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.Barcode == dati.barcode || String.IsNullOrEmpty(x.Barcode)) && ((!x.DataScadenza.HasValue && dati.DataScadenza < DateZero) || x.DataScadenza.Value == dati.DataScadenza) && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerColore:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloScadenza:
                     // By colour: article and all three variants must match; a row with no date
                     // matches any date.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3) && ((x.DataScadenza.HasValue && x.DataScadenza.Value == dati.DataScadenza) || !x.DataScadenza.HasValue || x.DataScadenza.Value < DateZero));
                     break;
-                case EnumeratoriDTO.TipoApplicazionePromo.PerArticolo:
+                case EnumeratoriDTO.TipoApplicazionePromo.ArticoloVariante:
                     // By article: only article and variants are compared; barcode and date are
                     // ignored.
                     result = Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata && (x.idArticolo.HasValue && x.idArticolo.Value == dati.idArticolo && x.idVariante1.HasValue && x.idVariante1.Value == dati.idVariante1 && x.idVariante2.HasValue && x.idVariante2.Value == dati.idVariante2 && x.idVariante3.HasValue && x.idVariante3.Value == dati.idVariante3));
@@ -176,7 +175,7 @@ namespace VelroVel.MotorePromo.Factories
         {
             // Each detail is deleted together with its quantity row, and the changes are saved
             // right away.
-            foreach (var item in Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata))
+            foreach (var item in Context.tabDettaglioPromoQpiuNPezzi.Where(x => x.IdPromo == idTestata).ToList())
             {
                 Context.Entry(item).State = System.Data.Entity.EntityState.Deleted;
                 if(item.tabDettaglioPromoNPezziQuantita != null)
