@@ -98,7 +98,7 @@ namespace VelroVel.Service
                 var o = Dbcontext.tabAccontiClienti.FirstOrDefault(x => x.id == id);
                 if (o != null)
                 {
-                    Dbcontext.Entry(o).State = EntityState.Deleted;
+                    Dbcontext.Entry(o).State = System.Data.Entity.EntityState.Deleted;
                     Dbcontext.SaveChanges();
                 }
             }

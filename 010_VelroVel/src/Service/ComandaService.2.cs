@@ -1,4 +1,5 @@
 using VelroVel.DTO;
+using VelroVel.DTO.Comanda;
 using static VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
 using VelroVel.Service.CentriProduzione;
@@ -315,17 +316,17 @@ namespace VelroVel.Service
                 if (_optionManagerService.AppSelfOrder_AssociaPony_EmettiDocumento.OptionValue
                     && _optionManagerService.AppSelfOrder_AssociaPony_EmettiDocumento_Tipo.OptionValue != 0)
                 {
-                    EnumFormaDiChiusuraConto forma = EnumFormaDiChiusuraConto.Automatico;
+                    EnumFormaDiChiusuraConto forma = EnumFormaDiChiusuraConto.Sospeso;
                     switch (_optionManagerService.AppSelfOrder_AssociaPony_EmettiDocumento_Tipo.OptionValue)
                     {
                         case 1: forma = EnumFormaDiChiusuraConto.Fattura; break;
-                        case 2: forma = EnumFormaDiChiusuraConto.Fiscale; break; //DocNonFiscale_StampaOrControlliFiscaleScontrino
+                        case 2: forma = EnumFormaDiChiusuraConto.Ricevuta; break; //DocNonFiscale_StampaOrControlliFiscaleScontrino
                         case 3: forma = EnumFormaDiChiusuraConto.Scontrino; break;
-                        case 4: forma = EnumFormaDiChiusuraConto.ScontrinoParlante; break;
-                        case 5: forma = EnumFormaDiChiusuraConto.Automatico; break;
+                        case 4: forma = EnumFormaDiChiusuraConto.PrecontoDefinitivo; break;
+                        case 5: forma = EnumFormaDiChiusuraConto.Sospeso; break;
                         // Values outside 1..5 give a non-fiscal receipt. Type 0 never reaches here
                         // because of the guard above.
-                        default: forma = EnumFormaDiChiusuraConto.ScontrinoNonFiscale; break;
+                        default: forma = EnumFormaDiChiusuraConto.Preconto; break;
                     }
                     PServerStampaDocumento(idComanda, false, 0, forma);
                 }
@@ -469,7 +470,7 @@ namespace VelroVel.Service
                         comanda.Numero = riga.numeroComanda ?? 0;
                         comanda.Listino = (riga.idListinoComanda != null ? (EnumGruppoPrezzi)riga.idListinoComanda : new EnumGruppoPrezzi?());
                         if (riga.idTipoComanda != null) comanda.TipoComanda = (EnumTipoComanda)riga.idTipoComanda.Value;
-                        else comanda.TipoComanda = EnumTipoComanda.Tavolo; //tipo comanda non esistente. Restituisco il default che è di tavolo.
+                        else comanda.TipoComanda = EnumTipoComanda.AlTavolo; //tipo comanda non esistente. Restituisco il default che è di tavolo.
 
                         if (riga.idSala != null) comanda.Sala = _salaService.GetByIdNoCaricamentoTavoli(riga.idSala.Value);
                         if (riga.idTavolo != null) comanda.Tavolo = _tavoloService.GetById(riga.idTavolo.Value);
@@ -613,7 +614,7 @@ namespace VelroVel.Service
                         
                         //Mapping delle righe case 1, 2
                         //Carichiamo i DTOComandaDettaglio
-                        if (riga_Tipo == EnumTipoRigaGenericoComanda.RigaSemplice || riga_Tipo == EnumTipoRigaGenericoComanda.RigaMasterMezze)
+                        if (riga_Tipo == EnumTipoRigaGenericoComanda.Principale || riga_Tipo == EnumTipoRigaGenericoComanda.PrincipaleComposta)
                         {
                             lastRigamaster = new DTOComandaDettaglio()
                             {
@@ -707,13 +708,13 @@ namespace VelroVel.Service
                             switch (nf)
                             {
                                 case 1: lastRigamaster.TipoFormato = EnumTipoFormato.Normale; break;
-                                case 2: lastRigamaster.TipoFormato = EnumTipoFormato.Jumbo; break;
-                                case 3: lastRigamaster.TipoFormato = EnumTipoFormato.Quadrotti; break;
-                                case 4: lastRigamaster.TipoFormato = EnumTipoFormato.Rettangolare; break;
-                                case 5: lastRigamaster.TipoFormato = EnumTipoFormato.Tondo; break;
-                                case 6: lastRigamaster.TipoFormato = EnumTipoFormato.Square; break;
-                                case 7: lastRigamaster.TipoFormato = EnumTipoFormato.Mono; break;
-                                default: lastRigamaster.TipoFormato = EnumTipoFormato.NonDefinito; break;
+                                case 2: lastRigamaster.TipoFormato = EnumTipoFormato.Quarto; break;
+                                case 3: lastRigamaster.TipoFormato = EnumTipoFormato.Personalizzato1; break;
+                                case 4: lastRigamaster.TipoFormato = EnumTipoFormato.Personalizzato2; break;
+                                case 5: lastRigamaster.TipoFormato = EnumTipoFormato.Personalizzato3; break;
+                                case 6: lastRigamaster.TipoFormato = EnumTipoFormato.Personalizzato4; break;
+                                case 7: lastRigamaster.TipoFormato = EnumTipoFormato.Terzo; break;
+                                default: lastRigamaster.TipoFormato = EnumTipoFormato.Normale; break;
                             }
 
                             comanda.DTOComandaDettagli.Add(lastRigamaster);
@@ -721,7 +722,7 @@ namespace VelroVel.Service
 
                         //Mapping della riga case 3
                         //Carichiamo i DTOComandaDettaglioPorzione
-                        if (riga_Tipo == EnumTipoRigaGenericoComanda.RigaSemplice || riga_Tipo == EnumTipoRigaGenericoComanda.RigaMasterMezze || riga_Tipo == EnumTipoRigaGenericoComanda.RigaFiglio)
+                        if (riga_Tipo == EnumTipoRigaGenericoComanda.Principale || riga_Tipo == EnumTipoRigaGenericoComanda.PrincipaleComposta || riga_Tipo == EnumTipoRigaGenericoComanda.SecondariaComposta)
                         {
                             lastPorzioneMaster = new DTOComandaDettaglioPorzione()
                             {
@@ -755,16 +756,16 @@ namespace VelroVel.Service
                             // Whole items get granChiusura.
                             switch (lastRigamaster.TipoComposizione)
                             {
-                                case EnumTipoComposizione.MezzaASinistra:
-                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Sinistra;
+                                case EnumTipoComposizione.DueMezzi:
+                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Mezzo;
                                     break;
-                                case EnumTipoComposizione.MezzaADestra:
-                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Destra;
+                                case EnumTipoComposizione.QuattroQuarti:
+                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Quarto;
                                     break;
-                                case EnumTipoComposizione.MezzaInBasso:
-                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.InBasso;
+                                case EnumTipoComposizione.TreTerzi:
+                                    lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Terzo;
                                     break;
-                                default: lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.granChiusura;
+                                default: lastPorzioneMaster.TipoPorzione = EnumTipoPorzione.Normale;
                                     break;
                             }
 
@@ -781,7 +782,7 @@ namespace VelroVel.Service
                                 NumeroRiga = riga.Riga ?? 1,
                                 Ordinamento = riga.Ordinamento ?? 0,
                                 IdVariazione = riga.idArticolo ?? -1,
-                                TipoVariazione = ((riga.TipoVariazione ?? 0) == 1) ? EnumTipoVariazione.Aggiunta : EnumTipoVariazione.NonDefinita,
+                                TipoVariazione = ((riga.TipoVariazione ?? 0) == 1) ? EnumTipoVariazione.Aggiunta : EnumTipoVariazione.Diminuzione,
                                 Descrizione = riga.Descrizione,
                                 Prezzo = (decimal)(riga.prezzo ?? 0),
                                 IsStampato = (riga.Stampa ?? 0) != 0,
@@ -870,7 +871,7 @@ namespace VelroVel.Service
 
             int newIdComanda = 0;
             //retry ogni secondo, per cercare di salvare su DB anche se ci può essere un problema di rete o di sql
-            try { ComandaServiceRetry.Do(() => CancellaEdInserisciComandaBL(dtoComanda, idUtente, idComanda, out newIdComanda), TimeSpan.FromSeconds(1), 3); } catch (Exception ex) { throw new FwkException($"Errore durante il metodo di POST della Comanda err metodo CancellaEdInserisciComandaBL: {ex}", -13); }
+            try { ServiceMethodRetry.Do(() => CancellaEdInserisciComandaBL(dtoComanda, idUtente, idComanda, out newIdComanda), TimeSpan.FromSeconds(1), 3); } catch (Exception ex) { throw new FwkException($"Errore durante il metodo di POST della Comanda err metodo CancellaEdInserisciComandaBL: {ex}", -13); }
 
             try
             {
@@ -960,7 +961,7 @@ namespace VelroVel.Service
             //elimina e poi inserisce le comande
             int newIdComanda = 0;
             // Same retry as the online send, but with 5 attempts.
-            try { ComandaServiceRetry.Do(() => CancellaEdInserisciComandaBL(dtoComanda, idUtente, idComanda, out newIdComanda), TimeSpan.FromSeconds(1), 5); } catch (Exception ex) { throw new FwkException($"Errore durante il metodo di POST della Comanda err metodo CancellaEdInserisciComandaBL: {ex}", -13); }
+            try { ServiceMethodRetry.Do(() => CancellaEdInserisciComandaBL(dtoComanda, idUtente, idComanda, out newIdComanda), TimeSpan.FromSeconds(1), 5); } catch (Exception ex) { throw new FwkException($"Errore durante il metodo di POST della Comanda err metodo CancellaEdInserisciComandaBL: {ex}", -13); }
 
             //calcola i prezzi sulla comanda inserita
             CalcolaPrezzi(newIdComanda, idUtente);
@@ -1055,7 +1056,7 @@ namespace VelroVel.Service
             //imposta la data apertura tavolo
             if (idComanda <= 0)
             {
-                _tavoloService.ImpostaTempoAperturaTavolo(dtoComanda.Tavolo.Id, DateTime.Now);
+                _tavoloService.ImpostaTempoAperturaTavolo(dtoComanda.Tavolo.Id, DateTime.Now, false);
             }
             //Sarebbe meglio inserire in modo globale anzichè singolarmente, per motivi di performance
             int newIdComanda = InserisciComanda(dtoComanda, idUtente, idComanda, contaRighe);
@@ -1091,7 +1092,7 @@ namespace VelroVel.Service
                 //imposta la data apertura tavolo
                 if (idComanda <= 0)
                 {
-                    _tavoloService.ImpostaTempoAperturaTavolo(dtoComanda.Tavolo.Id, DateTime.Now);
+                    _tavoloService.ImpostaTempoAperturaTavolo(dtoComanda.Tavolo.Id, DateTime.Now, false);
                 }
                 //Sarebbe meglio inserire in modo globale anzichè singolarmente, per motivi di performance
                 int newIdComanda = InserisciComanda(dtoComanda, idUtente, idComanda, contaRighe);
@@ -1170,11 +1171,11 @@ namespace VelroVel.Service
                 int offsetProduzione = 0;
                 switch (dtoComanda.DatiAsporto.TipoConsegna)
                 {
-                    case EnumTipoConsegna.Ritiro:
+                    case EnumTipoConsegna.RitiraCliente:
                         offsetProduzione = _optionManagerService.Speedy_OffsetProduzione_Ritiro.OptionValue; break;
-                    case EnumTipoConsegna.Consegna:
+                    case EnumTipoConsegna.Domicilio:
                         offsetProduzione = _optionManagerService.Speedy_OffsetProduzione_Consegna.OptionValue; break;
-                    case EnumTipoConsegna.Bancone:
+                    case EnumTipoConsegna.ConsumaAlBanco:
                         offsetProduzione = _optionManagerService.Speedy_OffsetProduzione_Banco.OptionValue; break;
                 }
                 // Production time is the delivery time minus the offset for the delivery type. For
@@ -1275,7 +1276,7 @@ namespace VelroVel.Service
             }
 
             //cambio tipo comanda e tavolo
-            lDTOComanda.TipoComanda = EnumTipoComanda.Tavolo;
+            lDTOComanda.TipoComanda = EnumTipoComanda.AlTavolo;
             lDTOComanda.Sala = _salaService.GetById(idSala);
             lDTOComanda.Tavolo = _tavoloService.GetById(idTavolo);
             // The table's price list replaces the order's and each line's. Prices are then zeroed,
@@ -1366,7 +1367,7 @@ namespace VelroVel.Service
                 // it the id of the queued message, which is then used to poll whether the print
                 // server processed it.
                 ObjectParameter msgIndex = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
-                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.PSCalcolaPrezziComanda.ToString(), "mobile", 0, 0, 0, null, "", "", null, null, "", "", idUtente, "", msgIndex);
+                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.SETPRICE.ToString(), "mobile", 0, 0, 0, null, "", "", null, null, "", "", idUtente, "", msgIndex);
 
                 int idMessaggioCos = -1;
                 idMessaggioCos = (int)msgIndex.Value;
@@ -1386,7 +1387,7 @@ namespace VelroVel.Service
                 // This flag goes to the stored procedure so that printing waits for price
                 // calculation when the production centre is optional.
                 bool IsObbligaControlloOpzionale = true; //obbliga stampanti ad essere dopo il calcolo prezzi se il cp è opzionale
-                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.PSCalcolaPrezziEStampaComanda.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", IsObbligaControlloOpzionale ? 1 : 0, marciaTurno == null ? (int?)null : (int)marciaTurno, "", "", idUtente, "", appGuidSession, appInvokedMethod, msgIndex);
+                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.PRICEPRINT.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", IsObbligaControlloOpzionale ? 1 : 0, marciaTurno == null ? (int?)null : (int)marciaTurno, "", "", idUtente, "", appGuidSession, appInvokedMethod, msgIndex);
 
                 int idMessaggioCos = -1;
 
@@ -1409,7 +1410,7 @@ namespace VelroVel.Service
             {
                 ObjectParameter msgIndex = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 bool IsObbligaControlloOpzionale = true; //obbliga stampanti ad essere dopo il calcolo prezzi se il cp è opzionale
-                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.PSArrivatoOrdineWeb.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", IsObbligaControlloOpzionale ? 1 : 0, null, "", "", idUtente, "", appGuidSession, appInvokedMethod, msgIndex);
+                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.ORDER_EXT.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", IsObbligaControlloOpzionale ? 1 : 0, null, "", "", idUtente, "", appGuidSession, appInvokedMethod, msgIndex);
 
                 int idMessaggioCos = -1;
 
@@ -1429,7 +1430,7 @@ namespace VelroVel.Service
                 ObjectParameter msgIndex = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 // A null or missing order is sent as -1 by the caller. The message is queued
                 // anyway.
-                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.PSAnnullaComanda.ToString(), "mobile", 0, 0, 0, 0, "", "", 0, null, "", "", idUtente, "inviaMessaggio_CDPComanda_IntestazionePersonalizzata", msgIndex);
+                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.N_ECOMANDA.ToString(), "mobile", 0, 0, 0, 0, "", "", 0, null, "", "", idUtente, "inviaMessaggio_CDPComanda_IntestazionePersonalizzata", msgIndex);
 
                 int idMessaggioCos = -1;
 
@@ -1450,7 +1451,7 @@ namespace VelroVel.Service
                 ObjectParameter msgIndex = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 // This message forces a reprint. isStampaCompleta reprints everything, and the
                 // turn, when set, adds or removes the course call ("marcia").
-                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.PSStampaPersConMarcia.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", isCompattaComanda ? 1 : 0, marciaTurno == null ? (int?)null : (int)marciaTurno, "", "", idUtente, "", msgIndex);
+                ctx.Inserisci_Messaggio_PuntoTavoli(idComanda, EnumMessaggiPS.STAMPAPERS.ToString(), "mobile", 0, 0, 0, (isStampaCompleta ? 1 : 0), "", "", isCompattaComanda ? 1 : 0, marciaTurno == null ? (int?)null : (int)marciaTurno, "", "", idUtente, "", msgIndex);
 
                 int idMessaggioCos = -1;
                 idMessaggioCos = (int)msgIndex.Value;
@@ -1467,7 +1468,7 @@ namespace VelroVel.Service
             {
                 ObjectParameter msgIndex = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
 
-                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.PSStampaConsegna.ToString(), "mobile", 0, 0, 0, 0, "", "", 0, null, "", "", idUtente, "", "", "", msgIndex);
+                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.STAMPACONS.ToString(), "mobile", 0, 0, 0, 0, "", "", 0, null, "", "", idUtente, "", "", "", msgIndex);
 
                 int idMessaggioCos = -1;
                 idMessaggioCos = (int)msgIndex.Value;
@@ -1491,15 +1492,15 @@ namespace VelroVel.Service
                 // receipt.
                 switch (chiusuraConto)
                 {
-                    case EnumFormaDiChiusuraConto.Automatico: tipoSelfServiceDocumentoDaAprire = 3; break;
+                    case EnumFormaDiChiusuraConto.Sospeso: tipoSelfServiceDocumentoDaAprire = 3; break;
                     case EnumFormaDiChiusuraConto.Fattura: tipoSelfServiceDocumentoDaAprire = 2; break;
-                    case EnumFormaDiChiusuraConto.Fiscale: tipoSelfServiceDocumentoDaAprire = 1; break;
+                    case EnumFormaDiChiusuraConto.Ricevuta: tipoSelfServiceDocumentoDaAprire = 1; break;
                     case EnumFormaDiChiusuraConto.Scontrino: tipoSelfServiceDocumentoDaAprire = 4; break;
-                    case EnumFormaDiChiusuraConto.ScontrinoParlante: tipoSelfServiceDocumentoDaAprire = 0; break;
+                    case EnumFormaDiChiusuraConto.PrecontoDefinitivo: tipoSelfServiceDocumentoDaAprire = 0; break;
                     default: tipoSelfServiceDocumentoDaAprire = 0; break;
                 }
 
-                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.PSStampaDocumento.ToString(), "mobile", 0, 0, 0, 0, tipoSelfServiceDocumentoDaAprire.ToString(), "", 0, null, "", "", idUtente, "", "", "", msgIndex);
+                ctx.Inserisci_Messaggio_AppGuidSession(idComanda, EnumMessaggiPS.CREADOC.ToString(), "mobile", 0, 0, 0, 0, tipoSelfServiceDocumentoDaAprire.ToString(), "", 0, null, "", "", idUtente, "", "", "", msgIndex);
 
                 int idMessaggioCos = -1;
                 idMessaggioCos = (int)msgIndex.Value;
@@ -1522,7 +1523,7 @@ namespace VelroVel.Service
             using (var ctx = GetVelroVelModelContext())
             {
                 //Validazione comanda al tavolo
-                if (dtoComanda.TipoComanda == EnumTipoComanda.Tavolo)
+                if (dtoComanda.TipoComanda == EnumTipoComanda.AlTavolo)
                 {
                     //verifico che esista il tavolo
                     if (dtoComanda.Tavolo == null) return false;
@@ -1937,7 +1938,7 @@ namespace VelroVel.Service
                         };
                         switch (comanda.TipoComanda)
                         {
-                            case EnumTipoComanda.Tavolo:
+                            case EnumTipoComanda.AlTavolo:
                                 if (comanda.Tavolo != null) riga.idTavolo = comanda.Tavolo.Id;
                                 if (comanda.Sala != null) riga.idSala = comanda.Sala.Id;
                                 break;
@@ -2061,20 +2062,20 @@ namespace VelroVel.Service
 
                         switch (rigaDettaglio.TipoComposizione)
                         {
-                            case EnumTipoComposizione.MezzaASinistra:
-                                riga.tipoComposizione = (int)EnumTipoComposizione.MezzaASinistra;
+                            case EnumTipoComposizione.DueMezzi:
+                                riga.tipoComposizione = (int)EnumTipoComposizione.DueMezzi;
                                 riga.qta_Mezza = 0.50d;
                                 if ((int)rigaDettaglio.TipoFormato == -1) riga.formato = (int)EnumTipoFormato.Normale;
                                 break;
-                            case EnumTipoComposizione.MezzaInBasso:
-                                riga.tipoComposizione = (int)EnumTipoComposizione.MezzaInBasso;
+                            case EnumTipoComposizione.TreTerzi:
+                                riga.tipoComposizione = (int)EnumTipoComposizione.TreTerzi;
                                 riga.qta_Mezza = 0.33d;
-                                if ((int)rigaDettaglio.TipoFormato == -1) riga.formato = (int)EnumTipoFormato.Mono;
+                                if ((int)rigaDettaglio.TipoFormato == -1) riga.formato = (int)EnumTipoFormato.Terzo;
                                 break;
-                            case EnumTipoComposizione.MezzaInAlto:
-                                riga.tipoComposizione = (int)EnumTipoComposizione.MezzaInAlto;
+                            case EnumTipoComposizione.QuattroQuarti:
+                                riga.tipoComposizione = (int)EnumTipoComposizione.QuattroQuarti;
                                 riga.qta_Mezza = 0.25d;
-                                if ((int)rigaDettaglio.TipoFormato == -1) riga.formato = (int)EnumTipoFormato.Jumbo;
+                                if ((int)rigaDettaglio.TipoFormato == -1) riga.formato = (int)EnumTipoFormato.Quarto;
                                 break;
                             default:
                                 riga.tipoComposizione = null;
@@ -2126,7 +2127,7 @@ namespace VelroVel.Service
                             riga.Eliminato = porzione.IsEliminato;
                             riga.segnalazione = true;
 
-                            SegnalazioneModificaCameriere(comanda, idUtente, context, rigaDettaglio, porzione, EnumTipoModifiche.Cancellazione);
+                            SegnalazioneModificaCameriere(comanda, idUtente, context, rigaDettaglio, porzione, EnumTipoModifiche.EliminazioneRiga);
                         }
                         else if (porzione.IsModificato && rigaDettaglio.ComandaDettaglioUI.IsStampataAlmenoUnaVolta)
                         {
@@ -2137,7 +2138,7 @@ namespace VelroVel.Service
 
                             if (rigaDettaglio.Quantita < (porzione.ComandaDettaglioPorzioneUI.QtaPreModifica ?? 0))
                             {
-                                SegnalazioneModificaCameriere(comanda, idUtente, context, rigaDettaglio, porzione, EnumTipoModifiche.Diminuzione);
+                                SegnalazioneModificaCameriere(comanda, idUtente, context, rigaDettaglio, porzione, EnumTipoModifiche.RiduzioneQtaRiga);
                             }
                         }
                         else
@@ -2237,7 +2238,7 @@ namespace VelroVel.Service
                             // Service charge comes from the line's own value when present.
                             // Otherwise it comes from the option for the order type: table,
                             // counter or takeaway.
-                            if (comanda.TipoComanda == EnumTipoComanda.Tavolo) applicaServizio = _optionManagerService.EasyposApp_InserisciServizioTavolo.OptionValue;
+                            if (comanda.TipoComanda == EnumTipoComanda.AlTavolo) applicaServizio = _optionManagerService.EasyposApp_InserisciServizioTavolo.OptionValue;
                             else if (comanda.TipoComanda == EnumTipoComanda.Banco) applicaServizio = _optionManagerService.EasyposApp_InserisciServizioBanco.OptionValue;
                             else if (comanda.TipoComanda == EnumTipoComanda.Asporto) applicaServizio = _optionManagerService.EasyposApp_InserisciServizioAsporto.OptionValue;
                             riga.isApplicaServizio = rigaDettaglio.ComandaDettaglioUI.IsApplicaServizio ?? applicaServizio;
@@ -2288,7 +2289,7 @@ namespace VelroVel.Service
                                 };
                                 switch (comanda.TipoComanda)
                                 {
-                                    case EnumTipoComanda.Tavolo:
+                                    case EnumTipoComanda.AlTavolo:
                                         if (comanda.Tavolo != null) riga.idTavolo = comanda.Tavolo.Id;
                                         if (comanda.Sala != null) riga.idSala = comanda.Sala.Id;
                                         break;
@@ -2485,7 +2486,7 @@ namespace VelroVel.Service
                         };
                         switch (comanda.TipoComanda)
                         {
-                            case EnumTipoComanda.Tavolo:
+                            case EnumTipoComanda.AlTavolo:
                                 if (comanda.Tavolo != null) riga.idTavolo = comanda.Tavolo.Id;
                                 break;
                             case EnumTipoComanda.Asporto:
@@ -2530,14 +2531,14 @@ namespace VelroVel.Service
 
                         switch (rigaDettaglio.TipoComposizione)
                         {
-                            case EnumTipoComposizione.MezzaASinistra:
+                            case EnumTipoComposizione.DueMezzi:
                                 if ((int)rigaDettaglio.TipoFormato == -1) riga.Formato = (int)EnumTipoFormato.Normale;
                                 break;
-                            case EnumTipoComposizione.MezzaInBasso:
-                                if ((int)rigaDettaglio.TipoFormato == -1) riga.Formato = (int)EnumTipoFormato.Mono;
+                            case EnumTipoComposizione.TreTerzi:
+                                if ((int)rigaDettaglio.TipoFormato == -1) riga.Formato = (int)EnumTipoFormato.Terzo;
                                 break;
-                            case EnumTipoComposizione.MezzaInAlto:
-                                if ((int)rigaDettaglio.TipoFormato == -1) riga.Formato = (int)EnumTipoFormato.Jumbo;
+                            case EnumTipoComposizione.QuattroQuarti:
+                                if ((int)rigaDettaglio.TipoFormato == -1) riga.Formato = (int)EnumTipoFormato.Quarto;
                                 break;
                             default:
                                 break;
@@ -2559,7 +2560,7 @@ namespace VelroVel.Service
                                 };
                                 switch (comanda.TipoComanda)
                                 {
-                                    case EnumTipoComanda.Tavolo:
+                                    case EnumTipoComanda.AlTavolo:
                                         if (comanda.Tavolo != null) riga.idTavolo = comanda.Tavolo.Id;
                                         break;
                                     case EnumTipoComanda.Asporto:
@@ -2619,9 +2620,9 @@ namespace VelroVel.Service
             string oper = "";
             switch (operazione)
             {
-                case EnumTipoModifiche.Cancellazione: oper = "Rimozione pietanza"; break;
-                case EnumTipoModifiche.Diminuzione: oper = "Diminuita quantità riga"; break;
-                case EnumTipoModifiche.Modifica: oper = "Modifica pietanza"; break;
+                case EnumTipoModifiche.EliminazioneRiga: oper = "Rimozione pietanza"; break;
+                case EnumTipoModifiche.RiduzioneQtaRiga: oper = "Diminuita quantità riga"; break;
+                case EnumTipoModifiche.ModificaDescrizione: oper = "Modifica pietanza"; break;
             }
 
             PIZ_tabModificheComanda newId = new PIZ_tabModificheComanda()
@@ -2648,7 +2649,7 @@ namespace VelroVel.Service
 
             // For a cancellation, the logged quantity is the pre-change quantity, the amount that
             // was removed.
-            if (operazione == EnumTipoModifiche.Cancellazione)
+            if (operazione == EnumTipoModifiche.EliminazioneRiga)
             {
                 newId.qta = (double?)(porzione.ComandaDettaglioPorzioneUI.QtaPreModifica);
                 newId.Prezzo = (double)dettaglio.Totale;
@@ -2753,7 +2754,7 @@ namespace VelroVel.Service
                 // while halves are prefixed with the portion side name.
                 if (tmpDescrizioneCompleta != "") tmpDescrizioneCompleta = tmpDescrizioneCompleta + "\n";
 
-                if (porzione.TipoPorzione == EnumTipoPorzione.granChiusura)
+                if (porzione.TipoPorzione == EnumTipoPorzione.Normale)
                     tmpDescrizioneCompleta = tmpDescrizioneCompleta + porzione.Descrizione;
                 else
                     tmpDescrizioneCompleta = tmpDescrizioneCompleta + porzione.TipoPorzione.ToString() + " " + porzione.Descrizione;
@@ -2806,14 +2807,14 @@ namespace VelroVel.Service
         /// <returns></returns>
         private static EnumTipoRigaGenericoComanda GetTipoRigaGenericoComanda(PIZ_tabComande riga)
         {
-            var Idriga = EnumTipoRigaGenericoComanda.RigaSemplice; //default
+            var Idriga = EnumTipoRigaGenericoComanda.Principale; //default
             // A row is classified from three columns. A variation flag wins. No composition and no
             // master means a simple row. A composition without a master means the first half, and
             // a composition with a master means a secondary half.
             if (riga.variazione ?? false) Idriga = EnumTipoRigaGenericoComanda.Variazione;
-            else if ((riga.tipoComposizione ?? -1) == -1 && (riga.idRigaMaster_Mezza ?? -1) == -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.RigaSemplice;
-            else if ((riga.tipoComposizione ?? -1) != -1 && (riga.idRigaMaster_Mezza ?? -1) == -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.RigaMasterMezze;
-            else if ((riga.tipoComposizione ?? -1) != -1 && (riga.idRigaMaster_Mezza ?? -1) != -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.RigaFiglio;
+            else if ((riga.tipoComposizione ?? -1) == -1 && (riga.idRigaMaster_Mezza ?? -1) == -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.Principale;
+            else if ((riga.tipoComposizione ?? -1) != -1 && (riga.idRigaMaster_Mezza ?? -1) == -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.PrincipaleComposta;
+            else if ((riga.tipoComposizione ?? -1) != -1 && (riga.idRigaMaster_Mezza ?? -1) != -1 && ((riga.variazione ?? false) == false)) Idriga = EnumTipoRigaGenericoComanda.SecondariaComposta;
 
             return Idriga;
         }

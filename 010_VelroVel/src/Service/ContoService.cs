@@ -134,10 +134,10 @@ namespace VelroVel.Service
 
             OptionManagerService optionManagerService = new OptionManagerService(OptionManagerIdentifier);
 
-            if (optionManagerService.IsDocumentoAttivo(EnumFormaDiChiusuraConto.PreConto))
+            if (optionManagerService.IsDocumentoAttivo(EnumFormaDiChiusuraConto.Preconto))
             {
                 chiusura = new DTOModalitaChiusuraConto();
-                chiusura.Id = EnumFormaDiChiusuraConto.PreConto;
+                chiusura.Id = EnumFormaDiChiusuraConto.Preconto;
                 chiusura.Descrizione = "Preconto";
                 // The payment methods are read from the database again for each active document,
                 // and each closure gets its own DTO instances.
@@ -145,22 +145,22 @@ namespace VelroVel.Service
                 {
                     switch (pagamento.IdFormaDiPagamento)
                     {
-                        case EnumFormaDiPagamento.Bancomat:
+                        case EnumFormaDiPagamento.POS:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                         case EnumFormaDiPagamento.Contanti:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AssegnazioneAConto:
+                        case EnumFormaDiPagamento.NonPagato:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.CartaDiCredito:
+                        case EnumFormaDiPagamento.CartaCredito:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.BuonoPasto:
+                        case EnumFormaDiPagamento.Ticket:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.FreeVoucherConsumazioni:
+                        case EnumFormaDiPagamento.Prepagata:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                     }
@@ -177,22 +177,22 @@ namespace VelroVel.Service
                 {
                     switch (pagamento.IdFormaDiPagamento)
                     {
-                        case EnumFormaDiPagamento.Bancomat:
+                        case EnumFormaDiPagamento.POS:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                         case EnumFormaDiPagamento.Contanti:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AssegnazioneAConto:
+                        case EnumFormaDiPagamento.NonPagato:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.CartaDiCredito:
+                        case EnumFormaDiPagamento.CartaCredito:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.BuonoPasto:
+                        case EnumFormaDiPagamento.Ticket:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.FreeVoucherConsumazioni:
+                        case EnumFormaDiPagamento.Prepagata:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                     }
@@ -210,25 +210,25 @@ namespace VelroVel.Service
                 {
                     switch (pagamento.IdFormaDiPagamento)
                     {
-                        case EnumFormaDiPagamento.Bancomat:
+                        case EnumFormaDiPagamento.POS:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                         case EnumFormaDiPagamento.Contanti:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AssegnazioneAConto:
+                        case EnumFormaDiPagamento.NonPagato:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.CartaDiCredito:
+                        case EnumFormaDiPagamento.CartaCredito:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.BuonoPasto:
+                        case EnumFormaDiPagamento.Ticket:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.FreeVoucherConsumazioni:
+                        case EnumFormaDiPagamento.Prepagata:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AltreModalitaPagamento:
+                        case EnumFormaDiPagamento.Assegno:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                     }
@@ -246,16 +246,16 @@ namespace VelroVel.Service
                 {
                     switch (pagamento.IdFormaDiPagamento)
                     {
-                        case EnumFormaDiPagamento.Bancomat:
+                        case EnumFormaDiPagamento.POS:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                         case EnumFormaDiPagamento.Contanti:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AssegnazioneAConto:
+                        case EnumFormaDiPagamento.NonPagato:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.CartaDiCredito:
+                        case EnumFormaDiPagamento.CartaCredito:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                     }
@@ -271,25 +271,25 @@ namespace VelroVel.Service
                 {
                     switch (pagamento.IdFormaDiPagamento)
                     {
-                        case EnumFormaDiPagamento.Bancomat:
+                        case EnumFormaDiPagamento.POS:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                         case EnumFormaDiPagamento.Contanti:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AssegnazioneAConto:
+                        case EnumFormaDiPagamento.NonPagato:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.CartaDiCredito:
+                        case EnumFormaDiPagamento.CartaCredito:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.BuonoPasto:
+                        case EnumFormaDiPagamento.Ticket:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.FreeVoucherConsumazioni:
+                        case EnumFormaDiPagamento.Prepagata:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
-                        case EnumFormaDiPagamento.AltreModalitaPagamento:
+                        case EnumFormaDiPagamento.Assegno:
                             chiusura.PagamentiPermessi.Add(pagamento);
                             break;
                     }
@@ -334,13 +334,13 @@ namespace VelroVel.Service
                     //3 Scontrino
                     tipoDocDaCreare = 4;
                     break;
-                case EnumFormaDiChiusuraConto.PreConto:
+                case EnumFormaDiChiusuraConto.Preconto:
                     //4 PreConto
                     tipoDocDaCreare = 0;
                     break;
                 // SenzaDocumento and any unlisted closure throw before anything is printed, so the
                 // order is never printed and no message is queued.
-                case EnumFormaDiChiusuraConto.SenzaDocumento:
+                case EnumFormaDiChiusuraConto.Sospeso:
                     //5 SenzaDocumento
                     throw new NotImplementedException();
                 default:
@@ -436,7 +436,7 @@ namespace VelroVel.Service
                 // creates, which is later used to check processing.
                 var PreConto = new System.Data.Entity.Core.Objects.ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 dbcontext.Inserisci_Messaggio_PuntoTavoli(idComanda,
-                    EnumMessaggiPS.StampaDocumento_Stampante.ToString(), "mobile", 0, 0, 0, null,
+                    EnumMessaggiPS.PRINTDOC.ToString(), "mobile", 0, 0, 0, null,
                     tipoDocDaCreare.ToString(),
                     "", null, null, "", "",
                     idUtente, stringaRigheEPagamenti, PreConto);

@@ -36,7 +36,7 @@ namespace VelroVel.Service
         /// <summary>
         /// disponibile un override del riferito al path di uscita, nome del file e tipo di immagine da geenrare
         /// </summary>
-        bool GenerateQRCode(string payload, string pathFolderToSave = @"C:\SELVARIO", string fileNameToSave="QrCode2Bit", EnumeratoriDTO.QrCodeSupportedImageFormat formatFileToSave= EnumeratoriDTO.QrCodeSupportedImageFormat.JPG);
+        bool GenerateQRCode(string payload, string pathFolderToSave = @"C:\SELVARIO", string fileNameToSave="QrCode2Bit", EnumeratoriDTO.QrCodeSupportedImageFormat formatFileToSave= EnumeratoriDTO.QrCodeSupportedImageFormat.Jpg);
 
         /// <summary>
         ///  Importante - Questa funzione svolge i passi necessari per la stampa del codice qr ad una stampante esc/pos;

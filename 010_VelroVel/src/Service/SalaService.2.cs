@@ -114,7 +114,7 @@ namespace VelroVel.Service
                         Id = id,
                         Descrizione = "Asporto",
                         PathImmagine = "",
-                        IdListino = EnumGruppoPrezzi.ListinoLunch,
+                        IdListino = EnumGruppoPrezzi.Prezzo2,
                         IsCopertiObbligatori = false
                     };
 
@@ -124,7 +124,7 @@ namespace VelroVel.Service
                         Id = id,
                         Descrizione = "Banco",
                         PathImmagine = "",
-                        IdListino = EnumGruppoPrezzi.ListinoLunch,
+                        IdListino = EnumGruppoPrezzi.Prezzo2,
                         IsCopertiObbligatori = false
                     };
                 default:
@@ -182,7 +182,7 @@ namespace VelroVel.Service
             {              
                 foreach (var sala in context.PIZ_tabSale)
                 {
-                    if (_areaCompetenzaService.IsCompetenzaValida(TipoAnagraficaEasypos.Salle,sala.idSala,_ClientId))
+                    if (_areaCompetenzaService.IsCompetenzaValida(TipoAnagraficaEasypos.ta_Sale,sala.idSala,_ClientId))
                     {
                         var salaB = new DTOSala();
                         FillDTOfromDB(sala, salaB);

@@ -158,7 +158,7 @@ namespace VelroVel.Service
                     DTOStatoGeneraleTavolo dtoTavolo = new DTOStatoGeneraleTavolo()
                     {
                         IdTavolo = dbTavolo.idTavolo,
-                        StatoTavolo = (EnumStatoTavolo)(dbTavolo.stato ?? (int)EnumStatoTavolo.Libero),
+                        StatoTavolo = (EnumStatoTavolo)(dbTavolo.stato ?? (int)EnumStatoTavolo.Stato_libero),
                         TipoStatoTavolo = _tavoloService.GetTipoStatoTavolo(dbTavolo.idTavolo),
                         InizioServizio = dbTavolo.tempoApertura ?? DateTime.MinValue,
                         NumeroCopertiServiti = dbTavolo.postiOccupati ?? 0,

@@ -125,9 +125,9 @@ namespace VelroVel.Service
             // Always adds seven Marcia entries, Turno0..Turno6, in order, with null read as not
             // printed.
             if (source.StampatoTurno0 != null && source.StampatoTurno0.Value)
-                destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.Turno0, Stampato = true });
+                destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.TurnoVeloce, Stampato = true });
             else
-                destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.Turno0, Stampato = false });
+                destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.TurnoVeloce, Stampato = false });
             if (source.StampatoTurno1 != null && source.StampatoTurno1.Value)
                 destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.Turno1, Stampato = true });
             else
@@ -227,26 +227,26 @@ namespace VelroVel.Service
                     switch (currTavolo.Id)
                     {
                         //// Tavolo con comanda confermata ma senza pietanze (solo coperti)
-                        case EnumStatoTavolo.SoloCoperti:
-                            if ((tavolo.Stato == EnumStatoTavolo.InServizio ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioConUscitaCaffè) &&
+                        case EnumStatoTavolo.Stato_HasSoloCoperti:
+                            if ((tavolo.Stato == EnumStatoTavolo.Stato_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio) &&
                                 tavolo.IsNessunaPietanzaAlTavolo && TavoloApertoDaTroppoTempo(tavolo, true))
                                 return currTavolo;
                             break;
                         //// IsPrecontoPortatoAlTavolo
-                        case EnumStatoTavolo.ConConto:
+                        case EnumStatoTavolo.Stato_PortatoPreconto:
                             if (tavolo.IsPortatoPrecontoAlTavolo)
                                 return currTavolo;
                             break;
 
                         //// Se è presente una prenotazione sul tavolo
-                        case EnumStatoTavolo.Preordinato:
+                        case EnumStatoTavolo.Stato_preordine:
                             if (tavolo.IsConPreordine)
                                 return currTavolo;
                             break;
                         //// Se il caffè è stato consegnato
-                        case EnumStatoTavolo.ConsegnatoCaffè:
+                        case EnumStatoTavolo.Stato_CaffeAlTavolo:
                             if (tavolo.IsConsegnatoCaffeAlTavolo)
                                 return currTavolo;
                             break;
@@ -255,19 +255,19 @@ namespace VelroVel.Service
                         ////Colore automatico
 
                         //// Se il tavolo è aperto da MinutiTimeoutTavolo parametro minuti
-                        case EnumStatoTavolo.DaPortarePreconto:
-                            if ((tavolo.Stato == EnumStatoTavolo.InServizio ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioConUscitaCaffè) &&
+                        case EnumStatoTavolo.Stato_TavoloTroppoOccupato:
+                            if ((tavolo.Stato == EnumStatoTavolo.Stato_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio) &&
                                  tavolo.InizioServizio != null &&
                                  TavoloApertoDaTroppoTempo(tavolo, false))
                                 return currTavolo;
                             break;
                         //// Se l'importo pagamenti è maggiore o uguale all'importo comanda
-                        case EnumStatoTavolo.Pagamenti:
-                            if ((tavolo.Stato == EnumStatoTavolo.InServizio ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli ||
-                                 tavolo.Stato == EnumStatoTavolo.InServizioConUscitaCaffè) &&
+                        case EnumStatoTavolo.Stato_PagamentiMaggioriComanda:
+                            if ((tavolo.Stato == EnumStatoTavolo.Stato_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio_occupato ||
+                                 tavolo.Stato == EnumStatoTavolo.Stato_doppio) &&
                                 (tavolo.TotalePagamenti >= tavolo.TotaleComanda) && (tavolo.TotaleComanda > 0))
                                 return currTavolo;
                             break;
@@ -275,25 +275,25 @@ namespace VelroVel.Service
 
 
                         ////CHECCO IN SOVRAPPOSIZIONE - Se è un tavolo master
-                        case EnumStatoTavolo.ConSottoTavoli:
+                        case EnumStatoTavolo.Stato_SottoTavoli:
                             if (tavolo.IsSottotavoliAttivi)
                                 return currTavolo;
                             break;
                         //// Se è stato richiesto un preconto
-                        case EnumStatoTavolo.RichiestoConto:
+                        case EnumStatoTavolo.Stato_AttesaConto:
                             if (tavolo.IsRichiestoContoAlTavolo)
                                 return currTavolo;
                             break;
 
                         //// Se il conto è stato portato al tavolo ma non è stata effettuata la chiusura conto
-                        case EnumStatoTavolo.ContoAlTavolo:
+                        case EnumStatoTavolo.Stato_ConConto:
                             if (tavolo.IsPortatoContoAlTavolo)
                                 return currTavolo;
                             break;
 
 
                         //// Tavolo On-working (cioè al momento occupato in una funzione effettuata su un device mobile)
-                        case EnumStatoTavolo.BloccatoDalMobile:
+                        case EnumStatoTavolo.Stato_InOrdinazione:
                             if (tavolo.IsBloccato)
                                 return currTavolo;
                             break;
@@ -304,28 +304,28 @@ namespace VelroVel.Service
                             // Reaching a Male row stops the scan and returns null, so any
                             // lower-priority state after it is never considered.
                             return null;
-                        case EnumStatoTavolo.Libero:
-                            if (tavolo.Stato == EnumStatoTavolo.Libero)
+                        case EnumStatoTavolo.Stato_libero:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_libero)
                                 return currTavolo;
                             break;
-                        case EnumStatoTavolo.InServizio:
-                            if (tavolo.Stato == EnumStatoTavolo.InServizio)
+                        case EnumStatoTavolo.Stato_occupato:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_occupato)
                                 return currTavolo;
                             break;
-                        case EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli:
-                            if (tavolo.Stato == EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli)
+                        case EnumStatoTavolo.Stato_doppio_occupato:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_doppio_occupato)
                                 return currTavolo;
                             break;
-                        case EnumStatoTavolo.InServizioConUscitaCaffè:
-                            if (tavolo.Stato == EnumStatoTavolo.InServizioConUscitaCaffè)
+                        case EnumStatoTavolo.Stato_doppio:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_doppio)
                                 return currTavolo;
                             break;
-                        case EnumStatoTavolo.DaPulire:
-                            if (tavolo.Stato == EnumStatoTavolo.DaPulire)
+                        case EnumStatoTavolo.Stato_disattivato:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_disattivato)
                                 return currTavolo;
                             break;
-                        case EnumStatoTavolo.InServizioConPrenotazioni:
-                            if (tavolo.Stato == EnumStatoTavolo.InServizioConPrenotazioni)
+                        case EnumStatoTavolo.Stato_prenotato_occupato:
+                            if (tavolo.Stato == EnumStatoTavolo.Stato_prenotato_occupato)
                                 return currTavolo;
                             break;
                         // An unknown state id also ends the scan with null instead of skipping to
@@ -531,8 +531,8 @@ namespace VelroVel.Service
 
                 var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 // Message format is "UniscitavolI:<to>:<from>", with the destination first.
-                string comando = EnumMessaggiPS.UniscitavolI.ToString() + @":" + idTavoloTo + @":" + idTavoloFrom;
-                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.UniscitavolI.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
+                string comando = EnumMessaggiPS.UTAV.ToString() + @":" + idTavoloTo + @":" + idTavoloFrom;
+                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.UTAV.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
                 // The stored procedure returns the new message id via the output parameter. The
                 // print server must have processed it, or the caller gets an exception, even
                 // though the message row stays queued.
@@ -557,23 +557,23 @@ namespace VelroVel.Service
                 if ((currTavolo.tavoliUniti ?? "") == "")
                     throw new FwkException(@"Il tavolo non è unito ad altri. Impossibile separare.");
 
-                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Libero;
+                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Stato_libero;
                 if (currTavolo.stato != null)
                     myStatoTavoloEnum = (EnumStatoTavolo)currTavolo.stato;
 
                 // Occupied tables cannot be split. A null state is treated as Libero and allowed.
                 switch (myStatoTavoloEnum)
                 {
-                    case EnumStatoTavolo.InServizio:
-                    case EnumStatoTavolo.InServizioConUscitaCaffè:
-                    case EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli:
+                    case EnumStatoTavolo.Stato_occupato:
+                    case EnumStatoTavolo.Stato_doppio:
+                    case EnumStatoTavolo.Stato_doppio_occupato:
                         throw new FwkException(@"Tavolo occupato. Impossibile separare.");
                 }
 
 
                 var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
-                string comando = EnumMessaggiPS.SeparatavolI.ToString() + @":" + idTavoloDaSeparare + @":" + -1;
-                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.SeparatavolI.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
+                string comando = EnumMessaggiPS.STAV.ToString() + @":" + idTavoloDaSeparare + @":" + -1;
+                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.STAV.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
                 int messggioCreatoDaPunto = -1;
                 messggioCreatoDaPunto = (int)idMessaggio.Value;
                 if (IsCheckSeProcessato && !_commonServices.IsMessaggioElaboratoDaPrinterServer(messggioCreatoDaPunto))
@@ -653,7 +653,7 @@ namespace VelroVel.Service
                 // Message format is "SUBTAV:<1|0>:<idTavolo>".
                 string parametri = @"SUBTAV:" + (isAbilita ? "1" : "0");
                 parametri += @":" + idTavolo;
-                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.AttivaDisattivaSubTavoli.ToString(), "mobile", 0, 0, 0, 0, parametri, "", 1, null, "", "", idUtente, "", idMessaggio);
+                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.SUBTAV.ToString(), "mobile", 0, 0, 0, 0, parametri, "", 1, null, "", "", idUtente, "", idMessaggio);
              var   messggioCreatoDaPunto = -1;
                 messggioCreatoDaPunto = (int)idMessaggio.Value;
                 if (IsCheckSeProcessato && !_commonServices.IsMessaggioElaboratoDaPrinterServer(messggioCreatoDaPunto))
@@ -692,7 +692,7 @@ namespace VelroVel.Service
                 var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
                 // Holding the bill (isLiberaTavolo) sends LiberaTavolo, and requesting it sends
                 // SpostaConto. The table id goes as the command text.
-                context.Inserisci_Messaggio_PuntoTavoli(idPadreComanda, isLiberaTavolo ? EnumMessaggiPS.LiberaTavolo.ToString() : EnumMessaggiPS.SpostaConto.ToString(), "mobile", 0, 0, 0, 0, idTavolo.ToString(), "", 1, null, "", "", idUtente, "", idMessaggio);
+                context.Inserisci_Messaggio_PuntoTavoli(idPadreComanda, isLiberaTavolo ? EnumMessaggiPS.SOSP_CONTO.ToString() : EnumMessaggiPS.RICH_CONTO.ToString(), "mobile", 0, 0, 0, 0, idTavolo.ToString(), "", 1, null, "", "", idUtente, "", idMessaggio);
                 int messggioCreatoDaPunto = -1;
                 messggioCreatoDaPunto = (int)idMessaggio.Value;
                 if (IsCheckSeProcessato &&
@@ -715,7 +715,7 @@ namespace VelroVel.Service
                 using (VelroVelModelContext context = GetVelroVelModelContext())
                 {
                     var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
-                    context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.NotificaStatoTavoli.ToString(), "mobile", 0, 0, 0, 0, "", "", 1, null, "", "", -1, "", idMessaggio);
+                    context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.REF_TAV.ToString(), "mobile", 0, 0, 0, 0, "", "", 1, null, "", "", -1, "", idMessaggio);
                 }
             }
             catch (Exception)
@@ -756,7 +756,7 @@ namespace VelroVel.Service
                     }
                 }
                 parametri += @";";
-                context.Inserisci_Messaggio_PuntoTavoli(idPadreComanda, EnumMessaggiPS.SpostaRigheComanda.ToString(), "mobile", 0, 0, 0, 0, idATavolo.ToString(), "", 1, null, "", "", idUtente, parametri, idMessaggio);
+                context.Inserisci_Messaggio_PuntoTavoli(idPadreComanda, EnumMessaggiPS.SPOSTA_PT.ToString(), "mobile", 0, 0, 0, 0, idATavolo.ToString(), "", 1, null, "", "", idUtente, parametri, idMessaggio);
                 var messggioCreatoDaPunto = -1;
                 messggioCreatoDaPunto = (int)idMessaggio.Value;
                 if (IsCheckSeProcessato && !_commonServices.IsMessaggioElaboratoDaPrinterServer(messggioCreatoDaPunto))
@@ -771,8 +771,8 @@ namespace VelroVel.Service
             using (VelroVelModelContext context = GetVelroVelModelContext())
             {
                 var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
-                string comando = EnumMessaggiPS.SpostaComanda.ToString() + @":" + idTavoloTo + @":" + idTavoloFrom;
-                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.SpostaComanda.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
+                string comando = EnumMessaggiPS.MOVECOM.ToString() + @":" + idTavoloTo + @":" + idTavoloFrom;
+                context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.MOVECOM.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
                 int messggioCreatoDaPunto = -1;
                 messggioCreatoDaPunto =(int) idMessaggio.Value;
                 if (IsCheckSeProcessato && !_commonServices.IsMessaggioElaboratoDaPrinterServer(messggioCreatoDaPunto))
@@ -844,7 +844,7 @@ namespace VelroVel.Service
         {
             using (VelroVelModelContext context = GetVelroVelModelContext())
             {
-                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Libero;
+                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Stato_libero;
                 PIZ_tabTavoli tavolo = context.PIZ_tabTavoli.FirstOrDefault(y => y.idTavolo == idTavolo);
                 if (tavolo != null)
                 {
@@ -856,14 +856,14 @@ namespace VelroVel.Service
                 //Se è in stato SoloCoperti oppure ConsegnatoCaffè oppure Preordinato oppure DaPortarePreconto
                 switch (myStatoTavoloEnum)
                 {
-                    case EnumStatoTavolo.SoloCoperti:
-                    case EnumStatoTavolo.ConsegnatoCaffè:
-                    case EnumStatoTavolo.Preordinato:
-                    case EnumStatoTavolo.DaPortarePreconto:
-                        nuovoStatoTavolo = EnumStatoTavolo.ConConto;
+                    case EnumStatoTavolo.Stato_HasSoloCoperti:
+                    case EnumStatoTavolo.Stato_CaffeAlTavolo:
+                    case EnumStatoTavolo.Stato_preordine:
+                    case EnumStatoTavolo.Stato_TavoloTroppoOccupato:
+                        nuovoStatoTavolo = EnumStatoTavolo.Stato_PortatoPreconto;
                         break;
-                    case EnumStatoTavolo.DaPulire:
-                        nuovoStatoTavolo = EnumStatoTavolo.Libero;
+                    case EnumStatoTavolo.Stato_disattivato:
+                        nuovoStatoTavolo = EnumStatoTavolo.Stato_libero;
                         break;
                     default:
                         var prenotazioneOraria = (from p in context.PIZ_tabPrenotazioni
@@ -871,8 +871,8 @@ namespace VelroVel.Service
                                                   select p).FirstOrDefault();
 
                         nuovoStatoTavolo = (prenotazioneOraria != null)
-                                               ? EnumStatoTavolo.Preordinato
-                                               : EnumStatoTavolo.InServizio;
+                                               ? EnumStatoTavolo.Stato_preordine
+                                               : EnumStatoTavolo.Stato_occupato;
                         break;
                 }
 
@@ -895,7 +895,7 @@ namespace VelroVel.Service
         {
             using (VelroVelModelContext context = GetVelroVelModelContext())
             {
-                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Libero;
+                EnumStatoTavolo myStatoTavoloEnum = EnumStatoTavolo.Stato_libero;
                 PIZ_tabTavoli tavolo = context.PIZ_tabTavoli.FirstOrDefault(y => y.idTavolo == idTavolo);
                 if (tavolo != null)
                 {
@@ -908,13 +908,13 @@ namespace VelroVel.Service
                 //Se è in stato ConConto 
                 switch (myStatoTavoloEnum)
                 {
-                    case EnumStatoTavolo.InServizio:
-                    case EnumStatoTavolo.InServizioConUscitaCaffè:
-                    case EnumStatoTavolo.InServizioTavoloUnitoAdAlcuniTavoli:
-                        nuovoStatoTavolo = EnumStatoTavolo.DaPulire;
+                    case EnumStatoTavolo.Stato_occupato:
+                    case EnumStatoTavolo.Stato_doppio:
+                    case EnumStatoTavolo.Stato_doppio_occupato:
+                        nuovoStatoTavolo = EnumStatoTavolo.Stato_disattivato;
                         break;
-                    case EnumStatoTavolo.ConConto:
-                        nuovoStatoTavolo = EnumStatoTavolo.Libero;
+                    case EnumStatoTavolo.Stato_PortatoPreconto:
+                        nuovoStatoTavolo = EnumStatoTavolo.Stato_libero;
                         break;
                     default:
                         //Se esista o no una prenotazione c'è da vedere se è in servizio (siamo certi dal pattern rilevato che sia Libera o Prenotata)
@@ -927,8 +927,8 @@ namespace VelroVel.Service
                         isPrenotazioneOpenScaduta = prenotazioneOpenScaduta != null;
 
                         nuovoStatoTavolo = (isPrenotazioneOpenScaduta)
-                                               ? EnumStatoTavolo.Preordinato
-                                               : EnumStatoTavolo.Libero;
+                                               ? EnumStatoTavolo.Stato_preordine
+                                               : EnumStatoTavolo.Stato_libero;
                         break;
                 }
 

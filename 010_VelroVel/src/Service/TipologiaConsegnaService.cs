@@ -205,7 +205,7 @@ namespace VelroVel.Service
             if (comanda.DatiAsporto == null)
                 throw new FwkException("La comanda non presenta dati di tipo tipo asporto.", -153);
 
-            if (comanda.DatiAsporto.TipoConsegna != EnumeratoriDTO.EnumTipoConsegna.ConsegnaDomicilio)
+            if (comanda.DatiAsporto.TipoConsegna != EnumeratoriDTO.EnumTipoConsegna.Domicilio)
                 throw new FwkException("La comanda d'asporto non è di tipo Consegna a Domicilio", -160);
 
             if (TipologiaConsegna == null)

@@ -89,12 +89,12 @@ namespace VelroVel.Service
 
         public DTOTotemStatoRichieste UltimoStatoTransazione(Guid id)
         {    
-            var return_value = GetByCondition(x => x.GuIDTransazione == id).Where(x => x.Stato == EnumeratoriDTO.enmEsitoTotem.ClientNotificated).FirstOrDefault();
+            var return_value = GetByCondition(x => x.GuIDTransazione == id).Where(x => x.Stato == EnumeratoriDTO.enmEsitoTotem.Completata).FirstOrDefault();
 
             if (return_value != null)
                 return return_value;
 
-            return GetByCondition(x => x.GuIDTransazione == id).Where(x => x.Stato != EnumeratoriDTO.enmEsitoTotem.ERROR).OrderByDescending(x => x.DataCreaz).OrderByDescending(x => x.Stato).FirstOrDefault();
+            return GetByCondition(x => x.GuIDTransazione == id).Where(x => x.Stato != EnumeratoriDTO.enmEsitoTotem.ErroreBloccante).OrderByDescending(x => x.DataCreaz).OrderByDescending(x => x.Stato).FirstOrDefault();
         }
 
         public List<DTOTotemStatoRichieste> ListaStatiRichiesta(Guid id)

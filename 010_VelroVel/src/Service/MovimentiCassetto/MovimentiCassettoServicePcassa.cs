@@ -130,7 +130,7 @@ namespace VelroVel.Service.MovimentiCassetto
             // A null export flag is read as true.
             destination.FlagExport = source.FlagExport ?? true;            
             destination.ID = source.id;            
-            destination.idBuonoPasto = source.idBuonoPasto;
+            destination.idBuonoPasto = source.idBuonoPasto ?? 0;
             destination.IDTestata = source.idTestata ?? -1;
             destination.IdCausaleContabile = source.idCausaleContabile ?? -1;
             destination.IdPagamento = source.idPagamento ?? -1;

@@ -92,7 +92,7 @@ namespace VelroVel.Service.Tessera
                 case EnumTesseraTipologia.Prepagata:
                     destination.isModoImporto = true;
                     break;
-                case EnumTesseraTipologia.Scalare:
+                case EnumTesseraTipologia.Borsello:
                     destination.isModoPrepagata = true;
                     break;
                 // Any unlisted type is stored as points.
@@ -107,11 +107,11 @@ namespace VelroVel.Service.Tessera
             // destination already held.
             switch (source.ModoScadenza)
             {
-                case EnumTesseraModoScadenza.FinoA:
+                case EnumTesseraModoScadenza.AllaData:
                     destination.DataInizioValidita = source.AttivaDal;
                     destination.DataFineValidita = source.DisattivaDal;
                     break;
-                case EnumTesseraModoScadenza.Giorni:
+                case EnumTesseraModoScadenza.DopoTotGiorni:
                     destination.GiorniValidita = source.ValidaPerTotGiorni;
                     break;
             }
@@ -138,7 +138,7 @@ namespace VelroVel.Service.Tessera
             }
             if (source.isModoPrepagata == true)
             {
-                destination.Tipologia = EnumTesseraTipologia.Scalare;
+                destination.Tipologia = EnumTesseraTipologia.Borsello;
                 destination.ScontoPrepagata = (decimal)(source.sconto ?? 0);
             }
             // idTipoValidita is dereferenced with .Value, so a row with a null expiry mode throws
@@ -147,11 +147,11 @@ namespace VelroVel.Service.Tessera
 
             switch ((EnumTesseraModoScadenza)destination.ModoScadenza)
             {
-                case EnumTesseraModoScadenza.FinoA:
+                case EnumTesseraModoScadenza.AllaData:
                     destination.AttivaDal = source.DataInizioValidita;
                     destination.DisattivaDal = source.DataFineValidita;
                     break;
-                case EnumTesseraModoScadenza.Giorni:
+                case EnumTesseraModoScadenza.DopoTotGiorni:
                     destination.ValidaPerTotGiorni = source.GiorniValidita;
                     break;
             }

@@ -63,7 +63,7 @@ namespace VelroVel.Service.Tessera
                 case EnumeratoriDTO.EnumTesseraTipologia.Punti:                    
                     destination.Punti_Conteggio = (double)source.MovimentoCard ;
                     break;
-                case EnumeratoriDTO.EnumTesseraTipologia.Scalare:                    
+                case EnumeratoriDTO.EnumTesseraTipologia.Borsello:                    
                     break;
                 default:                    
                     destination.Punti_Valore = (double)source.MovimentoCard;                    
@@ -76,16 +76,16 @@ namespace VelroVel.Service.Tessera
             {
                 switch (source.DocumentoTipo)
                 {
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Fiscale:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Ricevuta:
                         destination.tipoDocumento = "F";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Reso:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.PrecontoDefinitivo:
                         destination.tipoDocumento = "R";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.NonFiscale:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Preconto:
                         destination.tipoDocumento = "P";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.NessunaStampa:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Sospeso:
                         destination.tipoDocumento = "S";
                         break;
                 }
@@ -154,22 +154,22 @@ namespace VelroVel.Service.Tessera
             // An unknown or null letter leaves DocumentoTipo at its previous value.
             if (source.tipoDocumento == "S")
             {
-                destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.NessunaStampa;
+                destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Sospeso;
             }else
             {
                 if(source.tipoDocumento=="F")
                 {
-                    destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Fiscale;
+                    destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Ricevuta;
                 }else
                 {
                     if(source.tipoDocumento=="R")
                     {
-                        destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Reso;
+                        destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.PrecontoDefinitivo;
                     }else
                     {
                         if(source.tipoDocumento=="P")
                         {
-                            destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.NonFiscale;
+                            destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Preconto;
                         }
                     }                    
                 }
