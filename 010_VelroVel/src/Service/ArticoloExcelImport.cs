@@ -33,7 +33,7 @@ namespace VelroVel.Service
 
         public event EventHandler<string> ArticoloExcelLogImport;
 
-        public ArticoloExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, sheetNumber)
+        public ArticoloExcelImport(OptionManagerIdentifier optionManagerIdentifier, string excelFile, int? startRow = null, int? sheetNumber = null) : base(optionManagerIdentifier, excelFile, startRow, sheetNumber)
         {
             _produttoreService = new ProduttoreService(OptionManagerIdentifier);
             _fornitoreService = new FornitoreService(OptionManagerIdentifier);
@@ -398,10 +398,10 @@ namespace VelroVel.Service
                 RiferimentoImport = webCatPrincipale
             });
 
-            // webCatAltre comes from the padded array and may be null when the cell is missing;
-            // Split is called on it without a null check. Entries are separated by ';' and empty
-            // entries are dropped, so "a;;b;" yields two secondary categories.
-            webCatAltre.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).ToList().ForEach(categoriaExcel =>
+            // webCatAltre comes from the padded array and is null when the cell is missing.
+            // Entries are separated by ';' and empty entries are dropped, so "a;;b;" yields two
+            // secondary categories.
+            (webCatAltre ?? string.Empty).Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).ToList().ForEach(categoriaExcel =>
             {
                 listaCategorieExcel.Add(new RiferimentoImportCategorieWeb()
                 {
