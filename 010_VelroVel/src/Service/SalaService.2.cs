@@ -84,6 +84,16 @@ namespace VelroVel.Service
             }
         }
 
+        public void Update(DTOSala dtoSala)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void Remove(int id)
+        {
+            throw new System.NotImplementedException();
+        }
+
         public DTOSala GetById(int id)
         {
             return LoadDtoSala(id);

@@ -47,6 +47,26 @@ namespace VelroVel.Service
                 return null;
         }
 
+        public int? Insert(DTOTavolo dtoEntity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Update(DTOTavolo dtoEntity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Remove(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void FillDBfromDTO(DTOTavolo source, PIZ_tabTavoli destination)
+        {
+            throw new NotImplementedException();
+        }
+
         public override List<DTOTavolo> GetByCondition(System.Linq.Expressions.Expression<Func<PIZ_tabTavoli, bool>> xExpression
                                                       , int? defaultTake = null)
         {
@@ -152,9 +172,8 @@ namespace VelroVel.Service
                 destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.Turno6, Stampato = true });
             else
                 destination.Marcia.Add(new DTOAvanzamentoMarce { Turno = EnumTipoTurno.Turno6, Stampato = false });
-            // This writes the derived value back onto the entity. It is persisted only if that
-            // entity's context is saved later; GetByCondition and GetTavoli never save.
-            source.UltimoTurnoStampato = (int)destination.UltimoTurnoStampato;
+            if (source.UltimoTurnoStampato != null)
+                destination.UltimoTurnoStampato = (EnumTipoTurno)source.UltimoTurnoStampato.Value;
             
             if (source.hasRichiestaConto != null)
                 destination.IsRichiestoContoAlTavolo =source.hasRichiestaConto.Value;
@@ -300,10 +319,6 @@ namespace VelroVel.Service
 
 
                         //// Dati di default
-                        case EnumStatoTavolo.Male:
-                            // Reaching a Male row stops the scan and returns null, so any
-                            // lower-priority state after it is never considered.
-                            return null;
                         case EnumStatoTavolo.Stato_libero:
                             if (tavolo.Stato == EnumStatoTavolo.Stato_libero)
                                 return currTavolo;
@@ -804,7 +819,7 @@ namespace VelroVel.Service
                     if (bloccaTavolo &&
                         tavolo.PortatoPreconto == true &&
                         _optionManagerService.EasyposApp_BloccaAccessoTavoloConPreconto.OptionValue &&
-                        !_permessoService.PossiedePermesso(idUtente, PermessiUtente.PuoEliminarePreconto_da_Mobile))
+                        !_permessoService.PossiedePermesso(idUtente, PermessiUtente.AccessoTavoloConPreconto))
                         throw new FwkException(@"Impedito accesso al tavolo. Al tavolo è già stato portato il preconto." +
                                                @" - idTavolo: " + idTavolo + @", bloccaTavolo " +
                                                (bloccaTavolo ? @"Si" : @"no"), -78);
