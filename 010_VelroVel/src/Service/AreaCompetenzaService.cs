@@ -54,7 +54,7 @@ namespace VelroVel.Service
         {
             using (var Dbcontext = GetVelroVelModelContext())
             {
-                return Dbcontext.PIZ_AreeCompetenzaPerEntita.Where(x => x.IdTipoEntita == (int)TipoAnagraficaEasypos.Operatore && x.ClientCode == ClientId).Select(x => x.IdAreaCompetenza).ToList();
+                return Dbcontext.PIZ_AreeCompetenzaPerEntita.Where(x => x.IdTipoEntita == (int)TipoAnagraficaEasypos.ta_ClientCode && x.ClientCode == ClientId).Select(x => x.IdAreaCompetenza).ToList();
             }
         }
 
@@ -102,10 +102,9 @@ namespace VelroVel.Service
             }
         }
 
-
-
-
-
-
+        public override void FillDBfromDTO(DTOAreaCompetenza source, tabAreeCompetenza destination)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -140,7 +140,7 @@ namespace VelroVel.Service
             // service.
             destination.IsVisibileSuMobile = source.visibilePDA ?? false;
             //controllo anche competenza per isVisibile (competenzaAree) ovvero se può vederlo
-            if (destination.IsVisibileSuMobile && !_areaCompetenzaService.IsCompetenzaValida(EnumeratoriDTO.TipoAnagraficaEasypos.Categorie, source.idCategoria, _ClientId))
+            if (destination.IsVisibileSuMobile && !_areaCompetenzaService.IsCompetenzaValida(EnumeratoriDTO.TipoAnagraficaEasypos.ta_CategoriePietanze, source.idCategoria, _ClientId))
                 destination.IsVisibileSuMobile = false;
 
 
@@ -199,7 +199,7 @@ namespace VelroVel.Service
             prezzoFood = new DTOPrezzoFOOD()
             {
                 Composizione = EnumTipoComposizione.Normale,
-                Formato = EnumTipoFormato.Formato_Personalizzato_1,
+                Formato = EnumTipoFormato.Personalizzato1,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato1 != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato1);
@@ -210,7 +210,7 @@ namespace VelroVel.Service
             prezzoFood = new DTOPrezzoFOOD()
             {
                 Composizione = EnumTipoComposizione.Normale,
-                Formato = EnumTipoFormato.Formato_Personalizzato_2,
+                Formato = EnumTipoFormato.Personalizzato2,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato2 != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato2);
@@ -221,7 +221,7 @@ namespace VelroVel.Service
             prezzoFood = new DTOPrezzoFOOD()
             {
                 Composizione = EnumTipoComposizione.Normale,
-                Formato = EnumTipoFormato.Formato_Personalizzato_3,
+                Formato = EnumTipoFormato.Personalizzato3,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato3 != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato3);
@@ -232,7 +232,7 @@ namespace VelroVel.Service
             prezzoFood = new DTOPrezzoFOOD()
             {
                 Composizione = EnumTipoComposizione.Normale,
-                Formato = EnumTipoFormato.Formato_Personalizzato_4,
+                Formato = EnumTipoFormato.Personalizzato4,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato4 != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato4);
@@ -242,7 +242,7 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Mezzo,
+                Composizione = EnumTipoComposizione.DueMezzi,
                 Formato = EnumTipoFormato.Normale,
             };
             if (source.PrezzoMassimo_Mezzo != null)
@@ -253,8 +253,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Mezzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_1,
+                Composizione = EnumTipoComposizione.DueMezzi,
+                Formato = EnumTipoFormato.Personalizzato1,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato1_Mezzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato1_Mezzo);
@@ -264,8 +264,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Mezzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_2,
+                Composizione = EnumTipoComposizione.DueMezzi,
+                Formato = EnumTipoFormato.Personalizzato2,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato2_Mezzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato2_Mezzo);
@@ -275,8 +275,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Mezzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_3,
+                Composizione = EnumTipoComposizione.DueMezzi,
+                Formato = EnumTipoFormato.Personalizzato3,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato3_Mezzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato3_Mezzo);
@@ -286,8 +286,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Mezzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_4,
+                Composizione = EnumTipoComposizione.DueMezzi,
+                Formato = EnumTipoFormato.Personalizzato4,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato4_Mezzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato4_Mezzo);
@@ -297,7 +297,7 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Terzo,
+                Composizione = EnumTipoComposizione.TreTerzi,
                 Formato = EnumTipoFormato.Normale,
             };
             if (source.PrezzoMassimo_Terzo != null)
@@ -308,8 +308,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Terzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_1,
+                Composizione = EnumTipoComposizione.TreTerzi,
+                Formato = EnumTipoFormato.Personalizzato1,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato1_Terzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato1_Terzo);
@@ -319,8 +319,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Terzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_2,
+                Composizione = EnumTipoComposizione.TreTerzi,
+                Formato = EnumTipoFormato.Personalizzato2,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato2_Terzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato2_Terzo);
@@ -330,8 +330,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Terzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_3,
+                Composizione = EnumTipoComposizione.TreTerzi,
+                Formato = EnumTipoFormato.Personalizzato3,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato3_Terzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato3_Terzo);
@@ -341,8 +341,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Terzo,
-                Formato = EnumTipoFormato.Formato_Personalizzato_4,
+                Composizione = EnumTipoComposizione.TreTerzi,
+                Formato = EnumTipoFormato.Personalizzato4,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato4_Terzo != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato4_Terzo);
@@ -352,7 +352,7 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Quarto,
+                Composizione = EnumTipoComposizione.QuattroQuarti,
                 Formato = EnumTipoFormato.Normale,
             };
             if (source.PrezzoMassimo_quarto != null)
@@ -363,8 +363,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Quarto,
-                Formato = EnumTipoFormato.Formato_Personalizzato_1,
+                Composizione = EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumTipoFormato.Personalizzato1,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato1_Quarto != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato1_Quarto);
@@ -374,8 +374,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Quarto,
-                Formato = EnumTipoFormato.Formato_Personalizzato_2,
+                Composizione = EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumTipoFormato.Personalizzato2,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato2_Quarto != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato2_Quarto);
@@ -385,8 +385,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Quarto,
-                Formato = EnumTipoFormato.Formato_Personalizzato_3,
+                Composizione = EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumTipoFormato.Personalizzato3,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato3_Quarto != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato3_Quarto);
@@ -396,8 +396,8 @@ namespace VelroVel.Service
 
             prezzoFood = new DTOPrezzoFOOD()
             {
-                Composizione = EnumTipoComposizione.Quarto,
-                Formato = EnumTipoFormato.Formato_Personalizzato_4,
+                Composizione = EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumTipoFormato.Personalizzato4,
             };
             if (source.PrezzoMassimoFormatoPersonalizzato4_Quarto != null)
                 prezzoFood.Prezzo = Convert.ToDecimal(source.PrezzoMassimoFormatoPersonalizzato4_Quarto);
@@ -478,102 +478,102 @@ namespace VelroVel.Service
                 IsAttiva = !(source.IsBloccatoSelfOrd_FtoNorm_Comp0 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Mezzo, 
+                Composizione = EnumTipoComposizione.DueMezzi, 
                 Formato = EnumTipoFormato.Normale, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_FtoNorm_Comp1 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Terzo, 
+                Composizione = EnumTipoComposizione.TreTerzi, 
                 Formato = EnumTipoFormato.Normale, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_FtoNorm_Comp2 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Quarto, 
+                Composizione = EnumTipoComposizione.QuattroQuarti, 
                 Formato = EnumTipoFormato.Normale, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_FtoNorm_Comp3 ?? false),
             });
                         
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
                 Composizione = EnumTipoComposizione.Normale, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_1, 
+                Formato = EnumTipoFormato.Personalizzato1, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto1_Comp0 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Mezzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_1, 
+                Composizione = EnumTipoComposizione.DueMezzi, 
+                Formato = EnumTipoFormato.Personalizzato1, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto1_Comp1 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Terzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_1, 
+                Composizione = EnumTipoComposizione.TreTerzi, 
+                Formato = EnumTipoFormato.Personalizzato1, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto1_Comp2 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Quarto, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_1, 
+                Composizione = EnumTipoComposizione.QuattroQuarti, 
+                Formato = EnumTipoFormato.Personalizzato1, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto1_Comp3 ?? false),
             });
                         
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
                 Composizione = EnumTipoComposizione.Normale, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_2, 
+                Formato = EnumTipoFormato.Personalizzato2, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto2_Comp0 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Mezzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_2, 
+                Composizione = EnumTipoComposizione.DueMezzi, 
+                Formato = EnumTipoFormato.Personalizzato2, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto2_Comp1 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Terzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_2, 
+                Composizione = EnumTipoComposizione.TreTerzi, 
+                Formato = EnumTipoFormato.Personalizzato2, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto2_Comp2 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Quarto, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_2, 
+                Composizione = EnumTipoComposizione.QuattroQuarti, 
+                Formato = EnumTipoFormato.Personalizzato2, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto2_Comp3 ?? false),
             });
                         
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
                 Composizione = EnumTipoComposizione.Normale, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_3, 
+                Formato = EnumTipoFormato.Personalizzato3, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto3_Comp0 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Mezzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_3, 
+                Composizione = EnumTipoComposizione.DueMezzi, 
+                Formato = EnumTipoFormato.Personalizzato3, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto3_Comp1 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Terzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_3, 
+                Composizione = EnumTipoComposizione.TreTerzi, 
+                Formato = EnumTipoFormato.Personalizzato3, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto3_Comp2 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Quarto, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_3, 
+                Composizione = EnumTipoComposizione.QuattroQuarti, 
+                Formato = EnumTipoFormato.Personalizzato3, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto3_Comp3 ?? false),
             });
                         
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
                 Composizione = EnumTipoComposizione.Normale, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_4, 
+                Formato = EnumTipoFormato.Personalizzato4, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto4_Comp0 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Mezzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_4, 
+                Composizione = EnumTipoComposizione.DueMezzi, 
+                Formato = EnumTipoFormato.Personalizzato4, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto4_Comp1 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Terzo, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_4, 
+                Composizione = EnumTipoComposizione.TreTerzi, 
+                Formato = EnumTipoFormato.Personalizzato4, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto4_Comp2 ?? false),
             });
             destination.CombinazioniPorzione.Add(new DTOCombinazionePorzione() {
-                Composizione = EnumTipoComposizione.Quarto, 
-                Formato = EnumTipoFormato.Formato_Personalizzato_4, 
+                Composizione = EnumTipoComposizione.QuattroQuarti, 
+                Formato = EnumTipoFormato.Personalizzato4, 
                 IsAttiva = !(source.IsBloccatoSelfOrd_Fto4_Comp3 ?? false),
             });
             #endregion NEW
@@ -650,5 +650,10 @@ namespace VelroVel.Service
             return ret;
         }
         #endregion
+
+        public override void FillDBfromDTO(DTOCategoriaPietanza source, PIZ_tabCategorie destination)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

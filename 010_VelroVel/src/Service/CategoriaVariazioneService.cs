@@ -105,5 +105,29 @@ namespace VelroVel.Service
             }
         }
 
+        public int? Insert(DTOCategoriaVariazione dtoEntity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Update(DTOCategoriaVariazione dtoEntity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Remove(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DTOCategoriaVariazione GetById(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void FillDBfromDTO(DTOCategoriaVariazione source, PIZ_tabTipoVariazioni destination)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "GestioneMarciaTurni",
                     Descrizione = "Indica se la gestione avanzamento marce è attiva ('1'=SI, '0'=NO)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.GestioneAvanzamentoMarce.OptionValue ? "1" : "0"
                 });
@@ -85,7 +85,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "GestioneFamiglie",
                     Descrizione = "Indica se la gestione dei gruppi per suddividere l'ordine è attiva ('1'=SI, '0'=NO)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.GestioneGruppi.OptionValue ? "1" : "0"
                 });
@@ -96,7 +96,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "NumeroMassimoFamiglie",
                     Descrizione = "Indica il numero massimo di gruppi utilizzabili",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.NrMaxGruppiGestibili.OptionValue.ToString()
                 });
@@ -105,7 +105,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "opzioneInserimentoTurno",
                     Descrizione = "Indica se usare il turno indicato nella categoria durante l'inserimento delle pietanze nel tavolo ('1'=Turno categoria, '0'=Turno impostato da operatore)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.UsaTurnoDefinitoInCategoriaDuranteInserimentoPietanze.OptionValue ? "1" : "0"
                 });
@@ -114,7 +114,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "CompositoreGuidato_InnescaSoloCatPrincipale",
                     Descrizione = "Indica se innescare il compositore guidato solo se pietanza fa parte di categoria di pietanza NON SUCCESSIVA di altre categorie ('1'=Innesca solo se principale, '0'=Innesca comunque)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.CompositoreGuidato_InnescaSoloCatPrincipale.OptionValue ? "1" : "0"
                 });
@@ -123,7 +123,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Promozioni_Attiva",
                     Descrizione = "Indica se è attivo il calcolo delle promozioni ('1'=Attivo, '0'=Non attivo)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.IsPromozioniAttive.OptionValue ? "1" : "0"
                 });
@@ -132,7 +132,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Promo_EnableModificaPrezzoPietanzaPromo",
                     Descrizione = "Indica se è possibile modificare il prezzo di una pietanza con promo applicata ('1'=Si, '0'=No)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.IsModificaPrezzoSuPietanzaPromo.OptionValue ? "1" : "0"
                 });
@@ -141,7 +141,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Promo_EnableModificaPrezzoPietanzaPromo",
                     Descrizione = "Indica se è possibile modificare il listino di una pietanza con promo applicata ('1'=Si, '0'=No)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.IsModificaPrezzoSuPietanzaPromo.OptionValue ? "1" : "0"
                 });
@@ -153,7 +153,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_Autenticazione",
                     Descrizione = "Imposta il modo di apertura per effettuare l'autenticazione ('1'=ListView, '2'=Combobox)",
-                    Area = EnumAreaOpzioni.Easypos_Ristoro_1_0,
+                    Area = EnumAreaOpzioni.Login,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.Autenticazione.OptionValue.ToString()
                 });
@@ -162,7 +162,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_MinutiPerTentativoInvioComandaSospesa",
                     Descrizione = "Indica il tempo massimo in minuti per i tentativi di invio della comanda sospesa",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.MinutiPerTentativoInvioComandaSospesa.OptionValue.ToString()
                 });
@@ -174,7 +174,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_Layout",
                     Descrizione = "Indica la modalità di visualizzazione del listino (0= Standard, 1= Inserimento veloce pietanze)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.Layout.OptionValue.ToString()
                 });
@@ -185,7 +185,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_CaricaCategoreAlCambioTurno",
                     Descrizione = "Carica categore al cambio turno (0= Disabilitato, 1= Abilitato)",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.CaricaCategoreAlCambioTurno.OptionValue.ToString()
                 });
@@ -194,7 +194,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_AutoInserIngredientiPietanza",
                     Descrizione = "Indica se inserire automaticamente tutte le variazioni (ingredienti) dopo inserimento pietanza",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.AutoInserIngredientiPietanza.OptionValue ? "1" : "0"
                 });
@@ -203,7 +203,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "MostraGiacLightSuTastoPietanza",
                     Descrizione = "Indica se deve essere visualizzata la giacenza light all'interno del pulsante della pietanza",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.MostraGiacLightSuTastoPietanza.OptionValue ? "1" : "0"
                 });
@@ -214,7 +214,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "AutoCancellazioneRicercaTavolo",
                     Descrizione = "Indica se deve essere cancellato automaticamente il tavolo ricercato dopo il ritorno alla lista",
-                    Area = EnumAreaOpzioni.Easypos_App_Ricerca_Tavoli,
+                    Area = EnumAreaOpzioni.Tavoli,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.AutoCancellazioneRicercaTavolo.OptionValue ? "1" : "0"
                 });
@@ -223,7 +223,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "PassaggioObbligatorioConfermaComanda",
                     Descrizione = "Indica se deve essere fatto il passaggio obbligatorio per la schermata di conferma comanda prima del suo invio",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.PassaggioObbligatorioConfermaComanda.OptionValue ? "1" : "0"
                 });
@@ -232,7 +232,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "ScreenSaverIsAttivo",
                     Descrizione = "Indica se risulta attiva la schermata di blocco schermo dopo invio della comanda",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.ScreenSaverIsAttivo.OptionValue ? "1" : "0"
                 });
@@ -244,7 +244,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "ScreenSaverCodiceSblocco",
                     Descrizione = "Indica il codice di sblocco per la schermata di blocco schermo dopo invio della comanda",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(string).ToString(),
                     Valore = OptionManagerService.ScreenSaverCodiceSblocco.OptionValue
                 });
@@ -255,7 +255,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "SelfOrder_ListinoAsportoDomicilio",
                     Descrizione = "Indica quale dei tre prezzi di listino dovrà essere usato per calcolare il totale ordine di tipo 'Consegna domicilio'",
-                    Area = EnumAreaOpzioni.Ordine_On_Line,
+                    Area = EnumAreaOpzioni.Asporto,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.SelfOrder_ListinoAsportoDomicilio.OptionValue.ToString()
                 });
@@ -264,7 +264,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "SelfOrder_ListinoAsportoRitiraCli",
                     Descrizione = "Indica quale dei tre prezzi di listino dovrà essere usato per calcolare il totale ordine di tipo 'Ritira cliente'",
-                    Area = EnumAreaOpzioni.Ordine_On_Line,
+                    Area = EnumAreaOpzioni.Asporto,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.SelfOrder_ListinoAsportoRitiraCli.OptionValue.ToString()
                 });
@@ -273,7 +273,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "SelfOrder_ApplicaMaggiorazioneDomicilio",
                     Descrizione = "Indica se applicare una maggiorazione, indicata in pietanza, al prezzo di listino della pietanza.",
-                    Area = EnumAreaOpzioni.Ordine_On_Line,
+                    Area = EnumAreaOpzioni.Asporto,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.SelfOrder_ApplicaMaggiorazioneRitiraCli.OptionValue ? "1" : "0"
                 });
@@ -282,7 +282,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "SelfOrder_ApplicaMaggiorazioneRitiraCli",
                     Descrizione = "Indica se applicare una maggiorazione, indicata in pietanza, al prezzo di listino della pietanza.",
-                    Area = EnumAreaOpzioni.Ordine_On_Line,
+                    Area = EnumAreaOpzioni.Asporto,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.SelfOrder_ApplicaMaggiorazioneRitiraCli.OptionValue ? "1" : "0"
                 });
@@ -293,7 +293,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "PrezzoComposta_MaxPorzioni",
                     Descrizione = "Indica se il calcolo del prezzo finale della pietanza composta deve avvenire usando per ciascuna porzione il prezzo più alto tra le porzioni presenti",
-                    Area = EnumAreaOpzioni.PARAMETRI_CALCOLO,
+                    Area = EnumAreaOpzioni.Conto,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.PrezzoComposta_MaxPorzioni.OptionValue ? "1" : "0"
                 });
@@ -302,7 +302,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "PrezzoComposta_MaxPorzioniVariazioni",
                     Descrizione = "Indica se il calcolo del prezzo finale della pietanza composta deve avvenire usando per ciascuna porzione il prezzo più alto tra le porzioni presenticomprese le eventuali variazioni inserite in ciascuna porzione",
-                    Area = EnumAreaOpzioni.PARAMETRI_CALCOLO,
+                    Area = EnumAreaOpzioni.Conto,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.CalcoloPrezzoComposta_ConsideraPietanzaConVariazioniPiuCostosa.OptionValue ? "1" : "0"
                 });
@@ -311,7 +311,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "PrezzoVariazioni_ScartaPrezziNegativiNonCompensati",
                     Descrizione = "Indica se il calcolo del prezzo finale della pietanza composta (due mezze, tre terzi o quattro quarti) deve avvenire usando per ciascuna porzione il prezzo più alto delle sue porzioni",
-                    Area = EnumAreaOpzioni.PARAMETRI_CALCOLO,
+                    Area = EnumAreaOpzioni.Conto,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.CalcoloVariazioni_ScartaPrezziNegativiNonCompensati.OptionValue ? "1" : "0"
                 });
@@ -323,7 +323,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "SpeseTrasporto_Massimale",
                     Descrizione = "Indica l'importo massimo che può acquisire la spesa di trasporto per l'ordine a domicilio",
-                    Area = EnumAreaOpzioni.Ordine_On_Line,
+                    Area = EnumAreaOpzioni.Asporto,
                     TipoDato = typeof(decimal).ToString(),
                     Valore = OptionManagerService.SpeseTrasporto_Massimale.OptionValue.ToString()
                 });
@@ -334,7 +334,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "DurataMesiConsensoEmail",
                     Descrizione = "Indica la durata del consenso, espresso in mesi, dalla data di accettazione consenso email",
-                    Area = EnumAreaOpzioni.Easypos_Clienti_Generali,
+                    Area = EnumAreaOpzioni.Clienti,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.ClientiDurataMesiConsensoEmail.OptionValue.ToString()
                 });
@@ -343,7 +343,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "DurataMesiConsensoNotifiche",
                     Descrizione = "Indica la durata del consenso, espresso in mesi, dalla data di accettazione consenso notifiche",
-                    Area = EnumAreaOpzioni.Easypos_Clienti_Generali,
+                    Area = EnumAreaOpzioni.Clienti,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.ClientiDurataMesiConsensoNotifiche.OptionValue.ToString()
                 });
@@ -352,7 +352,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "DurataMesiConsensoSms",
                     Descrizione = "Indica la durata del consenso, espresso in mesi, dalla data di accettazione consenso sms",
-                    Area = EnumAreaOpzioni.Easypos_Clienti_Generali,
+                    Area = EnumAreaOpzioni.Clienti,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.ClientiDurataMesiConsensoSms.OptionValue.ToString()
                 });
@@ -361,7 +361,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "DurataMesiConsensoTrattamentoDati",
                     Descrizione = "Indica la durata del consenso, espresso in mesi, dalla data di accettazione consenso trattamento",
-                    Area = EnumAreaOpzioni.Easypos_Clienti_Generali,
+                    Area = EnumAreaOpzioni.Clienti,
                     TipoDato = typeof(int).ToString(),
                     Valore = OptionManagerService.ClientiDurataMesiConsensoTrattamentoDati.OptionValue.ToString()
                 });
@@ -370,7 +370,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_BloccaModRigheStampantePrecEmesso",
                     Descrizione = "Indica se bloccare qualsiasi modifica a righe comanda gia stampate se per il tavolo è stato emesso un preconto",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.BloccaModRigheStampantePrecEmesso.OptionValue ? "1" : "0"
                 });
@@ -379,7 +379,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "EasyposApp_ApriTavOccupatoMostraRiepConto",
                     Descrizione = "Visualizza la finestra di riepilogo conto se si accede ad un tavolo che presenta già delle pietanze ordinate",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.ApriTavOccupatoMostraRiepConto.OptionValue ? "1" : "0"
                 });
@@ -391,7 +391,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Composizioni_BloccaConFormatoStandard",
                     Descrizione = "Nega l'uso delle composizioni per le pietanze con formato standard",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.Easypos_Composizioni_BloccaConFormatoStandard.OptionValue ? "1" : "0"
                 });
@@ -400,7 +400,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Composizioni_BloccaConFormatoPersonalizzato1",
                     Descrizione = "Nega l'uso delle composizioni per le pietanze con il primo formato personalizzato",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.Easypos_Composizioni_BloccaConFormatoPersonalizzato1.OptionValue ? "1" : "0"
                 });
@@ -409,7 +409,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Composizioni_BloccaConFormatoPersonalizzato2",
                     Descrizione = "Nega l'uso delle composizioni per le pietanze con il secondo formato personalizzato",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.Easypos_Composizioni_BloccaConFormatoPersonalizzato2.OptionValue ? "1" : "0"
                 });
@@ -418,7 +418,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Composizioni_BloccaConFormatoPersonalizzato3",
                     Descrizione = "Nega l'uso delle composizioni per le pietanze con il terzo formato personalizzato",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.Easypos_Composizioni_BloccaConFormatoPersonalizzato3.OptionValue ? "1" : "0"
                 });
@@ -427,7 +427,7 @@ namespace VelroVel.Service
                 {
                     Chiave = "Easypos_Composizioni_BloccaConFormatoPersonalizzato4",
                     Descrizione = "Nega l'uso delle composizioni per le pietanze con il quarto formato personalizzato",
-                    Area = EnumAreaOpzioni.PARAMETRI_GENERALI,
+                    Area = EnumAreaOpzioni.Comanda,
                     TipoDato = typeof(bool).ToString(),
                     Valore = OptionManagerService.Easypos_Composizioni_BloccaConFormatoPersonalizzato4.OptionValue ? "1" : "0"
                 });

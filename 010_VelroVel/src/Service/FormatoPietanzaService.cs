@@ -49,7 +49,7 @@ namespace VelroVel.Service
                 // text and the description share the testoPulsante option.
                 result.Add(new DTOFormatoPietanza()
                 {
-                    Id = EnumTipoFormato.Intero,
+                    Id = EnumTipoFormato.Personalizzato1,
                     Attivo = sOptions.PulsanteFormato_3_visibile.OptionValue,
                     Descrizione = sOptions.PulsanteFormato_3_testoPulsante.OptionValue,
                     DescrizioneTastoPc = sOptions.PulsanteFormato_3_testoPulsante.OptionValue,
@@ -62,7 +62,7 @@ namespace VelroVel.Service
 
                 result.Add(new DTOFormatoPietanza()
                 {
-                    Id = EnumTipoFormato.Bis,
+                    Id = EnumTipoFormato.Personalizzato2,
                     Attivo = sOptions.PulsanteFormato_4_visibile.OptionValue,
                     Descrizione = sOptions.PulsanteFormato_4_testoPulsante.OptionValue,
                     DescrizioneTastoPc = sOptions.PulsanteFormato_4_testoPulsante.OptionValue,
@@ -75,7 +75,7 @@ namespace VelroVel.Service
 
                 result.Add(new DTOFormatoPietanza()
                 {
-                    Id = EnumTipoFormato.Ter,
+                    Id = EnumTipoFormato.Personalizzato3,
                     Attivo = sOptions.PulsanteFormato_5_visibile.OptionValue,
                     Descrizione = sOptions.PulsanteFormato_5_testoPulsante.OptionValue,
                     DescrizioneTastoPc = sOptions.PulsanteFormato_5_testoPulsante.OptionValue,
@@ -88,7 +88,7 @@ namespace VelroVel.Service
 
                 result.Add(new DTOFormatoPietanza()
                 {
-                    Id = EnumTipoFormato.Quater,
+                    Id = EnumTipoFormato.Personalizzato4,
                     Attivo = sOptions.PulsanteFormato_6_visibile.OptionValue,
                     Descrizione = sOptions.PulsanteFormato_6_testoPulsante.OptionValue,
                     DescrizioneTastoPc = sOptions.PulsanteFormato_6_testoPulsante.OptionValue,
@@ -144,7 +144,7 @@ namespace VelroVel.Service
                 // like Whole.
                 result.Add(new DTOFormatoPietanza()
                 {
-                    Id = EnumTipoFormato.FormatoPrimaPorzione,
+                    Id = EnumTipoFormato.Rimuovi,
                     Attivo = sOptions.PulsanteFormato_8_visibile.OptionValue,
                     Descrizione = sOptions.PulsanteFormato_8_testoPulsante.OptionValue,
                     DescrizioneTastoPc = sOptions.PulsanteFormato_8_testoPulsante.OptionValue,

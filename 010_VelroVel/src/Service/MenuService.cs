@@ -133,10 +133,10 @@ namespace VelroVel.Service
             destination.Tipo = (EnumTipoMenu)(source.idTipoMenu ?? 1);
 
             // Every type other than Definizione is checked as a sold menu.
-            TipoAnagraficaEasypos? tipoAnagraficaMenu = TipoAnagraficaEasypos.MenuVenduto;
-            if (destination.Tipo == EnumTipoMenu.Definizione)
+            TipoAnagraficaEasypos? tipoAnagraficaMenu = TipoAnagraficaEasypos.ta_MenuDelGiorno;
+            if (destination.Tipo == EnumTipoMenu.Pagina)
             {
-                tipoAnagraficaMenu = TipoAnagraficaEasypos.MenuDefinizione;
+                tipoAnagraficaMenu = TipoAnagraficaEasypos.ta_Pagine;
             }
             destination.IsAttivo = source.attivo ?? false;
             // The competence check runs only for menus that are already active, which skips a
@@ -158,25 +158,25 @@ namespace VelroVel.Service
             // the price-entry type check.
             if (source.isUsaPrezziMenu == false)
             {
-                destination.ModoGestione = EnumTipoGestioneMenu.PrezzoEPietanze;
+                destination.ModoGestione = EnumTipoGestioneMenu.PrezziListino;
             }
             else
             {
                 // Any value other than "0", including null, selects PrezzoMenu.
                 if (source.TipoInserimentoPrezzi != "0")//PREZZO CUCINA E PREZZO MENU RIPORTATE
                 {
-                    destination.ModoGestione = EnumTipoGestioneMenu.PrezzoMenu;
+                    destination.ModoGestione = EnumTipoGestioneMenu.PrezziMenu;
                 }
                 else
                 {
-                    destination.ModoGestione = EnumTipoGestioneMenu.PrezzoCucina;
+                    destination.ModoGestione = EnumTipoGestioneMenu.MenuFisso;
                 }
             }
             destination.IsMenuControllato = source.isAttivoControllo ?? false;
             destination.IsApplicaPrezzoVariazioneAggiunta = source.isApplicaPrezzoVariazioneAggiunta ?? false;
             destination.IsApplicaPrezzoVariazioneDiminuzione = source.isApplicaPrezzoVariazioneDiminuzione ?? false;
 
-            if (destination.ModoGestione == EnumTipoGestioneMenu.PrezzoEPietanze)
+            if (destination.ModoGestione == EnumTipoGestioneMenu.PrezziListino)
             {
                 //il menu a prezzo è sempre formato e composizioni compatibili
                 destination.IsUtilizzaComposizioni = true;

@@ -9,8 +9,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using VelroVel.LogNet;
 using System.Data;
-using VelroVel.DTO.EnumeratoriDTO.Anagrafiche.Fidelizzazione;
-using VelroVel.DTO.EnumeratoriDTO.FatturazioneElettronica;
 
 namespace VelroVel.Service
 {
@@ -132,7 +130,7 @@ namespace VelroVel.Service
             // this order, so the same position means the same size and portion in all three lists.
             dTOPrezzoFOOD = null;
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Normale };
 
             // A null price becomes 0 and the entry is still added, so every list always has 20
             // entries. A 0 price cannot be told apart from a missing one.
@@ -142,7 +140,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero1 ?? 0);
 
@@ -150,7 +148,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero2 ?? 0);
 
@@ -158,7 +156,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero3 ?? 0);
 
@@ -166,7 +164,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero4 ?? 0);
 
@@ -174,7 +172,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Mezzo ?? 0);
 
@@ -182,7 +180,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Terzo ?? 0);
 
@@ -190,7 +188,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Quarto ?? 0);
 
@@ -200,7 +198,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero1_Mezzo ?? 0);
 
@@ -208,7 +206,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero1_Terzo ?? 0);
 
@@ -216,7 +214,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero1_Quarto ?? 0);
 
@@ -226,7 +224,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero2_Mezzo ?? 0);
 
@@ -234,7 +232,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero2_Terzo ?? 0);
 
@@ -242,7 +240,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero2_Quarto ?? 0);
 
@@ -254,7 +252,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero3_Mezzo ?? 0);
 
@@ -262,7 +260,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero3_Terzo ?? 0);
 
@@ -270,7 +268,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero3_Quarto ?? 0);
 
@@ -282,7 +280,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero4_Mezzo ?? 0);
 
@@ -290,7 +288,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero4_Terzo ?? 0);
 
@@ -298,7 +296,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo1_Libero4_Quarto ?? 0);
 
@@ -310,7 +308,7 @@ namespace VelroVel.Service
             // Listino1.
             dTOPrezzoFOOD = null;
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2 ?? 0);
 
@@ -318,7 +316,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero1 ?? 0);
 
@@ -326,7 +324,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero2 ?? 0);
 
@@ -334,7 +332,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero3 ?? 0);
 
@@ -342,7 +340,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero4 ?? 0);
 
@@ -350,7 +348,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Mezzo ?? 0);
 
@@ -358,7 +356,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Terzo ?? 0);
 
@@ -366,7 +364,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Quarto ?? 0);
 
@@ -376,7 +374,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero1_Mezzo ?? 0);
 
@@ -384,7 +382,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero1_Terzo ?? 0);
 
@@ -392,7 +390,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero1_Quarto ?? 0);
 
@@ -402,7 +400,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero2_Mezzo ?? 0);
 
@@ -410,7 +408,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero2_Terzo ?? 0);
 
@@ -418,7 +416,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero2_Quarto ?? 0);
 
@@ -430,7 +428,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero3_Mezzo ?? 0);
 
@@ -438,7 +436,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero3_Terzo ?? 0);
 
@@ -446,7 +444,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero3_Quarto ?? 0);
 
@@ -458,7 +456,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero4_Mezzo ?? 0);
 
@@ -466,7 +464,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero4_Terzo ?? 0);
 
@@ -474,7 +472,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo2_Libero4_Quarto ?? 0);
 
@@ -485,7 +483,7 @@ namespace VelroVel.Service
             // Third price list, with the same 20 size/portion pairs in the same order as Listino1.
             dTOPrezzoFOOD = null;
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3 ?? 0);
 
@@ -493,7 +491,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero1 ?? 0);
 
@@ -501,7 +499,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero2 ?? 0);
 
@@ -509,7 +507,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero3 ?? 0);
 
@@ -517,7 +515,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.None, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Normale, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero4 ?? 0);
 
@@ -525,7 +523,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Mezzo ?? 0);
 
@@ -533,7 +531,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Terzo ?? 0);
 
@@ -541,7 +539,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.None };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Normale };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Quarto ?? 0);
 
@@ -551,7 +549,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero1_Mezzo ?? 0);
 
@@ -559,7 +557,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero1_Terzo ?? 0);
 
@@ -567,7 +565,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero1 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato1 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero1_Quarto ?? 0);
 
@@ -577,7 +575,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero2_Mezzo ?? 0);
 
@@ -585,7 +583,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero2_Terzo ?? 0);
 
@@ -593,7 +591,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero2 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato2 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero2_Quarto ?? 0);
 
@@ -605,7 +603,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero3_Mezzo ?? 0);
 
@@ -613,7 +611,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero3_Terzo ?? 0);
 
@@ -621,7 +619,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero3 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato3 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero3_Quarto ?? 0);
 
@@ -633,7 +631,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Mezzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.DueMezzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero4_Mezzo ?? 0);
 
@@ -641,7 +639,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Terzo, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.TreTerzi, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero4_Terzo ?? 0);
 
@@ -649,7 +647,7 @@ namespace VelroVel.Service
 
 
 
-            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.Quarto, Formato = EnumTipoFormato.Libero4 };
+            dTOPrezzoFOOD = new DTOPrezzoFOOD() { Composizione = EnumTipoComposizione.QuattroQuarti, Formato = EnumTipoFormato.Personalizzato4 };
 
             dTOPrezzoFOOD.Prezzo = Convert.ToDecimal(source.Prezzo3_Libero4_Quarto ?? 0);
 
@@ -912,6 +910,11 @@ namespace VelroVel.Service
             }
 
 
+        }
+
+        public override void FillDBfromDTO(DTOPietanza source, PIZ_tabPietanze destination)
+        {
+            throw new NotImplementedException();
         }
     }
 }

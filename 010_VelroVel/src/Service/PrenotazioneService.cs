@@ -112,5 +112,15 @@ namespace VelroVel.Service
                 _tavolo.NotificaStatoTavoli();
             }
         }
+
+        public override void FillDBfromDTO(DTOPrenotazione source, PIZ_tabPrenotazioni destination)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override bool FillDTOfromDB(PIZ_tabPrenotazioni source, DTOPrenotazione destination)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

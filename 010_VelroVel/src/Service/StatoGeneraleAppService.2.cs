@@ -170,15 +170,15 @@ namespace VelroVel.Service
                     {
                         if (dbTavolo.StampatoTurno0 != null)
                         {
-                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.Pranzo);
+                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.TurnoVeloce);
                         }
                         if (dbTavolo.StampatoTurno1 != null)
                         {
-                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.Cena);
+                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.Turno1);
                         }
                         if (dbTavolo.StampatoTurno2 != null)
                         {
-                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.Merenda);
+                            dtoTavolo.TurniDisponibili.Add(EnumTipoTurno.Turno2);
                         }
                         if (dbTavolo.StampatoTurno3 != null)
                         {
@@ -199,15 +199,15 @@ namespace VelroVel.Service
 
                         if (dbTavolo.StampatoTurno0 == true)
                         {
-                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.Pranzo);
+                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.TurnoVeloce);
                         }
                         if (dbTavolo.StampatoTurno1 == true)
                         {
-                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.Cena);
+                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.Turno1);
                         }
                         if (dbTavolo.StampatoTurno2 == true)
                         {
-                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.Merenda);
+                            dtoTavolo.TurniServiti.Add(EnumTipoTurno.Turno2);
                         }
                         if (dbTavolo.StampatoTurno3 == true)
                         {

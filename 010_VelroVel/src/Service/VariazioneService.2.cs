@@ -143,296 +143,296 @@ namespace VelroVel.Service
             // null price column gives a price of 0 rather than a missing entry.
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1 ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1_Mezzo ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1_Terzo ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1_Quarto ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo1_Libero1 ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo1_Libero2 ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo1_Libero3 ?? 0)
             });
             destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo1_Libero4 ?? 0)
             });
             // Second addition list, same eight-slot layout, read from the Prezzo2 columns.
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2 ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2_Mezzo ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2_Terzo ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2_Quarto ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo2_Libero1 ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo2_Libero2 ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo2_Libero3 ?? 0)
             });
             destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo2_Libero4 ?? 0)
             });
             // Third addition list, same layout, read from the Prezzo3 columns.
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3 ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3_Mezzo ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3_Terzo ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3_Quarto ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo3_Libero1 ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo3_Libero2 ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo3_Libero3 ?? 0)
             });
             destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo3_Libero4 ?? 0)
             });
             // Removal prices use the same eight slots as additions and are read from the Dim
             // columns. The whole-portion column here is spelled prezzo1Dim.
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.prezzo1Dim ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1dim_Mezzo ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1dim_Terzo ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo1dim_Quarto ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo1dim_Libero1 ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo1dim_Libero2 ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo1dim_Libero3 ?? 0)
             });
             destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo1dim_Libero4 ?? 0)
             });
             // Second removal list, read from the Prezzo2Dim and Prezzo2dim columns.
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2Dim ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2dim_Mezzo ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2dim_Terzo ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo2dim_Quarto ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo2dim_Libero1 ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo2dim_Libero2 ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo2dim_Libero3 ?? 0)
             });
             destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo2dim_Libero4 ?? 0)
             });
             // Third removal list, read from the Prezzo3Dim and Prezzo3dim columns.
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3Dim ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3dim_Mezzo ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3dim_Terzo ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Nessuno,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Normale,
                 Prezzo = (decimal)(source.Prezzo3dim_Quarto ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato1,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1,
                 Prezzo = (decimal)(source.Prezzo3dim_Libero1 ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato2,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2,
                 Prezzo = (decimal)(source.Prezzo3dim_Libero2 ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato3,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3,
                 Prezzo = (decimal)(source.Prezzo3dim_Libero3 ?? 0)
             });
             destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
             {
-                Composizione = EnumeratoriDTO.EnumTipoComposizione.Nessuna,
-                Formato = EnumeratoriDTO.EnumTipoFormato.Formato4,
+                Composizione = EnumeratoriDTO.EnumTipoComposizione.Normale,
+                Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4,
                 Prezzo = (decimal)(source.Prezzo3dim_Libero4 ?? 0)
             });
             /*NON ESISTONO IN VARIAZIONI, MA ESISTONO IN PIETANZE E IN BASE AD ESSE POSSONO ESISTERE IN VARIAZIONE SALVA DA POS*/
@@ -443,7 +443,7 @@ namespace VelroVel.Service
                 // appended after the fixed slots. Each of the six lists therefore holds its eight
                 // fixed entries first and then up to twelve more, one per matching row. A list can
                 // reach twenty entries when every portion and format combination has a row.
-                var pv = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato1).FirstOrDefault();
+                var pv = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato1).FirstOrDefault();
                 // When no half-portion row exists for Formato1, nothing is added. The fixed Mezza
                 // entry with Formato Nessuno, added earlier, then stays the only half price in
                 // each list.
@@ -454,267 +454,267 @@ namespace VelroVel.Service
                     // three removal lists. A null price column becomes 0 rather than skipping the
                     // entry.
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.Prezzo2 ?? 0) });
                     
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.prezzo1Dim ?? 0) });
                     
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.Prezzo2Dim ?? 0) });
                     
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv.Prezzo3Dim ?? 0) });
                 }
 
                 // Same as the Formato1 half portion, for Formato2.
-                var pv1 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato2).FirstOrDefault();
+                var pv1 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato2).FirstOrDefault();
                 if (pv1 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv1.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv1.Prezzo3Dim ?? 0) });
                 }
 
                 // Half portion for Formato3.
-                var pv2 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato3).FirstOrDefault();
+                var pv2 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato3).FirstOrDefault();
                 if (pv2 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv2.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv2.Prezzo3Dim ?? 0) });
                 }
 
                 // Half portion for Formato4.
-                var pv3 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato4).FirstOrDefault();
+                var pv3 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == (1.00 / 2.00) && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato4).FirstOrDefault();
                 if (pv3 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Mezza, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv3.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.DueMezzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv3.Prezzo3Dim ?? 0) });
                 }
 
                 // The third portion is matched on porzione equal to exactly 0.33. A row stored
                 // with any other value near one third, such as 0.333, does not match and adds no
                 // Terzo entries.
-                var pv4 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato1).FirstOrDefault();
+                var pv4 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato1).FirstOrDefault();
                 if (pv4 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.Prezzo3 ?? 0) });
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.prezzo1Dim ?? 0) });
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.Prezzo2Dim ?? 0) });
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv4.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv4.Prezzo3Dim ?? 0) });
                 }
 
                 // Third portion for Formato2, with the same exact 0.33 match.
-                var pv5 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato2).FirstOrDefault();
+                var pv5 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato2).FirstOrDefault();
                 if (pv5 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.Prezzo3 ?? 0) });
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.prezzo1Dim ?? 0) });
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.Prezzo2Dim ?? 0) });
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv5.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv5.Prezzo3Dim ?? 0) });
                 }
 
                 // Third portion for Formato3.
-                var pv6 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato3).FirstOrDefault();
+                var pv6 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato3).FirstOrDefault();
                 if (pv6 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.Prezzo3 ?? 0) });
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.prezzo1Dim ?? 0) });
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.Prezzo2Dim ?? 0) });
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv6.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv6.Prezzo3Dim ?? 0) });
                 }
 
                 // Third portion for Formato4.
-                var pv7 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato4).FirstOrDefault();
+                var pv7 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.33 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato4).FirstOrDefault();
                 if (pv7 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.Prezzo3 ?? 0) });
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.prezzo1Dim ?? 0) });
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.Prezzo2Dim ?? 0) });
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Terzo, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv7.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.TreTerzi, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv7.Prezzo3Dim ?? 0) });
                 }
 
                 //1 fraz 4
-                var pv8 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato1).FirstOrDefault();
+                var pv8 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato1).FirstOrDefault();
                 // The quarter portion is matched on porzione equal to 0.25, which a double holds
                 // exactly. Every row stored with that value for this variation and format matches.
                 if (pv8 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato1, Prezzo = (decimal)(pv8.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato1, Prezzo = (decimal)(pv8.Prezzo3Dim ?? 0) });
                 }
 
                 // Quarter portion for Formato2.
-                var pv9 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato2).FirstOrDefault();
+                var pv9 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato2).FirstOrDefault();
                 if (pv9 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato2, Prezzo = (decimal)(pv9.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato2, Prezzo = (decimal)(pv9.Prezzo3Dim ?? 0) });
                 }
 
                 // Quarter portion for Formato3.
-                var pv10 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato3).FirstOrDefault();
+                var pv10 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato3).FirstOrDefault();
                 if (pv10 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato3, Prezzo = (decimal)(pv10.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato3, Prezzo = (decimal)(pv10.Prezzo3Dim ?? 0) });
                 }
 
                 // Quarter portion for Formato4.
-                var pv11 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Formato4).FirstOrDefault();
+                var pv11 = dbi.PIZ_tabVariazioniPrezziExtra.Where(x => x.idVariazione == source.idVariazione && x.porzione == 0.25 && x.formato == (int)EnumeratoriDTO.EnumTipoFormato.Personalizzato4).FirstOrDefault();
                 if (pv11 != null)
                 {
                     destination.ListinoAggiunte1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.Prezzo1 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.Prezzo1 ?? 0) });
 
                     destination.ListinoAggiunte2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.Prezzo2 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.Prezzo2 ?? 0) });
 
                     destination.ListinoAggiunte3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.Prezzo3 ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.Prezzo3 ?? 0) });
 
                     destination.ListinoDiminuzioni1.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.prezzo1Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.prezzo1Dim ?? 0) });
 
                     destination.ListinoDiminuzioni2.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.Prezzo2Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.Prezzo2Dim ?? 0) });
 
                     destination.ListinoDiminuzioni3.Add(new DTOPrezzoFOOD
-                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.Quarto, Formato = EnumeratoriDTO.EnumTipoFormato.Formato4, Prezzo = (decimal)(pv11.Prezzo3Dim ?? 0) });
+                    { Composizione = EnumeratoriDTO.EnumTipoComposizione.QuattroQuarti, Formato = EnumeratoriDTO.EnumTipoFormato.Personalizzato4, Prezzo = (decimal)(pv11.Prezzo3Dim ?? 0) });
                 }
             }
 

@@ -139,16 +139,16 @@ namespace VelroVel.Service.CentriProduzione
 						int coefficienteFormato = 1;
 						switch (dtoCompDett.TipoFormato)
 						{
-							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Formato1:
+							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Personalizzato1:
 								coefficienteFormato = _optionManagerService.Easypos_Formato_CoeffProd_F1.OptionValue;
 								break;
-							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Formato2:
+							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Personalizzato2:
 								coefficienteFormato = _optionManagerService.Easypos_Formato_CoeffProd_F2.OptionValue;
 								break;
-							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Formato3:
+							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Personalizzato3:
 								coefficienteFormato = _optionManagerService.Easypos_Formato_CoeffProd_F3.OptionValue;
 								break;
-							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Formato4:
+							case VelroVel.DTO.EnumeratoriDTO.EnumTipoFormato.Personalizzato4:
 								coefficienteFormato = _optionManagerService.Easypos_Formato_CoeffProd_F4.OptionValue;
 								break;
 							// Formats without a configured coefficient count as 1 per piece.
