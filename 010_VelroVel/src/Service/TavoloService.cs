@@ -545,7 +545,7 @@ namespace VelroVel.Service
                 }
 
                 var idMessaggio = new ObjectParameter("INDEX_MESSAGGIO_CREATO", 0);
-                // Message format is "UniscitavolI:<to>:<from>", with the destination first.
+                // Message format is "UTAV:<to>:<from>", with the destination first.
                 string comando = EnumMessaggiPS.UTAV.ToString() + @":" + idTavoloTo + @":" + idTavoloFrom;
                 context.Inserisci_Messaggio_PuntoTavoli(-1, EnumMessaggiPS.UTAV.ToString(), "mobile", 0, 0, 0, 0, comando, "", 1, null, "", "", idUtente, "", idMessaggio);
                 // The stored procedure returns the new message id via the output parameter. The

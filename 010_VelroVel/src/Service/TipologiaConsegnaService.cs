@@ -113,7 +113,7 @@ namespace VelroVel.Service
 
                 ctx.PIZ_tabTipologieConsegna.Add(item);
 
-                id = Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegna", "ID");
+                id = VelroVel.ORM.Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegna", "ID");
 
                 dtoEntity.Id = id.Value;
                 dtoEntity.DataCreaz = DateTime.Now;
@@ -128,7 +128,7 @@ namespace VelroVel.Service
                     {
                         ctx.PIZ_tabTipologieConsegnaZone.Add(new PIZ_tabTipologieConsegnaZone()
                         {
-                            id = Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegnaZone", "ID"),
+                            id = VelroVel.ORM.Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegnaZone", "ID"),
                             ApplicaEntroMinuti = tipoConsegnaZona.ApplicaEntroMinuti,
                             DataCreaz = DateTime.Now,
                             DataAgg = DateTime.Now,
@@ -148,7 +148,7 @@ namespace VelroVel.Service
                     {
                         ctx.PIZ_tabTipologieConsegnaAttiva.Add(new PIZ_tabTipologieConsegnaAttiva()
                         {
-                            id = Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegnaAttiva", "ID"),
+                            id = VelroVel.ORM.Extensions.GetNewId(ctx, "dbo", "PIZ_tabTipologieConsegnaAttiva", "ID"),
                             DataCreaz = DateTime.Now,
                             DataAgg = DateTime.Now,
                             idTipologiaConsegna = id.Value,
@@ -262,6 +262,14 @@ namespace VelroVel.Service
             if (!isOraSpedizioneValida)
                 throw new FwkException(string.Format("La tipologia di consegna {0} non è compresa nell'ora consegna {1}.", TipologiaConsegna.Descrizione, comanda.DatiAsporto.OraConsegna),
                     -159);
+        }
+
+        /// <summary>
+        /// Giorno della settimana come la Weekday di VB6: domenica = 1 ... sabato = 7.
+        /// </summary>
+        private static int GetVb6DayOfWeek(DateTime data)
+        {
+            return (int)data.DayOfWeek + 1;
         }
 
 

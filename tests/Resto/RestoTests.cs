@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using VelroVel.DTO;
+using VelroVel.ORM;
+using VelroVel.Service;
+using Xunit;
+using static VelroVel.DTO.EnumeratoriDTO;
+
+namespace VelroVel.Tests.Resto
+{
+    /// <summary>
+    /// Orders, tables and devices of the restaurant against the MariaDB stand-in (connection string
+    /// VelroVelModelContext of the tests' App.config) and the PrinterServer stand-in, which a
+    /// background loop of each test runs over the PIZ_Messaggi queue. Every test makes its own room.
+    /// </summary>
+    public class RestoTests : IDisposable
+    {
+        private readonly OptionManagerIdentifier _omi = new OptionManagerIdentifier();
+        private readonly string _spool = Path.Combine(Path.GetTempPath(), "resto-spool-" + Guid.NewGuid().ToString("N"));
+        private readonly CancellationTokenSource _stop = new CancellationTokenSource();
+        private readonly Task _printerServer;
+
+        public RestoTests()
+        {
+            _printerServer = Task.Run(() =>
+            {
+                while (!_stop.IsCancellationRequested)
+                {
+                    using (var context = GlobalSettings.GetVelroVelModelContext())
+                        PrinterServer.Program.ElaboraCoda(context, _spool);
+                    Thread.Sleep(100);
+                }
+            });
+        }
+
+        public void Dispose()
+        {
+            _stop.Cancel();
+            _printerServer.Wait();
+        }
+
+        /// <summary>A room with two free tables; returns their ids.</summary>
+        private static int[] SalaConDueTavoli()
+        {
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                int idSala = ctx.GetNewId("dbo", "PIZ_tabSale", "idSala");
+                ctx.PIZ_tabSale.Add(new PIZ_tabSale { idSala = idSala, descrizioneSala = "Sala " + idSala, idListino = 1 });
+                var tavoli = new int[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    tavoli[i] = ctx.GetNewId("dbo", "PIZ_tabTavoli", "idTavolo");
+                    ctx.PIZ_tabTavoli.Add(new PIZ_tabTavoli { idTavolo = tavoli[i], idSala = idSala, descrizioneTavolo = "T" + (i + 1), stato = (int)EnumStatoTavolo.Stato_libero, maxCoperti = 4 });
+                }
+                ctx.SaveChanges();
+                return tavoli;
+            }
+        }
+
+        private static DTOComandaDettaglio Riga(int riga, int idPietanza, string descrizione, decimal prezzo)
+        {
+            var dettaglio = new DTOComandaDettaglio { Riga = riga, Quantita = 1, IdListino = EnumGruppoPrezzi.Prezzo1, TipoComposizione = EnumTipoComposizione.Normale, TipoFormato = EnumTipoFormato.Normale, TipoTurno = EnumTipoTurno.Turno1 };
+            dettaglio.DTOComandaDettaglioPorzioni.Add(new DTOComandaDettaglioPorzione { NumeroRiga = riga, IdPietanza = idPietanza, Descrizione = descrizione, Prezzo = prezzo });
+            return dettaglio;
+        }
+
+        [Fact]
+        public void ComandaDiDuePietanzeConVariazioneSalvataRilettaEStampata()
+        {
+            var tavoli = SalaConDueTavoli();
+            var comanda = new DTOComanda { TipoComanda = EnumTipoComanda.AlTavolo, Tavolo = new TavoloService(_omi).GetById(tavoli[0]) };
+            comanda.DTOComandaDettagli.Add(Riga(1, 101, "Margherita", 6m));
+            comanda.DTOComandaDettagli.Add(Riga(2, 102, "Diavola", 7.5m));
+            comanda.DTOComandaDettagli.Last().DTOComandaDettaglioPorzioni.Single().DTOComandaDettaglioPorzioneVariazioni.Add(
+                new DTOComandaDettaglioPorzioneVariazione { NumeroRiga = 3, IdVariazione = 201, TipoVariazione = EnumTipoVariazione.Aggiunta, Descrizione = "+ Bufala", Prezzo = 1.5m });
+
+            var service = new ComandaService(_omi);
+            var salvata = service.ComandaOnline(comanda, 1);
+            var riletta = service.GetByIdTavolo(tavoli[0]);
+
+            Assert.Equal(salvata.Id, riletta.Id);
+            Assert.Equal(new[] { "Margherita", "Diavola" }, riletta.DTOComandaDettagli.OrderBy(x => x.Riga).Select(x => x.DTOComandaDettaglioPorzioni.Single().Descrizione));
+            var variazione = riletta.DTOComandaDettagli.Single(x => x.Riga == 2).DTOComandaDettaglioPorzioni.Single().DTOComandaDettaglioPorzioneVariazioni.Single();
+            Assert.Equal("+ Bufala", variazione.Descrizione);
+            Assert.Equal(EnumTipoVariazione.Aggiunta, variazione.TipoVariazione);
+
+            // the price message of the order was queued and the PrinterServer processed it
+            service.StampaByIdTavolo(tavoli[0], true, null, 1, true);
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                var messaggi = ctx.PIZ_Messaggi.Where(x => x.idComanda == salvata.Id).ToList();
+                Assert.Contains(messaggi, x => x.tipoMessaggio == EnumMessaggiPS.SETPRICE.ToString());
+                Assert.All(messaggi, x => Assert.Equal("1", x.MessaggioElaborato));
+            }
+            Assert.Contains(Directory.GetFiles(_spool), f => File.ReadAllText(f).Contains("Diavola"));
+        }
+
+        [Fact]
+        public void TavoliUnitiESeparati()
+        {
+            var tavoli = SalaConDueTavoli();
+            var service = new TavoloService(_omi);
+
+            service.UnisciTavoli(1, tavoli[0], tavoli[1]);
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                var messaggio = ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "UTAV");
+                Assert.Equal("UTAV:" + tavoli[1] + ":" + tavoli[0], messaggio.testoMessaggio);
+                Assert.Equal("1", messaggio.MessaggioElaborato);
+            }
+
+            // a table that is not joined cannot be split
+            Assert.Throws<FwkException>(() => service.SeparaTavoli(tavoli[1], 1));
+
+            // the PrinterServer records the join on the table; then the split is queued
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == tavoli[0]).tavoliUniti = "T2";
+                ctx.SaveChanges();
+            }
+            service.SeparaTavoli(tavoli[0], 1);
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+                Assert.Equal("STAV:" + tavoli[0] + ":-1", ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "STAV").testoMessaggio);
+        }
+
+        [Fact]
+        public void QrCodeStampatoComeEscPosSuUnaStampanteTcp()
+        {
+            var cartella = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "resto-qr-" + Guid.NewGuid().ToString("N"))).FullName;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int porta = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var ricevuti = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                using (var buffer = new MemoryStream())
+                {
+                    stream.CopyTo(buffer);
+                    return buffer.ToArray();
+                }
+            });
+
+            var service = new QrCodeService(_omi);
+            Assert.True(service.GenerateQRCode("https://example.org/tavolo/7", cartella, "qr", QrCodeSupportedImageFormat.Bmp), service.OutErrorDescription);
+            Assert.True(service.PrintOnEscPosFromBmp(Path.Combine(cartella, "qr.Bmp"), "127.0.0.1", porta), service.OutErrorDescription);
+            var bytes = ricevuti.Result;
+            listener.Stop();
+
+            Assert.Equal(new byte[] { 0x1B, 0x40 }, bytes.Take(2));
+            Assert.True(bytes.Length > 1000);
+            Assert.Contains(Enumerable.Range(0, bytes.Length - 2), i => bytes[i] == 0x1B && bytes[i + 1] == (byte)'*' && bytes[i + 2] == 33);
+        }
+    }
+}
