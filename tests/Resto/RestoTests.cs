@@ -89,12 +89,16 @@ namespace VelroVel.Tests.Resto
             Assert.Equal("+ Bufala", variazione.Descrizione);
             Assert.Equal(EnumTipoVariazione.Aggiunta, variazione.TipoVariazione);
 
-            // the price message of the order was queued and the PrinterServer processed it
-            service.StampaByIdTavolo(tavoli[0], true, null, 1, true);
+            // the bill, paid in cash: the order and the document are printed through the PrinterServer
+            var conto = new DTOStampaConto { DTOComandaDettagli = riletta.DTOComandaDettagli, DTOModalitaChiusuraConto = new DTOModalitaChiusuraConto { Id = EnumFormaDiChiusuraConto.Scontrino } };
+            conto.DTOModalitaPagamenti.Add(new DTOModalitaPagamento { Importo = 15m, IdFormaDiPagamento = EnumFormaDiPagamento.Contanti });
+            new ContoService(_omi).StampaConto(tavoli[0], conto, 1);
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
             {
                 var messaggi = ctx.PIZ_Messaggi.Where(x => x.idComanda == salvata.Id).ToList();
                 Assert.Contains(messaggi, x => x.tipoMessaggio == EnumMessaggiPS.SETPRICE.ToString());
+                var documento = messaggi.Single(x => x.tipoMessaggio == EnumMessaggiPS.PRINTDOC.ToString());
+                Assert.Contains("<1::1><2::1>;15||||||Contanti;", documento.Messaggio1 + documento.Messaggio2 + documento.testoMessaggio);
                 Assert.All(messaggi, x => Assert.Equal("1", x.MessaggioElaborato));
             }
             Assert.Contains(Directory.GetFiles(_spool), f => File.ReadAllText(f).Contains("Diavola"));
@@ -126,6 +130,41 @@ namespace VelroVel.Tests.Resto
             service.SeparaTavoli(tavoli[0], 1);
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
                 Assert.Equal("STAV:" + tavoli[0] + ":-1", ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "STAV").testoMessaggio);
+        }
+
+        [Fact]
+        public void PrenotazioneDiGruppoUtilizzataEStatoDeiTavoli()
+        {
+            var tavoli = SalaConDueTavoli();
+            int[] ids = new int[3];
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    ids[i] = ctx.GetNewId("dbo", "PIZ_tabPrenotazioni", "idPrenotazione");
+                    ctx.PIZ_tabPrenotazioni.Add(new PIZ_tabPrenotazioni { idPrenotazione = ids[i], idTavolo = tavoli[0], nominativo = "Rossi", idStato = 1, dataNotifica = DateTime.Now.AddHours(2) });
+                }
+                foreach (var p in ctx.PIZ_tabPrenotazioni.Local) { p.idPrenotazioneMaster = ids[0]; p.numeroCoperti = 7; }
+                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == tavoli[1]).stato = (int)EnumStatoTavolo.Stato_occupato;
+                ctx.SaveChanges();
+            }
+
+            new PrenotazioneService(_omi).UtilizzaPrenotazione(ids[1]);
+
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                var prenotazioni = ctx.PIZ_tabPrenotazioni.Where(x => ids.Contains(x.idPrenotazione)).OrderBy(x => x.idPrenotazione).ToList();
+                // the group is split: 7 covers become 2, 2, 3; only the used booking is stamped
+                Assert.Equal(new int?[] { 2, 2, 3 }, prenotazioni.Select(x => x.numeroCoperti));
+                Assert.Equal(ids.Select(x => (int?)x), prenotazioni.Select(x => x.idPrenotazioneMaster));
+                Assert.Equal(new int?[] { 1, 2, 1 }, prenotazioni.Select(x => x.idStato));
+                Assert.NotNull(prenotazioni[1].DataOraUtilizzo);
+            }
+
+            var stato = new StatoGeneraleAppService(_omi).GetStatoGeneraleApp(true, false, false, false);
+            var statoTavoli = stato.StatoTavoli.Where(x => tavoli.Contains(x.IdTavolo)).OrderBy(x => x.IdTavolo).ToList();
+            Assert.Equal(new[] { EnumStatoTavolo.Stato_libero, EnumStatoTavolo.Stato_occupato }, statoTavoli.Select(x => x.StatoTavolo));
+            Assert.Equal("Rossi", statoTavoli[0].Prenotazione.Nominativo);
         }
 
         [Fact]
