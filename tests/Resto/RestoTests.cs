@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -165,6 +166,28 @@ namespace VelroVel.Tests.Resto
             var statoTavoli = stato.StatoTavoli.Where(x => tavoli.Contains(x.IdTavolo)).OrderBy(x => x.IdTavolo).ToList();
             Assert.Equal(new[] { EnumStatoTavolo.Stato_libero, EnumStatoTavolo.Stato_occupato }, statoTavoli.Select(x => x.StatoTavolo));
             Assert.Equal("Rossi", statoTavoli[0].Prenotazione.Nominativo);
+        }
+
+        [Fact]
+        public void TipologiaConsegnaValidataPerOrdineMinimoEFasciaOraria()
+        {
+            int idMagazzino = new OptionManagerService(_omi).IdMagazzinoCorrente.OptionValue;
+            Func<decimal, int, DTOTipologiaConsegna> tipologia = (minimo, durata) =>
+            {
+                return new DTOTipologiaConsegna
+                {
+                    Descrizione = "Domicilio zona 5",
+                    Zone = new List<DTOTipologiaConsegnaZone> { new DTOTipologiaConsegnaZone { IdZona = 5, OrdineMinimo = minimo } },
+                    Attive = new List<DTOTipologiaConsegnaAttiva> { new DTOTipologiaConsegnaAttiva { IdMagazzino = idMagazzino, GiorniAttivi = "1111111", OraInizio = DateTime.Today, DurataAttivazione = durata } }
+                };
+            };
+            var comanda = new DTOComanda { TipoComanda = EnumTipoComanda.Asporto, DatiAsporto = new DTOAsporto { TipoConsegna = EnumTipoConsegna.Domicilio, IdZona = 5 } };
+            comanda.DTOComandaDettagli.Add(new DTOComandaDettaglio { Totale = 15m });
+            var service = new TipologiaConsegnaService(_omi);
+
+            service.ValidazioneTipologiaConsegna(comanda, tipologia(10m, 24 * 60 - 1));
+            Assert.Equal(-157, Assert.Throws<FwkException>(() => service.ValidazioneTipologiaConsegna(comanda, tipologia(20m, 24 * 60 - 1))).ErrorNumber);
+            Assert.Equal(-159, Assert.Throws<FwkException>(() => service.ValidazioneTipologiaConsegna(comanda, tipologia(10m, 0))).ErrorNumber);
         }
 
         [Fact]
