@@ -191,6 +191,36 @@ namespace VelroVel.Tests.Resto
         }
 
         [Fact]
+        public void ChiamataCameriereLettaESegnata()
+        {
+            int idUtente = new Random().Next(100000, int.MaxValue);
+            var service = new ChiamataCameriereService(_omi);
+            int id = service.Insert(new DTOChiamataCameriere { IdUtente = idUtente, TitoloMessaggio = "Tavolo 4", SottotitoloMessaggio = "Il conto" }).Value;
+
+            Assert.Equal("Il conto", service.GetByUtente(idUtente).Single(x => x.Id == id).SottotitoloMessaggio);
+            service.setChiamataCameriereLetta(id);
+            Assert.Empty(service.GetByUtente(idUtente));
+        }
+
+        [Fact]
+        public void MovimentoDiCassettoConContaMonete()
+        {
+            var service = new MovimentiCassettoService(_omi);
+            var movimento = new DTOMovimentoCassetto { ImportoIncassato = 12.5, Coefficiente = 1, Valuta = "EUR", Cambio = 1, IdCausaleContabile = 1, NoteMovimento = "Fondo cassa" };
+            movimento.DtoContaMoneteMovimento = new List<DTOContaMoneteMovimento> { new DTOContaMoneteMovimento { Taglio = 10, Quantita = 1 }, new DTOContaMoneteMovimento { Taglio = 0.5, Quantita = 5 } };
+            int id = service.Insert(movimento).Value;
+
+            var letto = service.GetById(id);
+            Assert.Equal(12.5, letto.ImportoIncassato);
+            Assert.Equal(12.5, letto.DtoContaMoneteMovimento.Sum(x => x.Taglio * x.Quantita));
+
+            // an update replaces the count of the movement
+            letto.DtoContaMoneteMovimento = new List<DTOContaMoneteMovimento> { new DTOContaMoneteMovimento { Taglio = 2, Quantita = 6 } };
+            service.Update(letto);
+            Assert.Equal(new[] { 2.0 }, service.GetById(id).DtoContaMoneteMovimento.Select(x => x.Taglio));
+        }
+
+        [Fact]
         public void QrCodeStampatoComeEscPosSuUnaStampanteTcp()
         {
             var cartella = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "resto-qr-" + Guid.NewGuid().ToString("N"))).FullName;
