@@ -115,7 +115,7 @@ namespace VelroVel.Tests.Resto
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
             {
                 var messaggio = ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "UTAV");
-                Assert.Equal("UTAV:" + tavoli[1] + ":" + tavoli[0], messaggio.testoMessaggio);
+                Assert.Equal("UTAV:" + tavoli[1] + ":" + tavoli[0], messaggio.Messaggio1);
                 Assert.Equal("1", messaggio.MessaggioElaborato);
             }
 
@@ -125,12 +125,13 @@ namespace VelroVel.Tests.Resto
             // the PrinterServer records the join on the table; then the split is queued
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
             {
-                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == tavoli[0]).tavoliUniti = "T2";
+                int unito = tavoli[0];
+                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == unito).tavoliUniti = "T2";
                 ctx.SaveChanges();
             }
             service.SeparaTavoli(tavoli[0], 1);
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
-                Assert.Equal("STAV:" + tavoli[0] + ":-1", ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "STAV").testoMessaggio);
+                Assert.Equal("STAV:" + tavoli[0] + ":-1", ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "STAV").Messaggio1);
         }
 
         [Fact]
@@ -146,7 +147,8 @@ namespace VelroVel.Tests.Resto
                     ctx.PIZ_tabPrenotazioni.Add(new PIZ_tabPrenotazioni { idPrenotazione = ids[i], idTavolo = tavoli[0], nominativo = "Rossi", idStato = 1, dataNotifica = DateTime.Now.AddHours(2) });
                 }
                 foreach (var p in ctx.PIZ_tabPrenotazioni.Local) { p.idPrenotazioneMaster = ids[0]; p.numeroCoperti = 7; }
-                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == tavoli[1]).stato = (int)EnumStatoTavolo.Stato_occupato;
+                int occupato = tavoli[1];
+                ctx.PIZ_tabTavoli.Single(x => x.idTavolo == occupato).stato = (int)EnumStatoTavolo.Stato_occupato;
                 ctx.SaveChanges();
             }
 
@@ -164,7 +166,8 @@ namespace VelroVel.Tests.Resto
 
             var stato = new StatoGeneraleAppService(_omi).GetStatoGeneraleApp(true, false, false, false);
             var statoTavoli = stato.StatoTavoli.Where(x => tavoli.Contains(x.IdTavolo)).OrderBy(x => x.IdTavolo).ToList();
-            Assert.Equal(new[] { EnumStatoTavolo.Stato_libero, EnumStatoTavolo.Stato_occupato }, statoTavoli.Select(x => x.StatoTavolo));
+            Assert.Equal(EnumStatoTavolo.Stato_libero, statoTavoli[0].StatoTavolo);
+            Assert.Equal(EnumStatoTavolo.Stato_occupato, statoTavoli[1].StatoTavolo);
             Assert.Equal("Rossi", statoTavoli[0].Prenotazione.Nominativo);
         }
 

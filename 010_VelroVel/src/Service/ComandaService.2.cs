@@ -1505,7 +1505,7 @@ namespace VelroVel.Service
                 int idMessaggioCos = -1;
                 idMessaggioCos = (int)msgIndex.Value;
                 if (!isCheckSeProcessato) return;
-                if (!_commonServices.IsMessaggioElaboratoDaPrinterServer(idMessaggioCos)) throw new FwkException($"Printerserver - non ha elaborato messaggio {nameof(PServerStampaConsegna)}", -999);
+                if (!_commonServices.IsMessaggioElaboratoDaPrinterServer(idMessaggioCos)) throw new FwkException($"Printerserver - non ha elaborato messaggio {nameof(PServerStampaDocumento)}", -999);
             }
         }
 
