@@ -106,7 +106,7 @@ namespace VelroVel.Tests.Resto
         }
 
         [Fact]
-        public void TavoliUnitiESeparati()
+        public void TavoliUnitiSeparatiEComandaSpostata()
         {
             var tavoli = SalaConDueTavoli();
             var service = new TavoloService(_omi);
@@ -132,6 +132,15 @@ namespace VelroVel.Tests.Resto
             service.SeparaTavoli(tavoli[0], 1);
             using (var ctx = GlobalSettings.GetVelroVelModelContext())
                 Assert.Equal("STAV:" + tavoli[0] + ":-1", ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "STAV").Messaggio1);
+
+            // an order moved to the other table: the move is queued and the table opens
+            service.SpostaComanda(tavoli[0], tavoli[1], 1);
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                Assert.Equal("MOVECOM:" + tavoli[1] + ":" + tavoli[0], ctx.PIZ_Messaggi.OrderByDescending(x => x.id).First(x => x.tipoMessaggio == "MOVECOM").Messaggio1);
+                int destinazione = tavoli[1];
+                Assert.NotNull(ctx.PIZ_tabTavoli.Single(x => x.idTavolo == destinazione).tempoApertura);
+            }
         }
 
         [Fact]
