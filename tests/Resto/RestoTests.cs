@@ -28,6 +28,8 @@ namespace VelroVel.Tests.Resto
 
         public RestoTests()
         {
+            using (var context = GlobalSettings.GetVelroVelModelContext())
+                context.Database.Initialize(false);
             _printerServer = Task.Run(() =>
             {
                 while (!_stop.IsCancellationRequested)
