@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using VelroVel.DTO;
 using VelroVel.ORM;
 using VelroVel.Service;
+using VelroVel.Service.Tessera;
 using Xunit;
 using static VelroVel.DTO.EnumeratoriDTO;
 
@@ -232,6 +233,32 @@ namespace VelroVel.Tests.Resto
             letto.DtoContaMoneteMovimento = new List<DTOContaMoneteMovimento> { new DTOContaMoneteMovimento { Taglio = 2, Quantita = 6 } };
             service.Update(letto);
             Assert.Equal(new[] { 2.0 }, service.GetById(id).DtoContaMoneteMovimento.Select(x => x.Taglio));
+        }
+
+        [Fact]
+        public void TesseraFedeltaConTransazione()
+        {
+            int idModello, idTipo;
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                // the service inserts no model (NotSupported): the row is written through its mapping
+                var modello = new tabFidelity_ModelloTessera();
+                new ModelloTesseraService(_omi).FillDBfromDTO(new DTOModelloTessera { Id = idModello = ctx.GetNewId("dbo", "tabFidelity_ModelloTessera", "ID"), Descrizione = "Punti", Tipologia = EnumTesseraTipologia.Punti, ModoScadenza = EnumTesseraModoScadenza.DopoTotGiorni, ValidaPerTotGiorni = 365 }, modello);
+                ctx.tabFidelity_ModelloTessera.Add(modello);
+                idTipo = ctx.GetNewId("dbo", "tabFidelity_TipoTransazione", "ID");
+                ctx.tabFidelity_TipoTransazione.Add(new tabFidelity_TipoTransazione { ID = idTipo, Descrizione = "Accumulo", FlagCoefficiente = 1 });
+                ctx.SaveChanges();
+            }
+            string codice = "FID" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int idTessera = new TesseraService(_omi).Insert(new DTOTessera { IdModelloTessera = idModello, IdCliente = 1, CodiceTessera = codice, IsAttiva = true, AttivaDal = DateTime.Today, DisattivaDal = DateTime.Today.AddYears(1) }).Value;
+
+            var transazioni = new TransazioneTesseraService(_omi);
+            transazioni.Insert(new DTOTransazioneTessera { IdTessera = idTessera, IdTipoTransazione = idTipo, DataTransazione = DateTime.Now, ImportoTransazione = 25m, MovimentoCard = 25m, DescrizioneMovimentoCard = "Spesa", DocumentoTipo = EnumFormaDiChiusuraConto.Ricevuta });
+
+            var letta = transazioni.GetByCodiceTessera(codice).Single();
+            Assert.Equal(25m, letta.MovimentoCard);
+            Assert.Equal(EnumFormaDiChiusuraConto.Ricevuta, letta.DocumentoTipo);
+            Assert.Equal(25m, new TesseraService(_omi).GetByCodice(codice).Saldo_Tessera);
         }
 
         [Fact]

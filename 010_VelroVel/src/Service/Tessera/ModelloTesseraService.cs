@@ -82,7 +82,7 @@ namespace VelroVel.Service.Tessera
             destination.isModoImporto = false;
             destination.isModoPrepagata = false;
             // The flag names do not match the enum names one to one: Prepagata sets isModoImporto
-            // and Scalare sets isModoPrepagata. FillDTOfromDB reads them back with the same
+            // and Borsello sets isModoPrepagata. FillDTOfromDB reads them back with the same
             // pairing, so both must change together.
             switch (source.Tipologia)
             {
@@ -116,7 +116,7 @@ namespace VelroVel.Service.Tessera
                     break;
             }
             destination.isPredefinito = source.IsPredefinito;
-            // ScontoPrepagata is written for every type but read back only for Scalare.
+            // ScontoPrepagata is written for every type but read back only for Borsello.
             destination.sconto = (double)(source.ScontoPrepagata);
             destination.DataAgg = source.DataAgg;
 

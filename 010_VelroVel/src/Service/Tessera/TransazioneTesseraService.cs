@@ -57,7 +57,7 @@ namespace VelroVel.Service.Tessera
             }
             destination.ImportoTransazione = (double)source.ImportoTransazione;
             // The amount goes to a different column depending on the card model: points cards use
-            // Punti_Conteggio, Scalare stores nothing, and every other type uses Punti_Valore.
+            // Punti_Conteggio, Borsello stores nothing, and every other type uses Punti_Valore.
             switch (_modello.Tipologia)
             {
                 case EnumeratoriDTO.EnumTesseraTipologia.Punti:                    
@@ -141,7 +141,7 @@ namespace VelroVel.Service.Tessera
             destination.IdTipoTransazione = source.idTipoTransazione ?? -1;
             destination.DataTransazione = source.DataTransazione ?? DateTime.MinValue;
             destination.ImportoTransazione = (decimal)(source.ImportoTransazione ?? 0);
-            // Reading mirrors FillDBfromDTO, except that Scalare cards read Punti_Valore even
+            // Reading mirrors FillDBfromDTO, except that Borsello cards read Punti_Valore even
             // though writing leaves it empty.
             if (_modello.Tipologia == EnumeratoriDTO.EnumTesseraTipologia.Punti)
             {
