@@ -262,6 +262,18 @@ namespace VelroVel.Tests.Resto
         }
 
         [Fact]
+        public void DatiInizialiDellApp()
+        {
+            var tavoli = SalaConDueTavoli();
+            var info = new InformazioniInizialiAppService(_omi).GetInformazioniInizialiApp("app-test");
+
+            var sala = info.Sale.Single(x => x.Tavoli.Any(t => t.Id == tavoli[0]));
+            Assert.Equal(new[] { "T1", "T2" }, sala.Tavoli.OrderBy(x => x.Id).Select(x => x.Descrizione));
+            Assert.Contains(info.Configurazione, x => x.Chiave == "GestioneMarciaTurni" && (x.Valore == "1" || x.Valore == "0"));
+            Assert.NotEmpty(info.FormatiPietanza);
+        }
+
+        [Fact]
         public void QrCodeStampatoComeEscPosSuUnaStampanteTcp()
         {
             var cartella = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "resto-qr-" + Guid.NewGuid().ToString("N"))).FullName;
