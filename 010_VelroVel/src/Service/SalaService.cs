@@ -115,7 +115,7 @@ namespace VelroVel.Service
 						Id = id,
 						Descrizione = "Asporto",
 						PathImmagine = "",
-						IdListino = EnumGruppoPrezzi.Prezzo1,
+						IdListino = EnumGruppoPrezzi.Corrente,
 						IsCopertiObbligatori = false
 					};
 				case 0:
@@ -124,7 +124,7 @@ namespace VelroVel.Service
 						Id = id,
 						Descrizione = "Banco",
 						PathImmagine = "",
-						IdListino = EnumGruppoPrezzi.Prezzo1,
+						IdListino = EnumGruppoPrezzi.Corrente,
 						IsCopertiObbligatori = false
 					};
 			}

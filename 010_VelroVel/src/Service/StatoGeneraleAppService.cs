@@ -166,7 +166,7 @@ namespace VelroVel.Service
                     // a subset of TurniDisponibili, and both lists run from Turno0 to Turno6.
                     if (dbTavolo.StampatoTurno0 != null)
                     {
-                        stato.TurniDisponibili.Add(EnumeratoriDTO.EnumTipoTurno.TurnoVeloce);
+                        stato.TurniDisponibili.Add(EnumeratoriDTO.EnumTipoTurno.Turno0);
                     }
                     if (dbTavolo.StampatoTurno1 != null)
                     {
@@ -197,7 +197,7 @@ namespace VelroVel.Service
                     // skipped.
                     if (dbTavolo.StampatoTurno0 == true)
                     {
-                        stato.TurniServiti.Add(EnumeratoriDTO.EnumTipoTurno.TurnoVeloce);
+                        stato.TurniServiti.Add(EnumeratoriDTO.EnumTipoTurno.Turno0);
                     }
                     if (dbTavolo.StampatoTurno1 == true)
                     {
