@@ -38,7 +38,7 @@ namespace VelroVel.Tests.Integ
                 {
                     ctx.Client.Add(new Client { Id = Guid.NewGuid(), ClientCode = "negozio2", ClientGroupsId = group, ClientIpAddress = "127.0.0.1", ClientPort = new Uri(shop.Url).Port });
                     idComanda = ctx.GetNewId("dbo", "PIZ_tabComande", "idComanda");
-                    ctx.PIZ_tabComande.Add(new PIZ_tabComande { idComanda = idComanda, numeroComanda = 77, Riga = 1, Ordinamento = 1, Descrizione = "Margherita" });
+                    ctx.PIZ_tabComande.Add(new PIZ_tabComande { ID = ctx.GetNewId("dbo", "PIZ_tabComande", "ID"), idComanda = idComanda, numeroComanda = 77, Riga = 1, Ordinamento = 1, Descrizione = "Margherita" });
                     ctx.SaveChanges();
                 }
                 var svc = new RestClientInvioComandaService(Id);
