@@ -53,7 +53,7 @@ namespace VelroVel.ORM
             public void InitializeDatabase(VelroVelModelContext context)
             {
                 if (context.Database.SqlQuery<long>("SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 'tabclienti'").Single() == 0)
-                    foreach (var statement in ((IObjectContextAdapter)context).ObjectContext.CreateDatabaseScript().Split(';').Where(s => s.Trim() != ""))
+                    foreach (var statement in ((IObjectContextAdapter)context).ObjectContext.CreateDatabaseScript().Split(';').Select(s => s.Trim()).Where(s => s != "").Distinct())
                         context.Database.ExecuteSqlCommand(TransactionalBehavior.DoNotEnsureTransaction, statement);
             }
         }
