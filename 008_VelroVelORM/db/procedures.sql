@@ -101,4 +101,8 @@ BEGIN
     DELETE FROM PIZ_tabComandeGiacLight;
 END //
 
+-- DbFunctions.TruncateTime, which MySql.Data.Entity 6.9.5 sends as a plain function call: the day at midnight.
+CREATE OR REPLACE FUNCTION TruncateTime(d DATETIME) RETURNS DATETIME DETERMINISTIC
+    RETURN CAST(DATE(d) AS DATETIME) //
+
 DELIMITER ;
