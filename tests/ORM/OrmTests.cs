@@ -84,5 +84,33 @@ namespace VelroVel.Tests.ORM
             Assert.False(fornitore.IsValid(idCliente));
             Assert.True(fornitore.IsValid(-1));
         }
+
+        [Fact]
+        public void ContainsOfAVariableFindsTheRow()
+        {
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                var id = ctx.GetNewId("dbo", "tabMagazzini", "IdMagazzino");
+                ctx.tabMagazzini.Add(new tabMagazzini { IdMagazzino = id, Magazzino = "Deposito " + id + " nord" });
+                ctx.SaveChanges();
+                var parte = " " + id + " ";
+                Assert.Equal(id, ctx.tabMagazzini.Single(x => x.Magazzino.Contains(parte)).IdMagazzino);
+            }
+        }
+
+        [Fact]
+        public void PromoDetailTableHoldsTwoRowsOfOnePromo()
+        {
+            int idPromo;
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+            {
+                idPromo = ctx.GetNewId("dbo", "tabTestatePromo", "IdPromo");
+                foreach (var hash in new[] { "1", "2" })
+                    ctx.tabDettaglioPromoArticoliNXM.Add(new tabDettaglioPromoArticoliNXM { IdPromo = idPromo, primaryHash = hash, PrendiN = 3, PaghiM = 2 });
+                ctx.SaveChanges();
+            }
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+                Assert.Equal(2, ctx.tabDettaglioPromoArticoliNXM.Count(x => x.IdPromo == idPromo));
+        }
     }
 }
