@@ -4,7 +4,8 @@ namespace VelroVel.DTO
 {
     /// <summary>
     /// Un articolo dell'anagrafica con le unità di misura (TipoUmMagazzino dice quale delle due vale per il
-    /// magazzino), peso, volume e i suoi barcode.
+    /// magazzino), peso, volume e i suoi barcode; codice, IVA e i dati web (testi, immagine di copertina, gli id
+    /// dei testi tradotti in due_core.I18NData).
     /// </summary>
     public class DTOArticolo
     {
@@ -21,5 +22,23 @@ namespace VelroVel.DTO
         public double? Peso { get; set; }
         public double? Volume { get; set; }
         public ICollection<DTOBarcode> DTOBarcodes { get; set; }
+        public string Codice { get; set; }
+        public string CodiceIva { get; set; }
+        public string DescrizioneWeb { get; set; }
+        public string DescrizioneHTML { get; set; }
+        public string ImmagineCopertina { get; set; }
+        public bool IsOfferta { get; set; }
+        public bool IsOnline { get; set; }
+        public string ShortDescriptionWeb { get; set; }
+        public string WebPubblicationUri { get; set; }
+        public string WebRiferimento { get; set; }
+        public bool Web_SempreDisponibile { get; set; }
+        public int? WebDescriptionId { get; set; }
+        public int? WebLongDescriptionId { get; set; }
+        public int? WebShortDescriptionId { get; set; }
+        public int? WebMetaTagsDescriptionId { get; set; }
+        public int? WebMetaTagsKeywordsId { get; set; }
+        public int? WebMetaTitleDescriptionId { get; set; }
+        public int? WebUrlRewritingLocalizationId { get; set; }
     }
 }
