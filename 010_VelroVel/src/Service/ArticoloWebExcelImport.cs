@@ -1664,7 +1664,7 @@ namespace VelroVel.Service
 
                     var listaCategorieExcel = new List<RiferimentoImportCategorieWeb>() { new RiferimentoImportCategorieWeb() { Main = true, RiferimentoImport = categoriaWebPrincipale } };
 
-                    var categorie = categorieWeb.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    var categorie = (categorieWeb ?? string.Empty).Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     categorie.ToList().ForEach(categoriaExcel =>
                     {
                         listaCategorieExcel.Add(new RiferimentoImportCategorieWeb() { Main = false, RiferimentoImport = categoriaExcel });
