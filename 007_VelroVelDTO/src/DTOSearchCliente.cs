@@ -1,10 +1,10 @@
 namespace VelroVel.DTO
 {
     /// <summary>
-    /// Criteri di ricerca dei clienti (ClienteService.GetDTOViewClienteRicercaClienteByDTO): nessun criterio è
-    /// ancora letto per nome dal codice.
+    /// Criteri di ricerca dei clienti (ClienteService.GetDTOViewClienteRicercaClienteByDTO): gli stessi della
+    /// ricerca clienti (DTORicercaCliente), letti da ClienteService.GettabClientiByDTO.
     /// </summary>
-    public class DTOSearchCliente
+    public class DTOSearchCliente : DTORicercaCliente
     {
     }
 }

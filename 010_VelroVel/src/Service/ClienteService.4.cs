@@ -152,14 +152,47 @@ namespace VelroVel.Service
         }
 
         /// <summary>
-        /// The customer records found for the search. DTOSearchCliente carries no criteria yet, so
-        /// every customer is returned.
+        /// The customer records that match the criteria of the search (see GettabClientiByDTO).
         /// </summary>
         private List<tabClienti> GetTabClientiByDTOSerach(DTOSearchCliente dtoSearch)
         {
             using (var ctx = GetVelroVelModelContext())
             {
-                return GettabClientiByDTO(ctx, new DTORicercaCliente { IsCliente = true }).ToList();
+                return GettabClientiByDTO(ctx, dtoSearch).ToList();
+            }
+        }
+
+        /// <summary>
+        /// One row per customer/destination pair whose customer exists: the customer with the
+        /// address of the destination, or the customer's own address when the destination is
+        /// unknown (-1).
+        /// </summary>
+        public List<DTOClienteDestinazioneView> GetClientiDestinazioni(List<DTOClienteDestinazione> clientiDestinazioni)
+        {
+            var idClienti = clientiDestinazioni.Select(x => x.IdCliente).Distinct().ToList();
+            var idDestinazioni = clientiDestinazioni.Select(x => x.IdDestinazione).Distinct().ToList();
+            using (var ctx = GetVelroVelModelContext())
+            {
+                var clienti = ctx.tabClienti.Where(x => idClienti.Contains(x.IdCLiente)).ToDictionary(x => x.IdCLiente);
+                var destinazioni = ctx.tabDestinazioni.Where(x => idDestinazioni.Contains(x.idDestinazione)).ToDictionary(x => x.idDestinazione);
+                return clientiDestinazioni.Where(x => clienti.ContainsKey(x.IdCliente)).Select(x =>
+                {
+                    var cli = clienti[x.IdCliente];
+                    tabDestinazioni dest;
+                    if (!destinazioni.TryGetValue(x.IdDestinazione, out dest))
+                        return new DTOClienteDestinazioneView
+                        {
+                            IdCliente = x.IdCliente, IdDestinazione = x.IdDestinazione, RagioneSociale = cli.RagioneSociale1,
+                            Indirizzo = cli.Indirizzo, Civico = cli.Civico, CAP = cli.CAP, Citta = cli.Paese,
+                            Provincia = cli.Provincia, Nazione = cli.Stato, Telefono = cli.Telefono, Email = cli.Email
+                        };
+                    return new DTOClienteDestinazioneView
+                    {
+                        IdCliente = x.IdCliente, IdDestinazione = x.IdDestinazione, RagioneSociale = dest.RagioneSociale ?? cli.RagioneSociale1,
+                        Indirizzo = dest.Indirizzo, Civico = dest.Civico, CAP = dest.CAP, Citta = dest.Citta,
+                        Provincia = dest.Provincia, Nazione = dest.Stato, Telefono = dest.Telefono ?? cli.Telefono, Email = cli.Email
+                    };
+                }).ToList();
             }
         }
 
