@@ -94,12 +94,34 @@ namespace VelroVel.Tests.Catalog
             var idMilano = service.Insert(new DTOCliente { RagioneSociale1 = nome, Provincia = "MI", CAP = "20100", IsAttivo = true });
             service.Insert(new DTOCliente { RagioneSociale1 = nome, Provincia = "TO", CAP = "10100", IsAttivo = true });
 
+            var trovati = service.GetDTOViewClienteRicercaClienteByDTO(new DTOSearchCliente { RagioneSociale1 = nome, Provincia = "MI", IsCliente = true });
+            Assert.Equal(idMilano, trovati.Single().IdCliente);
+            using (var ctx = service.GetVelroVelModelContext())
+                Assert.Equal(2, service.GettabClientiByDTO(ctx, new DTORicercaCliente { RagioneSociale1 = nome }).Count());
+        }
+
+        [Fact]
+        public void ClientiDestinazioniConIndirizzoDellaDestinazione()
+        {
+            var service = new ClienteService(_omi);
+            var idCliente = service.Insert(new DTOCliente { RagioneSociale1 = Unico("Verdi "), Indirizzo = "Via Roma", Comune = "Pavia", IsAttivo = true }).Value;
+            int idDestinazione;
             using (var ctx = service.GetVelroVelModelContext())
             {
-                var trovati = service.GettabClientiByDTO(ctx, new DTORicercaCliente { RagioneSociale1 = nome, Provincia = "MI", IsCliente = true }).ToList();
-                Assert.Equal(idMilano, trovati.Single().IdCLiente);
-                Assert.Equal(2, service.GettabClientiByDTO(ctx, new DTORicercaCliente { RagioneSociale1 = nome }).Count());
+                idDestinazione = ctx.GetNewId("dbo", "tabDestinazioni", "idDestinazione");
+                ctx.tabDestinazioni.Add(new tabDestinazioni { idDestinazione = idDestinazione, idCliente = idCliente, Indirizzo = "Via Po", Citta = "Lodi" });
+                ctx.SaveChanges();
             }
+
+            var righe = service.GetClientiDestinazioni(new System.Collections.Generic.List<DTOClienteDestinazione>
+            {
+                new DTOClienteDestinazione { IdCliente = idCliente, IdDestinazione = idDestinazione },
+                new DTOClienteDestinazione { IdCliente = idCliente, IdDestinazione = -1 },
+                new DTOClienteDestinazione { IdCliente = -1, IdDestinazione = -1 }
+            });
+
+            Assert.Equal(new[] { "Lodi", "Pavia" }, righe.Select(x => x.Citta));
+            Assert.Equal("Via Po", righe[0].Indirizzo);
         }
 
         [Fact]
