@@ -174,13 +174,13 @@ namespace VelroVel.Service
                         }
 
                         quantitaDaEvadere = GetQuantitaDaTrasformare(rigaDocDaTrasformare);
-                        // The loop ends only when an implementation lowers the quantity to
-                        // transform on the row during EvasioneRigaDoc; TrasformaRigaDaEvadere
-                        // itself writes back the same value it was given.
+                        // The quantity is read again after each pass: the loop ends when the
+                        // implementation has lowered the quantity to transform on the row.
                         while (quantitaDaEvadere > 0)
                         {
                             var Details = this.TrasformaRigaDaEvadere(rigaDocDaTrasformare, quantitaDaEvadere, true);
                             this.EvasioneRigaDoc(Details, rigaDocDaTrasformare, docTestata);
+                            quantitaDaEvadere = GetQuantitaDaTrasformare(rigaDocDaTrasformare);
                         }
                     }
                 }

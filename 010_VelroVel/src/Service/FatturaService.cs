@@ -682,9 +682,8 @@ namespace VelroVel.Service
 
                         using (var dbContext = GetVelroVelModelContext())
                         {
-                            // After posting, the first due-date row that shares the invoice's
-                            // IdTestata is marked settled.
-                            var dbScadenzePagamentiPrimaNota = dbContext.tabScadenzePagamenti.FirstOrDefault(x => x.IdTestata == dbScadenzePagamenti.IdTestata);
+                            // After posting, the due date just posted is marked settled.
+                            var dbScadenzePagamentiPrimaNota = dbContext.tabScadenzePagamenti.FirstOrDefault(x => x.ID == idScadenza);
                             if (dbScadenzePagamentiPrimaNota != null)
                             {
                                 dbScadenzePagamentiPrimaNota.SaldatoPagamento = true;

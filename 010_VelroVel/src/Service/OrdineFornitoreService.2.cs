@@ -829,7 +829,7 @@ namespace VelroVel.Service
                 if (prodottoWithQtaDaEvadere?.DtoProdotto == null || DTOProdotto.DtoProdottoComparer == null || !DTOProdotto.DtoProdottoComparer.Equals(prodottoWithQtaDaEvadere.DtoProdotto, prodottoFromBarcode))
                     continue;
 
-                var qtaDaEvadereDiPartenza = riga.TabDettaglioOrdiniFornitore.Quantita ?? decimal.Zero - (decimal)(riga.TabDettaglioOrdiniFornitore.Arrivato ?? 0);
+                var qtaDaEvadereDiPartenza = (riga.TabDettaglioOrdiniFornitore.Quantita ?? decimal.Zero) - (decimal)(riga.TabDettaglioOrdiniFornitore.Arrivato ?? 0);
                 var totaliQtaInPickingGiaPresente = _ordineFornitoreDettaglioPickingService.GetTotalePickingByDettagloOrdine(riga.TabDettaglioOrdiniFornitore.idOrdine, riga.TabDettaglioOrdiniFornitore.idRiga);
 
                 var qtaResiduaDaEvadere = qtaDaEvadereDiPartenza - totaliQtaInPickingGiaPresente;
