@@ -18,7 +18,7 @@ using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
-    public partial class FatturaService : BaseService<DTOFattura, tabTestateFatture, FatturaContext>, IFatturaService
+    public partial class FatturaService : BaseService<DTOFattura, tabTestateFatture, FatturaContext>, IFatturaService, IDocument
     {
 
         #region Variables

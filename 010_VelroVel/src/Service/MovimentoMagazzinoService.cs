@@ -19,7 +19,7 @@ using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
-	public class MovimentoMagazzinoService : BaseService<DTOMovimentoMagazzino, tabTestateMagazzino, MovimentoMagazzinoContext>, IMovimentoMagazzinoService
+	public class MovimentoMagazzinoService : BaseService<DTOMovimentoMagazzino, tabTestateMagazzino, MovimentoMagazzinoContext>, IMovimentoMagazzinoService, IDocument
 	{
 		public UserMessageHandler UserMessage;
 		public UserMessageHandler WarningMessage;

@@ -15,7 +15,7 @@ using VelroVel.DTO.Documenti;
 
 namespace VelroVel.Service
 {
-    public class PreventivoService : BaseService<DTOPreventivo, tabTestatePreventivi, GenericContext>, IPreventivoService
+    public class PreventivoService : BaseService<DTOPreventivo, tabTestatePreventivi, GenericContext>, IPreventivoService, IDocument
     {
         private readonly PreventivoDettaglioService _preventivoDettaglioService;
         private readonly ListinoVenditaRetailService _listinoVenditaRetailService;
