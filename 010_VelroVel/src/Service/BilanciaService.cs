@@ -180,7 +180,7 @@ namespace VelroVel.Service
                 {
                     DirectoryInfo dir = new DirectoryInfo(bilancia.PercorsoFilesPesate);
                     string nomeFile = bilancia.FormatoNomeFilePesata;
-                    nomeFile = nomeFile.ToLower().Replace("{umbilancia}", pesata.NumeroBilancia.ToLower());
+                    nomeFile = nomeFile.ToLower().Replace("{numbilancia}", pesata.NumeroBilancia.ToLower());
                     nomeFile = nomeFile.ToLower().Replace("{numpesata}", pesata.NumeroPesata.ToLower());
                     FileInfo filePesata = dir.GetFiles(nomeFile).FirstOrDefault();
                     if (filePesata == null)
