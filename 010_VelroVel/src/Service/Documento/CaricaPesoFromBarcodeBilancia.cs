@@ -8,7 +8,7 @@ namespace VelroVel.Service.Documento
 {
     public class CaricaPesoFromBarcodeBilancia : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.CaricaPesoDaBarcodePeso;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.CaricaPesoDaBarcode;
 
         /// <summary>
         /// Reads the article code and either a weight or a price from fixed positions in a scale

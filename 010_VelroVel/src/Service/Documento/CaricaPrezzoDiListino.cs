@@ -10,7 +10,7 @@ namespace VelroVel.Service.Documento
 {
     public class CaricaPrezzoDiListino : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.CaricaPrezzoDiListinoDaBarcode;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.CaricaPrezzi;
 
         /// <summary>
         /// Fills in the list price, the four discounts and the VAT for the barcode. If the barcode

@@ -13,7 +13,7 @@ namespace VelroVel.Service.Documento
     public class RicercaAlternativi : BaseOperazioneTrasformazione
     {
         public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } =
-            EnumTipoOperazioneTrasformazioneBarcode.CercaAlternativi;
+            EnumTipoOperazioneTrasformazioneBarcode.RicercaAlternativi;
 
         /// <summary>
         /// No automatic resolution exists, so control goes straight to the interaction phase.

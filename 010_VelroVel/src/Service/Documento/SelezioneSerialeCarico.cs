@@ -9,7 +9,7 @@ namespace VelroVel.Service.Documento
 {
     public class SelezioneSerialeCarico : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.GestioneSerialiCarico;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.SelezioneSeriale;
 
         /// <summary>
         /// Serial selection needs the user, so the automatic phase does nothing and just moves the

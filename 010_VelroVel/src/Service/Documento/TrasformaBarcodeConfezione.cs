@@ -10,7 +10,7 @@ namespace VelroVel.Service.Documento
 {
     public class TrasformaBarcodeConfezione : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.TrasformaBarcodeInConfezione;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.TrasformaBarcodeConfezione;
 
         /// <summary>
         /// Replaces a pack barcode with its conversion barcode and multiplies the quantity by the

@@ -11,7 +11,7 @@ namespace VelroVel.Service.Documento
 {
     public class TrasformaEAN128 : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.TrasformaBarcodeEan128;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.TrasformaEan128;
 
         /// <summary>
         /// Matches GS1-128 data to a barcode record by article code, expiry and lot, then takes

@@ -27,7 +27,7 @@ namespace VelroVel.Service.Documento
             foreach (TipoRigaDocumento item in Enum.GetValues(typeof(TipoRigaDocumento)).Cast<TipoRigaDocumento>())
             {
                 // The builder is called once per document type. Types that share a builder, such
-                // as ERP_CARICO and UscitaProduzione, still get separate dictionaries and step
+                // as ColloCarico and MovimentoMagazzinoCarico, still get separate dictionaries and step
                 // instances.
                 workNew.Add(item, getOperazioniTipoBarcode(item));
             }
@@ -41,26 +41,26 @@ namespace VelroVel.Service.Documento
         {
             switch (tipodoc)
             {
-                case TipoRigaDocumento.ERP_CARICO:
-                case TipoRigaDocumento.UscitaProduzione:
+                case TipoRigaDocumento.ColloCarico:
+                case TipoRigaDocumento.MovimentoMagazzinoCarico:
                     return getOperazioniTipoBarcodeColloCarico();
-                case TipoRigaDocumento.OrdineLavoro:
+                case TipoRigaDocumento.ColloEtichetta:
                     return getOperazioniTipoBarcodeColloEtichetta();
-                case TipoRigaDocumento.MovimentoNeutro:
+                case TipoRigaDocumento.MovimentoMagazzinoNeutro:
                     return getOperazioniTipoBarcodeMovimentoNeutro();
-                case TipoRigaDocumento.ERP_Scarico:
-                case TipoRigaDocumento.ERP_Reso:
+                case TipoRigaDocumento.ColloScarico:
+                case TipoRigaDocumento.MovimentoMagazzinoScarico:
                     return getOperazioniTipoBarcodeColloScarico();
-                case TipoRigaDocumento.RESO_PUNTO_CASSA:
+                case TipoRigaDocumento.ResoPuntoCassa:
                     return getOperazioniTipoBarcodeResoPuntoCassa();
-                case TipoRigaDocumento.VENDITA_PUNTO_CASSA:
+                case TipoRigaDocumento.VenditaPuntoCassa:
                     return getOperazioniTipoBarcodeVenditaPuntoCassa();
-                case TipoRigaDocumento.InventarioFisico:
+                case TipoRigaDocumento.ColloInventario:
                     return getOperazioniTipoBarcodeColloInventario();
-                case TipoRigaDocumento.ArticoloGenerico:
+                case TipoRigaDocumento.ColloGenerico:
                     return getOperazioniTipoBarcodeColloGenerico();
                 // Document types not named above get the unload workflow. A new enum value
-                // therefore behaves like ERP_Scarico until it is given a case.
+                // therefore behaves like ColloScarico until it is given a case.
                 default:
                     return getOperazioniTipoBarcodeColloScarico();
             }
@@ -244,7 +244,7 @@ namespace VelroVel.Service.Documento
                         // Unlike the unload case, the code-lookup step is dropped here, if
                         // present, and not re-added. An operation barcode is therefore not
                         // resolved to an article at a till sale.
-                        IOperazioneTrasformazione oprc = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.RicercaArticoloDaCodice);
+                        IOperazioneTrasformazione oprc = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.CaricaDatiArticolo);
                         if (oprc != null)
                         {
                             work.Remove(oprc);
@@ -427,7 +427,7 @@ namespace VelroVel.Service.Documento
                         // Removing and then re-adding the same instance moves the code-lookup
                         // step, if present, to the end of the list. It then runs after the stock
                         // and quantity checks.
-                        IOperazioneTrasformazione opr = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.RicercaArticoloDaCodice);
+                        IOperazioneTrasformazione opr = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.CaricaDatiArticolo);
                         if (opr != null)
                         {
                             work.Remove(opr);
@@ -528,7 +528,7 @@ namespace VelroVel.Service.Documento
                         work.AddRange(commonOperazioni);
                         // The code-lookup step, if present, is dropped here as well. A fresh
                         // CaricaQuantita then goes at the end of the list.
-                        IOperazioneTrasformazione opr = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.RicercaArticoloDaCodice);
+                        IOperazioneTrasformazione opr = work.FirstOrDefault(x => x.TipoOperazione == EnumTipoOperazioneTrasformazioneBarcode.CaricaDatiArticolo);
                         if (opr != null)
                         {
                             work.Remove(opr);
@@ -662,7 +662,7 @@ namespace VelroVel.Service.Documento
 
                     // Each column shows the concrete class of that document type's step for the
                     // operation, or "--" when no barcode type uses it. Example: with three
-                    // operations, a row looks like "ERP_CARICO:\tX\t--\tY\t".
+                    // operations, a row looks like "ColloCarico:\tX\t--\tY\t".
                     IOperazioneTrasformazione opr = tipidoc[td].FirstOrDefault(x => x.TipoOperazione == tutteop);
                     if (opr != null)
                         text += opr.GetType().ToString() + "\t";
