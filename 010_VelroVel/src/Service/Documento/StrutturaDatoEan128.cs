@@ -32,8 +32,8 @@ namespace VelroVel.Service.Documento
             TipoDatoEan128 tipo = (TipoDatoEan128)this.identifier.idTipoDato;
             switch (tipo)
             {
-                case TipoDatoEan128.Numerico:
-                case TipoDatoEan128.Double:
+                case TipoDatoEan128.kEan128TD_Quantita:
+                case TipoDatoEan128.kEan128TD_Prezzo:
                     {
                         double retVal = 0;
                         string barcodevalore = barcode;
@@ -52,11 +52,11 @@ namespace VelroVel.Service.Documento
                         // An unparseable number gives 0 rather than throwing.
                         return 0;
                     }
-                case TipoDatoEan128.Stringa:
+                case TipoDatoEan128.kEan128TD_Testo:
                     {
                         return barcode;
                     }
-                case TipoDatoEan128.Data:
+                case TipoDatoEan128.kEan128TD_Data:
                     {
                         DateTime? retVal;
                         try

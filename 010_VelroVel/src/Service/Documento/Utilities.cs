@@ -97,8 +97,8 @@ namespace VelroVel.Service.Documento
             double Quantita = 0;
             switch (Preprocessor.TipoDoc)
             {
-                case TipoRigaDocumento.RigaRiferimento:
-                case TipoRigaDocumento.RigaUnica:
+                case TipoRigaDocumento.VenditaPuntoCassa:
+                case TipoRigaDocumento.ResoPuntoCassa:
                     {
                         // Only rows with cause 1 whose header is not yet printed count as pending.
                         // Sum over a nullable column gives null when no row matches, hence the
@@ -137,8 +137,8 @@ namespace VelroVel.Service.Documento
             double Quantita = 0;
             switch (Preprocessor.TipoDoc)
             {
-                case TipoRigaDocumento.RigaRiferimento:
-                case TipoRigaDocumento.RigaUnica:
+                case TipoRigaDocumento.VenditaPuntoCassa:
+                case TipoRigaDocumento.ResoPuntoCassa:
                     {
                         // A pending row counts if its barcode is any barcode of the article. With
                         // no barcodes for the article the sum is null and the quantity stays 0.
@@ -288,43 +288,43 @@ namespace VelroVel.Service.Documento
                             // An identifier with no transcoding type is only added to the
                             // description. This sets the value on the loaded entity itself, not on
                             // a copy.
-                            barcodeElaborazione.identifier.idTipoTranscodifica = (int)TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                            barcodeElaborazione.identifier.idTipoTranscodifica = (int)TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
                         }
                         switch ((TipoTranscodificaDocumentoEan128)barcodeElaborazione.identifier.idTipoTranscodifica)
                         {
 
                             // Every specific case also falls through to the description step, so
                             // the value is both stored and possibly shown.
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizioneConEstrazioneAnagraficaArticolo:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_CodiceArticolo:
                                 //trova articolo
                                 retVal.CodiceArticolo = barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato)?.ToString();
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizione_Lotto:
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_CodiceLotto:
                                 retVal.CodiceLotto = barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato)?.ToString();
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
 
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizione_DataScadenza:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_DataScadenza:
                                 // The cast fails when the date cannot be parsed, and the exception
                                 // is swallowed below.
                                 retVal.DataScadenza = (DateTime)barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato);
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
 
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizione_PrezzoIvato:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_PrezzoIvato:
                                 retVal.PrezzoIvato = (double)barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato);
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
 
-                            case TipoTranscodificaDocumentoEan128.TraponiNellaDescrizione_Quantita:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_Quantita:
                                 retVal.Quantita = (double)barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato);
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
 
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizione_Seriale:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_SerialNumber:
                                 retVal.NumeroSeriale = barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato).ToString();
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
-                            case TipoTranscodificaDocumentoEan128.TrasponiNellaDescrizioneConCapoRiga_TotaleIvato:
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_TotaleIvato:
                                 retVal.TotaleIvato = (double)barcodeElaborazione.Format(barcodeElaborazione.ValoreStringaDato);
-                                goto case TipoTranscodificaDocumentoEan128.AggiungiDescrizione;
+                                goto case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare;
 
-                            case TipoTranscodificaDocumentoEan128.AggiungiDescrizione:
+                            case TipoTranscodificaDocumentoEan128.kEan128TTD_Ignorare:
                                 {
                                     if (barcodeElaborazione.identifier.isTrasponiInDescrizione)
                                     {
