@@ -57,7 +57,7 @@ namespace VelroVel.Tests.Docs
                 }
                 ctx.SaveChanges();
             }
-            idCliente = new ClienteService(_omi).Insert(new DTOCliente { RagioneSociale1 = Unico("Cliente "), Indirizzo = "Via Roma 1", CAP = "20100", Paese = "Milano", Provincia = "MI", PartitaIva = "01234567890", IsAttivo = true, IdPagamento = idPagamento }).Value;
+            idCliente = new ClienteService(_omi).Insert(new DTOCliente { RagioneSociale1 = Unico("Cliente "), Indirizzo = "Via Roma 1", CAP = "20100", Comune = "Milano", Paese = "Milano", Provincia = "MI", PartitaIva = "01234567890", IsAttivo = true, IdPagamento = idPagamento }).Value;
             idFornitore = new FornitoreService(_omi).InsertByRagioneSociale1(Unico("Fornitore ")).Id;
             foreach (var b in new[] { barcode1, barcode2 })
             {
