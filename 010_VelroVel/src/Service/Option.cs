@@ -98,7 +98,7 @@ namespace VelroVel.Service
                     if (globalImpostazione == null)
                     {
                         // A new global setting takes the current highest idImpostazione plus one.
-                        globalImpostazione = new tabImpostazioni { descrizione = nomeImpostazione, idImpostazione = ctx.tabImpostazioni.Max(x => x.idImpostazione) + 1, UtenteUltimoAccesso = FwkMessage.NoUser, Valore = valoreImpostazione };
+                        globalImpostazione = new tabImpostazioni { descrizione = nomeImpostazione, idImpostazione = (ctx.tabImpostazioni.Max(x => (int?)x.idImpostazione) ?? 0) + 1, UtenteUltimoAccesso = FwkMessage.NoUser, Valore = valoreImpostazione };
                         ctx.Entry(globalImpostazione).State = System.Data.Entity.EntityState.Added;
                     }
                     else
