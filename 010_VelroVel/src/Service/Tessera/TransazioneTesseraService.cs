@@ -57,13 +57,13 @@ namespace VelroVel.Service.Tessera
             }
             destination.ImportoTransazione = (double)source.ImportoTransazione;
             // The amount goes to a different column depending on the card model: points cards use
-            // Punti_Conteggio, Scalare stores nothing, and every other type uses Punti_Valore.
+            // Punti_Conteggio, Borsello stores nothing, and every other type uses Punti_Valore.
             switch (_modello.Tipologia)
             {
                 case EnumeratoriDTO.EnumTesseraTipologia.Punti:                    
                     destination.Punti_Conteggio = (double)source.MovimentoCard ;
                     break;
-                case EnumeratoriDTO.EnumTesseraTipologia.Scalare:                    
+                case EnumeratoriDTO.EnumTesseraTipologia.Borsello:                    
                     break;
                 default:                    
                     destination.Punti_Valore = (double)source.MovimentoCard;                    
@@ -76,16 +76,16 @@ namespace VelroVel.Service.Tessera
             {
                 switch (source.DocumentoTipo)
                 {
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Fiscale:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Ricevuta:
                         destination.tipoDocumento = "F";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Reso:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.PrecontoDefinitivo:
                         destination.tipoDocumento = "R";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.NonFiscale:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Preconto:
                         destination.tipoDocumento = "P";
                         break;
-                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.NessunaStampa:
+                    case EnumeratoriDTO.EnumFormaDiChiusuraConto.Sospeso:
                         destination.tipoDocumento = "S";
                         break;
                 }
@@ -141,7 +141,7 @@ namespace VelroVel.Service.Tessera
             destination.IdTipoTransazione = source.idTipoTransazione ?? -1;
             destination.DataTransazione = source.DataTransazione ?? DateTime.MinValue;
             destination.ImportoTransazione = (decimal)(source.ImportoTransazione ?? 0);
-            // Reading mirrors FillDBfromDTO, except that Scalare cards read Punti_Valore even
+            // Reading mirrors FillDBfromDTO, except that Borsello cards read Punti_Valore even
             // though writing leaves it empty.
             if (_modello.Tipologia == EnumeratoriDTO.EnumTesseraTipologia.Punti)
             {
@@ -154,22 +154,22 @@ namespace VelroVel.Service.Tessera
             // An unknown or null letter leaves DocumentoTipo at its previous value.
             if (source.tipoDocumento == "S")
             {
-                destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.NessunaStampa;
+                destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Sospeso;
             }else
             {
                 if(source.tipoDocumento=="F")
                 {
-                    destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Fiscale;
+                    destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Ricevuta;
                 }else
                 {
                     if(source.tipoDocumento=="R")
                     {
-                        destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Reso;
+                        destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.PrecontoDefinitivo;
                     }else
                     {
                         if(source.tipoDocumento=="P")
                         {
-                            destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.NonFiscale;
+                            destination.DocumentoTipo = EnumeratoriDTO.EnumFormaDiChiusuraConto.Preconto;
                         }
                     }                    
                 }
