@@ -32,6 +32,7 @@ namespace VelroVel.ORM
             mb.Types().Where(t => !HasKey(t)).Configure(c => c.HasKey(KeyOf(c.ClrType)));
             mb.Properties<string>().Where(p => IsKey(p) || p.Name == "CodicePaniere").Configure(c => c.HasMaxLength(100).HasColumnType("varchar"));
 
+            mb.Entity<PIZ_tabComande>().Property(x => x.ID).HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
             mb.Entity<tabTestateRedistribuzione>().HasMany(x => x.tabDettaglioRedistribuzione).WithRequired().HasForeignKey(x => x.idTestata);
             mb.Entity<PIZ_tabTipologieConsegna>().HasMany(x => x.PIZ_tabTipologieConsegnaAttiva).WithRequired().HasForeignKey(x => x.idTipologiaConsegna);
             mb.Entity<tabSottoCategorie>().Ignore(x => x.tabSottoCategorie1).Ignore(x => x.tabSottoCategorie2);
@@ -80,6 +81,9 @@ namespace VelroVel.ORM
             ["TabArticoliFornitori"] = new[] { "IdArticolo", "IdFornitore", "CodiceArticoloFornitore" },
             ["tabarticoli_varianti"] = new[] { "idArticolo", "idVariante1", "idVariante2", "idVariante3" },
             ["tabBancheClienti"] = new[] { "IdCliente", "IdBanca" },
+            ["tabDettaglioOrdiniCliente"] = new[] { "idRiga" },
+            ["tabDettaglioOrdiniFornitore"] = new[] { "idRiga" },
+            ["tabDettaglioPreventivi"] = new[] { "IdDettaglio" },
             ["TabSottoFamiglie"] = new[] { "IdFamiglia", "IdSottoFamiglia" },
             ["tabProgressivi"] = new[] { "AnnoProgressivo", "Causale", "Prefisso" },
             ["tabPromoApplicazione"] = new[] { "idPromo", "tipoFiltro", "ValoreFiltro" },

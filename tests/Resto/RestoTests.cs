@@ -73,7 +73,7 @@ namespace VelroVel.Tests.Resto
             return dettaglio;
         }
 
-        [Fact(Skip = "waits for 008: PIZ_tabComande.ID is filled by the database (ComandaService never sets it), the code-first model makes it a plain key")]
+        [Fact]
         public void ComandaDiDuePietanzeConVariazioneSalvataRilettaEStampata()
         {
             var tavoli = SalaConDueTavoli();
