@@ -2212,6 +2212,10 @@ namespace VelroVel.ORM
             set;
         }
 
+        public string TotemRT_WebServerUsername { get; set; }
+
+        public string TotemRT_WebServerPassword { get; set; }
+
         public Nullable<bool> isStampaScontrini
         {
             get;
