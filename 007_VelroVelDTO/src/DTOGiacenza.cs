@@ -3,7 +3,7 @@ using System;
 namespace VelroVel.DTO
 {
     /// <summary>
-    /// Giacenza di un barcode in un magazzino (tabGiacenze): giacenza, ordinato, impegnato, disponibile e il
+    /// Giacenza di un barcode in un magazzino (tabGiacenze), con il suo magazzino: giacenza, ordinato, impegnato, disponibile e il
     /// venduto di due finestre di giorni, con le loro intestazioni.
     /// </summary>
     public class DTOGiacenza
@@ -13,6 +13,7 @@ namespace VelroVel.DTO
         public string Barcode { get; set; }
         public int IdArticolo { get; set; }
         public DTOProdotto DTOProdotto { get; set; }
+        public DTOMagazzino DTOMagazzino { get; set; }
         public DateTime DataAgg { get; set; }
         public decimal QtaGiacenza { get; set; }
         public decimal QtaOrdinato { get; set; }

@@ -125,8 +125,22 @@ namespace VelroVel.DTO
             Offertaprezzi = 34,
             Sospesoacliente = 35,
             RDA = 36,
+            // Booklet reasons read by BollettarioService: warehouse movements 38-45, customer-order
+            // kinds 46-47, supplier-order kinds 48-49 (numbers from the free range after 37).
+            InvioInFiliale = 38,
+            RientroDaFiliale = 39,
+            InvioInConto = 40,
+            RientroDaContoLavorazione = 41,
+            ConsegnaPerLavorazione = 42,
+            RientroLavorato = 43,
+            DDTInvio = 44,
+            DDTRipresoInMagazzino = 45,
+            PropostaDiOrdine = 46,
+            OrdineProduzione = 47,
+            OrdineRiordino = 48,
+            OrdineMRP = 49,
             /// <summary>
-            /// 62 stands alone between 37 and 1000. Casting any number from 38 to 61 produces no
+            /// 62 stands alone between 49 and 1000. Casting any number from 50 to 61 produces no
             /// member.
             /// </summary>
             Precontipizzeria = 62,
