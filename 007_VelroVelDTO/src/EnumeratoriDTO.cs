@@ -535,7 +535,7 @@ namespace VelroVel.DTO
         }
 
         /// <summary>
-        /// ComVisible. Values 0 to 17 are contiguous, followed by three outliers: bcAcquisibile
+        /// ComVisible. Values 0 to 29 are contiguous, followed by three outliers: bcAcquisibile
         /// 255, bcNonAcquisibile -1 and bcSerialeSingolo 256. An unchecked narrowing to byte turns
         /// 256 into 0, which is bcBarcodeLetto, and -1 into 255, which is bcAcquisibile. The full
         /// int must therefore be kept.
@@ -561,6 +561,20 @@ namespace VelroVel.DTO
             bcArticoloAlternativo = 15,
             bcDataScadenza = 16,
             bcEAN128 = 17,
+            // Kinds the barcode workflow (WorkFlowDocumento) keys steps on, set by the callers
+            // rather than by the classifier; Eurobil is a receipt barcode (Eurobil_PrefissoScontrino).
+            Eurobil = 18,
+            BarcodeCliente = 19,
+            BarcodePalletJollyCarico = 20,
+            BarcodeJollyCarico = 21,
+            BarcodeJollyCarrelloCarico = 22,
+            BarcodeBollaIn = 23,
+            BarcodeBollaOut = 24,
+            BarcodeTastiera = 25,
+            BarcodeOperazione = 26,
+            BarcodeAsset = 27,
+            BarcodeScadenzaStrumento = 28,
+            CodiceDaStampare = 29,
             bcAcquisibile = 255,
             bcNonAcquisibile = -1,
             bcSerialeSingolo = 256
@@ -674,8 +688,8 @@ namespace VelroVel.DTO
         }
 
         /// <summary>
-        /// ComVisible. Codes 0 to 26 are contiguous, so every int in that range maps to a member. A
-        /// new operation needs 27 or higher, because reusing an existing number would make two
+        /// ComVisible. Codes 0 to 38 are contiguous, so every int in that range maps to a member. A
+        /// new operation needs 39 or higher, because reusing an existing number would make two
         /// names share it.
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(true)]
@@ -707,7 +721,19 @@ namespace VelroVel.DTO
             ForzaRicorsione = 23,
             TrasformazioneAutomatica = 24,
             TrasformazioneManuale = 25,
-            SelezioneSerialeSingolo = 26
+            SelezioneSerialeSingolo = 26,
+            SelezioneBarcode = 27,
+            SelezioneLottoSingolo = 28,
+            SelezioneDataScadenzaSingolo = 29,
+            CaricaPrezziAcquisto = 30,
+            CaricaCodiceCliente = 31,
+            CaricaBarcodeTastiera = 32,
+            AggiungiArticoloJollyCarico = 33,
+            AggiungiArticoloJollyPallet = 34,
+            AggiungiArticoloDaBarcode = 35,
+            CaricaNumeroBollaOut = 36,
+            CaricaBarcodeOperazione = 37,
+            ConfermaReso = 38
         }
 
         /// <summary>
@@ -1871,7 +1897,8 @@ namespace VelroVel.DTO
             MovimentoMagazzinoScarico = 7,
             MovimentoMagazzinoNeutro = 8,
             ColloInventario = 9,
-            ColloGenerico = 10
+            ColloGenerico = 10,
+            rigaControvalore = 11
         }
 
         /// <summary>

@@ -209,6 +209,16 @@ namespace VelroVel.Service
         }
 
         /// <summary>
+        /// Registers an expiry date of the article as its own (hidden) barcode, with a new internal code.
+        /// </summary>
+        public DTOBarcode AddDataScadenza(int idArticolo, DateTime dataScadenza)
+        {
+            var dtoBarcode = new DTOBarcode { IdArticolo = idArticolo, Barcode = GeneraBarcode(idArticolo), DataScadenza = dataScadenza, NonVisibile = true };
+            Insert(dtoBarcode);
+            return GetByBarcodeLight(dtoBarcode.Barcode);
+        }
+
+        /// <summary>
         /// A new internal EAN-13 for the article: the PrefissoBarcode option, the article id and a
         /// two-digit counter (the first one not yet registered), then the check digit.
         /// </summary>

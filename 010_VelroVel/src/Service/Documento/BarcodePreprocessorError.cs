@@ -16,7 +16,7 @@ namespace VelroVel.Service.Documento
         }
         public override List<DTOStrutturaAcquisizioneBarcode> OperazioneAutomatica(ref DTOStrutturaAcquisizioneBarcode entita)
         {
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Terminata;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
             // errorMessage is a format string in which {0} is replaced by the scanned barcode.
             entita.UserMessage = string.Format(errorMessage, entita.Barcode);
             return null;

@@ -52,7 +52,7 @@ namespace VelroVel.Service.Documento
             // Produces one fresh step record per workflow operation, in workflow order and all
             // NonElaborata, so assigning the result to ListaOperazioni discards any earlier
             // progress.
-            return getOperazioni(entita).Select(x => new DTOOperazioneTrasformazioneBarcode { Stato = EnumStatoOperazioneTrasformazioneBarcode.NonElaborata, TipoOperazione = x.TipoOperazione }).ToList();
+            return getOperazioni(entita).Select(x => new DTOOperazioneTrasformazioneBarcode { Stato = EnumStatoOperazioneTrasformazioneBarcode.NonGestito, TipoOperazione = x.TipoOperazione }).ToList();
         }
 
         /// <summary>
@@ -136,12 +136,12 @@ namespace VelroVel.Service.Documento
         {
             switch (tipoDoc)
             {
-                case TipoRigaDocumento.Carico:
-                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.Scarico);
-                case TipoRigaDocumento.Scarico:
-                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.Carico);
-                case TipoRigaDocumento.Raccolta:
-                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.Raccolta);
+                case TipoRigaDocumento.ColloCarico:
+                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.ColloScarico);
+                case TipoRigaDocumento.ColloScarico:
+                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.ColloCarico);
+                case TipoRigaDocumento.ColloInventario:
+                    return new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.ColloInventario);
                 default:
                     return new BaseBarcodePreprocessorService(OptionManagerIdentifier, tipoDoc);
             }
@@ -203,7 +203,7 @@ namespace VelroVel.Service.Documento
                     // The user's answer is applied only to a step that is NonElaborata or
                     // InAttesaConferma, and only when no automatic callback is set; every other
                     // entry passes through unchanged.
-                    if (control.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.NonElaborata || control.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.InAttesaConferma)
+                    if (control.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.NonGestito || control.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente)
                     {
                         if (CallBackTrasformazioneAutomatica == null)
                         {
@@ -228,7 +228,7 @@ namespace VelroVel.Service.Documento
                                         // not treat it as pending again.
                                         if (n.ProssimaOperazione != null && n.ProssimaOperazione.TipoOperazione == operazione)
                                         {
-                                            n.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Elaborata;
+                                            n.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
                                         }
                                     }
                                     filtrati.AddRange(nuoveOperazioni);
@@ -237,7 +237,7 @@ namespace VelroVel.Service.Documento
                                 // whether or not the entry was queued.
                                 if (control.ProssimaOperazione != null && control.ProssimaOperazione.TipoOperazione == operazione)
                                 {
-                                    control.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Elaborata;
+                                    control.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
                                 }
                                 continue; // non accodare alla lista finale
                             }
@@ -273,7 +273,7 @@ namespace VelroVel.Service.Documento
                 // rebuilt below. Example: an unknown code registered for a lot-managed article,
                 // with no bill of materials or serial numbers, becomes Lotti and receives the
                 // Lotti workflow.
-                if (ListaInIngresso[pos].Tipo == EnumTipoBarcode.Sconosciuto)
+                if (ListaInIngresso[pos].Tipo == EnumTipoBarcode.bcBarcodeLetto)
                 {
                     var temp = ListaInIngresso[pos];
                     CheckType(ref temp);
@@ -292,7 +292,7 @@ namespace VelroVel.Service.Documento
                     throw new NotImplementedException();
                 }
                 // succede qualcosa con gli stati 
-                if (ListaInIngresso[pos].ListaOperazioni.Any(x => x.Stato == EnumStatoOperazioneTrasformazioneBarcode.Errore))
+                if (ListaInIngresso[pos].ListaOperazioni.Any(x => x.Stato == EnumStatoOperazioneTrasformazioneBarcode.InErrore))
                 {
                     BarcodeElaborati.InErrore.Add(ListaInIngresso[pos]);
                     continue;
@@ -308,7 +308,7 @@ namespace VelroVel.Service.Documento
                 // step's state, so the bucket is chosen from the state afterwards. With the
                 // callback set, no interaction is built and the entry is sorted by its current
                 // state.
-                if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.InAttesaConferma)
+                if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente)
                 {
                     if (CallBackTrasformazioneAutomatica == null)
                     {
@@ -321,16 +321,16 @@ namespace VelroVel.Service.Documento
 
                     // Only waiting and error are accepted after this point; any other state throws
                     // NotImplementedException.
-                    if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.InAttesaConferma)
+                    if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente)
                         BarcodeElaborati.RichiestaConferma.Add(ListaInIngresso[pos]);
-                    else if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.Errore)
+                    else if (ListaInIngresso[pos].ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.InErrore)
                         BarcodeElaborati.InErrore.Add(ListaInIngresso[pos]);
                     else
                         throw new NotImplementedException();
                     continue; //non seguire il resto della trasformazione
                 }
                 // a questo punto tutte le operazioni devono essere concluse
-                if (ListaInIngresso[pos].ListaOperazioni.All(x => x.Stato == EnumStatoOperazioneTrasformazioneBarcode.Elaborata))
+                if (ListaInIngresso[pos].ListaOperazioni.All(x => x.Stato == EnumStatoOperazioneTrasformazioneBarcode.Gestito))
                 {
                     // Entries whose steps are not all Elaborata stay in the list and get another
                     // automatic step.
@@ -411,7 +411,7 @@ namespace VelroVel.Service.Documento
             // searches cut their prefixes from it.
             string locbarcode = entita.Barcode;
             // Entries that already have a type are left as they are and reported as final.
-            if (entita.Tipo != EnumTipoBarcode.Sconosciuto) return true;
+            if (entita.Tipo != EnumTipoBarcode.bcBarcodeLetto) return true;
             entita.Barcode = AddCheckDigit(entita.Barcode);
             // The scale PLU is used only when the completed barcode is not registered to an
             // article. The barcode then becomes the first barcode of the article with that PLU, or
@@ -433,7 +433,7 @@ namespace VelroVel.Service.Documento
             // The configured generic barcode is recognised before the barcode table is searched.
             if (entita.Barcode == GestoreOpzioni.StrBarCodeGenerico)
             {
-                entita.Tipo = EnumTipoBarcode.Generico;
+                entita.Tipo = EnumTipoBarcode.bcGenerici;
                 return true;
             }
 
@@ -452,7 +452,7 @@ namespace VelroVel.Service.Documento
                 var barcodeResult = new BarcodePesoStructService(OptionManagerIdentifier, true).GetMatch(entita.Barcode);
                 if (barcodeResult != null && barcodeResult.idRiga > 0)
                 {
-                    entita.Tipo = EnumTipoBarcode.BilanciaInternoAziendale;
+                    entita.Tipo = EnumTipoBarcode.bcPesoBilancia;
                     entita.idBarcodePesoStruct = barcodeResult.idRiga;
                     return true;
                 }
@@ -461,7 +461,7 @@ namespace VelroVel.Service.Documento
                 if (entita.Barcode.Length >= 12
                 && ((entita.Barcode.Substring(0, 2)) == GestoreOpzioni.PrefissoBarcodeColli.OptionValue))
                 {
-                    entita.Tipo = EnumTipoBarcode.Colli;
+                    entita.Tipo = EnumTipoBarcode.bcCollo;
                     return true;
                 }
                 if (entita.Barcode.Length >= 12
@@ -481,7 +481,7 @@ namespace VelroVel.Service.Documento
                         {
                             entita.Barcode = (from b in Utilities.GetBarcodeByCondition(_dbPos, x => x.BarCode == locbarcode.Substring(0, GestoreOpzioni.nCarParzialeBc[i].OptionValue))
                                               select b).FirstOrDefault()?.BarCode;
-                            entita.Tipo = EnumTipoBarcode.BarcodeParziale;
+                            entita.Tipo = EnumTipoBarcode.bcBarcodeParziale;
                             return false;
                         }
                     }
@@ -506,7 +506,7 @@ namespace VelroVel.Service.Documento
                     {
                         if (Utilities.GetBarcodeByCondition(_dbPos, x => x.BarCode == locbarcode).Any())
                         {
-                            entita.Tipo = EnumTipoBarcode.BarcodeParziale;
+                            entita.Tipo = EnumTipoBarcode.bcBarcodeParziale;
                             entita.Barcode = (from b in Utilities.GetBarcodeByCondition(_dbPos, x => x.BarCode == locbarcode)
                                               select b).FirstOrDefault()?.BarCode;
                             return false;
@@ -524,18 +524,18 @@ namespace VelroVel.Service.Documento
                     {
                         entita.Barcode = (from b in Utilities.GetBarcodeByContition(articolocod, x => true)
                                           select b).FirstOrDefault()?.BarCode;
-                        entita.Tipo = EnumTipoBarcode.CodArt;
+                        entita.Tipo = EnumTipoBarcode.bcCodiceArticolo;
                         return false;
                     }
                 }
 
                 if (CheckisEAN128(ref entita))
                 {
-                    entita.Tipo = EnumTipoBarcode.Ean128;
+                    entita.Tipo = EnumTipoBarcode.bcEAN128;
                     return true;
                 }
 
-                entita.Tipo = EnumTipoBarcode.BarcodeNonRegistrato;
+                entita.Tipo = EnumTipoBarcode.bcBarcodeInesistente;
                 return true;
             }
             // A registered barcode sets the article. An empty barcode skips every pattern above,
@@ -543,7 +543,7 @@ namespace VelroVel.Service.Documento
             // Errore unless a barcode row with an empty code exists.
             if (matchingItemCode != null)
                 entita.idArticolo = matchingItemCode.idArticolo;
-            entita.Tipo = EnumTipoBarcode.Risolto;
+            entita.Tipo = EnumTipoBarcode.bcAcquisibile;
             return false;
         }
 
@@ -562,7 +562,7 @@ namespace VelroVel.Service.Documento
             // A missing row ends as Errore with a message for the user.
             if (barcode == null)
             {
-                entita.Tipo = EnumTipoBarcode.Errore;
+                entita.Tipo = EnumTipoBarcode.bcNonAcquisibile;
                 entita.UserMessage = "Barcode not loaded internal error";
                 return;
             }
@@ -576,7 +576,7 @@ namespace VelroVel.Service.Documento
                     if (GestoreOpzioni.PuntoCassaApriDistintaBaseLetturaBC.OptionValue == 1
                         && (entita.CollDistintaBase == null || entita.CollDistintaBase.Count <= 0))
                     {
-                        entita.Tipo = EnumTipoBarcode.DistintaBase;
+                        entita.Tipo = EnumTipoBarcode.bcDistinta;
                         return;
                     }
                 }
@@ -587,7 +587,7 @@ namespace VelroVel.Service.Documento
                 // A barcode that is itself marked as a serial number skips this type.
                 if (!barcode.isNumSeriale.HasValue || !barcode.isNumSeriale.Value)
                 {
-                    entita.Tipo = EnumTipoBarcode.NumeroDiSerie;
+                    entita.Tipo = EnumTipoBarcode.bcSeriale;
                     return;
                 }
             }
@@ -599,7 +599,7 @@ namespace VelroVel.Service.Documento
                     // Barcodes marked NonVisibile skip the lot type.
                     if (!barcode.NonVisibile.HasValue || !barcode.NonVisibile.Value)
                     {
-                        entita.Tipo = EnumTipoBarcode.Lotti;
+                        entita.Tipo = EnumTipoBarcode.bcDataScadenza;
                         return;
                     }
                 }
@@ -609,7 +609,7 @@ namespace VelroVel.Service.Documento
             {
                 if (barcode.IsBarcodeScatola.Value)
                 {
-                    entita.Tipo = EnumTipoBarcode.ScatolaSaldata;
+                    entita.Tipo = EnumTipoBarcode.bcConfezione;
                     return;
                 }
             }
@@ -619,7 +619,7 @@ namespace VelroVel.Service.Documento
             {
                 if (barcode.tabArticoli.idArticoloRAEE.Value > 0)
                 {
-                    entita.Tipo = EnumTipoBarcode.Raee;
+                    entita.Tipo = EnumTipoBarcode.bcArticoloRAEE;
                     return;
                 }
             }
@@ -632,7 +632,7 @@ namespace VelroVel.Service.Documento
                     // IdAlternativo.
                     if (_dbPos.tabArticoli.Any(x => x.IdAlternativo != null && x.IdAlternativo == barcode.tabArticoli.IdAlternativo && x.idArticolo != barcode.idArticolo))
                     {
-                        entita.Tipo = EnumTipoBarcode.Alternativo;
+                        entita.Tipo = EnumTipoBarcode.bcArticoloAlternativo;
                         return;
                     }
                 }
@@ -656,7 +656,7 @@ namespace VelroVel.Service.Documento
             // only in DatiEan128.
             entita.Barcode = "";
             entita.DatiEan128 = dati;
-            entita.Tipo = EnumTipoBarcode.Ean128;
+            entita.Tipo = EnumTipoBarcode.bcEAN128;
 
             return true;
         }
@@ -703,11 +703,11 @@ namespace VelroVel.Service.Documento
                 // An Indeterminato step can be resolved only by the automatic callback, which
                 // receives the entry, the step type and the document type; without the callback
                 // the step is set to Errore.
-                if (entita.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.Indeterminato)
+                if (entita.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.UsaCallBackLegacy)
                 {
                     if (CallBackTrasformazioneAutomatica == null)
                     {
-                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Errore;
+                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                         entita.UserMessage = $"Automation error - Transformation callback must still be set";
                         return null;
                     }
@@ -721,14 +721,14 @@ namespace VelroVel.Service.Documento
                     result = (getOperazioni(entita)).FirstOrDefault(x => x.TipoOperazione == operazione.TipoOperazione).OperazioneAutomatica(ref entita);
 
                     if (entita.ProssimaOperazione != null && entita.ProssimaOperazione.TipoOperazione == operazione.TipoOperazione &&
-                        entita.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.NonElaborata)
-                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Elaborata;
+                        entita.ProssimaOperazione.Stato == EnumStatoOperazioneTrasformazioneBarcode.NonGestito)
+                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
                 }
 
                 return result;
             }
             if (entita.ProssimaOperazione != null)
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Errore;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
             // With no pending step the entry gets an automation message and is kept.
             entita.UserMessage = $"Automation Error: qui non ci dovrei mai arrivare";
             return null;

@@ -47,6 +47,37 @@ namespace VelroVel.Service.Documento
             return this;
 
         }
+
+        /// <summary>
+        /// Expiry barcodes of the entry's article with stock in the current warehouse, earliest
+        /// expiry first (the FEFO order the sale split relies on).
+        /// </summary>
+        protected List<DTOSelezioneBarcode> getScadenzeDisponibili(DTOStrutturaAcquisizioneBarcode entita)
+        {
+            var locbc = entita.Barcode;
+            int idArticolo = PreProcessor._dbAzienda.tabBarcode.FirstOrDefault(x => x.BarCode == locbc)?.idArticolo ?? entita.idArticolo;
+            int idMagazzino = PreProcessor.idMagazzino;
+            return (from b in PreProcessor._dbAzienda.tabBarcode
+                    join g in PreProcessor._dbAzienda.tabGiacenze on b.BarCode equals g.Barcode
+                    where b.idArticolo == idArticolo && b.DataScadenza != null && g.IdMagazzino == idMagazzino && g.Giacenza > 0
+                    orderby b.DataScadenza
+                    select new { b.BarCode, b.DataScadenza, g.Giacenza }).ToList()
+                .Select(x => new DTOSelezioneBarcode { Barcode = x.BarCode, DataScadenza = x.DataScadenza.Value, OutGiacenza = (double)x.Giacenza }).ToList();
+        }
+
+        /// <summary>
+        /// Serial barcodes of the article that have no stock in the current warehouse, i.e. the
+        /// serials that a load may still bring in.
+        /// </summary>
+        protected List<DTOSelezioneBarcode> getSerialiGiacenzaZero(int idArticolo)
+        {
+            int idMagazzino = PreProcessor.idMagazzino;
+            return (from b in PreProcessor._dbAzienda.tabBarcode
+                    where b.idArticolo == idArticolo && b.isNumSeriale == true
+                        && !PreProcessor._dbAzienda.tabGiacenze.Any(g => g.Barcode == b.BarCode && g.IdMagazzino == idMagazzino && g.Giacenza > 0)
+                    select b.BarCode).ToList()
+                .Select(x => new DTOSelezioneBarcode { Barcode = x, InQtaUtente = 0, OutGiacenza = 0 }).ToList();
+        }
     }//class
 
     public class CaricaQuantitaPicking : BaseOperazioneTrasformazione
@@ -64,7 +95,7 @@ namespace VelroVel.Service.Documento
             // Articles flagged for manual quantity force the operator to confirm the quantity even
             // if one was scanned.
             if (articolo?.QuantitaManuale??false)
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Bloccante;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             return null;
         }//metodo
 
@@ -103,7 +134,7 @@ namespace VelroVel.Service.Documento
 
 
             // A lot number always counts as one unit, without a database lookup.
-            if (entita.Tipo == EnumTipoBarcode.numLotto)
+            if (entita.Tipo == EnumTipoBarcode.bcDataScadenza)
             {
                 entita.Quantita = 1;
                 return null;
@@ -142,7 +173,7 @@ namespace VelroVel.Service.Documento
                 return null;
             }
             // No quantity could be derived, so the operator is asked for it.
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Bloccante;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             return null;
 
 
@@ -192,7 +223,7 @@ namespace VelroVel.Service.Documento
             {
                 if (!(ownerShip.Visibile ?? true))
                 {
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                     entita.UserMessage = "L'articolo non è acquisibile in questo negozio";
                 }
             }
@@ -234,12 +265,12 @@ namespace VelroVel.Service.Documento
             // everyone else is refused outright with a message.
             if (!(articolo.Attivo))
             {
-                if (permessi.PossiedePermesso(idUtente, PermessiUtente.VendBloccatoInformatica))
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Bloccante;
+                if (permessi.PossiedePermesso(idUtente, PermessiUtente.kPermUsaArticoliBlocccati))
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
                 else
                 {
                     entita.UserMessage = "Attenzione **ARTICOLO BLOCCATO**";
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 }
             }
             return null;
@@ -264,7 +295,7 @@ namespace VelroVel.Service.Documento
         {
             // Reached for unknown codes: the row is always refused and the code is quoted to the
             // operator.
-            entita.ProssimaOperazione.Stato =  EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+            entita.ProssimaOperazione.Stato =  EnumStatoOperazioneTrasformazioneBarcode.InErrore;
             entita.UserMessage = String.Format("Il Barcode {0} non è stato trovato nell'anagrafica", entita?.Barcode);
             return null;
         }//metodo

@@ -21,7 +21,7 @@ namespace VelroVel.Service.Documento
             // An unknown label layout ends the pipeline without a message.
             if (r == null)
             {
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Terminata;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 return null;
             }
 
@@ -31,7 +31,7 @@ namespace VelroVel.Service.Documento
             // Label positions are 1-based, hence the minus one. A barcode shorter than the layout
             // throws.
             entita.Barcode = bc.Substring(r.codiceArticolo_inizio - 1, r.codiceArticolo_Lunghezza);
-            if (r.TipobcBilancia == TipoBarcodeBilancia.Pesata)
+            if (r.TipobcBilancia == TipoBarcodeBilancia.Peso)
             {
                 datastring = bc.Substring(r.pesata_inizio - 1, r.pesata_lunghezza);
             }
@@ -45,7 +45,7 @@ namespace VelroVel.Service.Documento
             {
                 var numerodecimali = 0;
                 numerodecimali = r.TipobcBilancia == TipoBarcodeBilancia.Prezzo ? r.prezzo_numeroCifreDecimali : r.pesata_numeroCifreDecimali;
-                if (r.TipobcBilancia == TipoBarcodeBilancia.Pesata)
+                if (r.TipobcBilancia == TipoBarcodeBilancia.Peso)
                 {
                     // Example: "01250" with 3 decimal digits gives 1.250.
                     entita.Quantita = Math.Round(idarticolo / Math.Pow(10, numerodecimali), numerodecimali);
@@ -63,7 +63,7 @@ namespace VelroVel.Service.Documento
                     .FirstOrDefault();
             if (dbRecordBarcode == null)
             {
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Terminata;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 entita.UserMessage = "Il Codice PLU non è stato trovato nell'anagrafica";
                 return null;
             }
@@ -76,7 +76,7 @@ namespace VelroVel.Service.Documento
             // below changes the state to StampaCartellino.
             if (r.TipobcBilancia == TipoBarcodeBilancia.Prezzo)
             {
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InterrompiConfermaReInterazione;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             }
             if (r.TipobcBilancia == TipoBarcodeBilancia.Prezzo)
             {
@@ -95,7 +95,7 @@ namespace VelroVel.Service.Documento
                         // The quantity is worked out from the price. Example: 3.00 at a list price
                         // of 2.00 gives 1.5, and the price is then set to the unit list price.
                         entita.Quantita = Math.Round((entita.Prezzo / dbprezzo.PrezzoVendita.Value), 5);
-                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.StampaCartellino;
+                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
                         entita.Prezzo = dbprezzo.PrezzoVendita.Value;
                     }
                 }

@@ -22,8 +22,8 @@ namespace VelroVel.Service.Documento
             // Offline there is no stock to check, so the line always passes.
             if (GlobalSettings.ModalitaOffline) return null;
 
-            if (PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.DISATTIVO
-                || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.NON_BLOCCA_VENDITA) return null;
+            if (PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.Nessuno
+                || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.ControllaDisponibilitaEChiedi) return null;
 
             // Zero or negative quantities, such as returns, are never checked.
             if (entita.Quantita <= 0) return null;
@@ -36,11 +36,11 @@ namespace VelroVel.Service.Documento
             {
                 // Both blocking settings stop the line; any other active setting leaves it in
                 // processing so the user can choose.
-                if (PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.BLOCCA_VENDITA
-                    || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.BLOCCA_VENDITA_CASSA)
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.BLOCCANTE;
+                if (PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.ControllaGiacenzaEBlocca
+                    || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.ControllaDisponibilitaEBlocca)
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 else
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.ELABORAZIONE;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
 
                 entita.UserMessage = $"La giacenza dell'articolo non è sufficiente (Richiesti {entita.Quantita} , Disponibili {giacenzaArticolo})";
             }

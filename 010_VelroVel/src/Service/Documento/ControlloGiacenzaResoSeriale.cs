@@ -33,7 +33,7 @@ namespace VelroVel.Service.Documento
                     if (giacenza > 0)
                     {
                         entita.UserMessage = "La giacenza del seriale deve essere uguale a 0";
-                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.BLOCCANTE;
+                        entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                     }
                 }
             }

@@ -68,7 +68,7 @@ namespace VelroVel.Service.Documento
             if (domanda.SelezioneMultipla == null)
             {
                 //Nulla di che preoccuparsi
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 entita.UserMessage = "";
                 return null;
             }
@@ -124,7 +124,7 @@ namespace VelroVel.Service.Documento
                     {
                         // A barcode record is added for every entered expiry date with a positive
                         // quantity, and its code is used for the clone.
-                        DTOBarcode dbc = bService.AddDataScadenza(bc.DataScadenza);
+                        DTOBarcode dbc = bService.AddDataScadenza(entita.idArticolo, bc.DataScadenza);
                         DTOStrutturaAcquisizioneBarcode clone = entita.JSonClone<DTOStrutturaAcquisizioneBarcode>();
                         clone.Barcode = dbc.Barcode;
                         clone.Quantita = bc.InQtaUtente;
@@ -141,7 +141,7 @@ namespace VelroVel.Service.Documento
         {
             // Used when the barcode has no article, so the row continues to the next step instead
             // of being stopped.
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuataPassaAltrimenti;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
             return null;
         }
         protected void CheckCampiObbligatori(ref DTOStrutturaAcquisizioneBarcode entita)
@@ -157,7 +157,7 @@ namespace VelroVel.Service.Documento
                 if (!op.InOutPrezzo.HasValue)
                 {
                     GlobalSettings.Log.Error(new VelroVelServiceException(FwkMessage.MancaPrezzo, entita), null);
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                     return;
                 }
                 entita.Prezzo = op.InOutPrezzo.Value;
@@ -198,7 +198,7 @@ namespace VelroVel.Service.Documento
                 if (risposta == null || risposta.OutQuantita == 0)
                 {
                     entita.UserMessage = "";
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.NonEffettuata;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                     return;
                 }
                 entita.Quantita = risposta.OutQuantita;
@@ -219,8 +219,8 @@ namespace VelroVel.Service.Documento
 
             Boolean isGiacenza = false;
             // Both partial-stock notice types use the available quantity instead of total stock.
-            Boolean isGiacenzaParziale = PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.GiacenzaParzialeTotale
-                || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.GiacenzaParzialeVariante;
+            Boolean isGiacenzaParziale = PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.ControllaDisponibilitaEBlocca
+                || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue == TipoAvvisoGiacenza.ControllaDisponibilitaEChiedi;
             double giacenza = 0;
             var artibolo = PreProcessor._dbAzienda.tabBarcode.FirstOrDefault(x => x.BarCode == entita.Barcode);
 
@@ -275,7 +275,7 @@ namespace VelroVel.Service.Documento
         {
             // Blocking status stops automatic handling so the step's question is shown to the
             // operator.
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Bloccante;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             return null;
         }
 

@@ -14,7 +14,7 @@ namespace VelroVel.Service.Documento
         {
             // Marking the caller's barcode Invalido is the whole effect; because it is passed by
             // ref, the change reaches the caller's variable, and null returns no new barcodes.
-            entita.Tipo = EnumTipoBarcode.Invalido;
+            entita.Tipo = EnumTipoBarcode.bcBarcodeLetto;
             return null;
         }
 

@@ -14,7 +14,7 @@ namespace VelroVel.Service.Documento
 
         public List<DTOStrutturaAcquisizioneBarcode> OperazioneAutomatica(ref DTOStrutturaAcquisizioneBarcode entita)
         {
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InterrompiConfermaReInterazione;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             return null;
         }
 

@@ -23,7 +23,7 @@ namespace VelroVel.Service.Documento
                 // questa operazione. per sicurezza però vado a forzarla qua
                 return ForzaTipoAcquisibile(ref entita);
             }
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.TrasformazioneSuccesso;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
             return null;
         }
 

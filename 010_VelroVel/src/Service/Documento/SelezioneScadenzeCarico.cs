@@ -10,7 +10,7 @@ namespace VelroVel.Service.Documento
 {
     public class SelezioneScadenzeCarico : BaseOperazioneTrasformazione
     {
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.GestioneScadenzeCarico;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.EsplodiBarcodeScadenza;
 
         /// <summary>
         /// Choosing expiry dates on a load always needs the user, so this step never resolves

@@ -12,7 +12,7 @@ namespace VelroVel.Service.Documento
         /// <summary>
         /// This step reports the same operation type as the load expiry step.
         /// </summary>
-        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.GestioneScadenzeCarico;
+        public override EnumTipoOperazioneTrasformazioneBarcode TipoOperazione { get; } = EnumTipoOperazioneTrasformazioneBarcode.EsplodiBarcodeScadenza;
 
 
         /// <summary>
@@ -23,12 +23,12 @@ namespace VelroVel.Service.Documento
         {
             switch (PreProcessor.GestoreOpzioni.ModoEsplosioneScadenza.OptionValue)
             {
-                case TipoEsplosioneGiacenza.FefoAutomatico:
+                case TipoEsplosioneGiacenza.FefoSenzaControllo:
                     return getproductsByFefo( entita);
-                case TipoEsplosioneGiacenza.Ultimo:
-                case TipoEsplosioneGiacenza.Chiedi:
+                case TipoEsplosioneGiacenza.NoFefo:
+                case TipoEsplosioneGiacenza.FefoConControllo:
                 default:
-                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.ProcediAlloStepSuccessivo;
+                    entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
                     break;
             }
             return null;
@@ -43,7 +43,7 @@ namespace VelroVel.Service.Documento
             var disponibili = getScadenzeDisponibili(entita);
             if (!disponibili.Any())
             {
-                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.Terminata;
+                entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.InErrore;
                 entita.UserMessage = string.Format("Il Barcode {0} non è stato trovato nell'anagrafica", entita.Barcode);
                 return null;
             }
@@ -80,7 +80,7 @@ namespace VelroVel.Service.Documento
                 var omv = entita.JSonClone();
                 omv.Barcode = obc.Barcode;
                 omv.ListaOperazioni = null;
-                omv.Tipo = EnumTipoBarcode.Articolo;
+                omv.Tipo = EnumTipoBarcode.bcAcquisibile;
                 omv.Quantita=obc.InQtaUtente;
                 r.Add(omv);
             }
@@ -101,7 +101,7 @@ namespace VelroVel.Service.Documento
                 OutDomanda = entita.Quantita <= 1 ? "Selezionare la data di consumazione per l'articolo" : "Selezionare le date di consumazione per l'articolo",
                 //devo far si che il client non possa aggiungere articiolo se e' nello stesso step del barcode, dato che potrebbe o non potrebbe avere scadenze
                 OutPossoAggiungereScadenze = false,
-                OutPossoSuperareGiacenza = PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue==TipoAvvisoGiacenza.AvvisaMaConsenti || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue==TipoAvvisoGiacenza.NonAvvisare,
+                OutPossoSuperareGiacenza = PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue==TipoAvvisoGiacenza.ControllaGiacenzaEChiedi || PreProcessor.GestoreOpzioni.PCassaAvvisoGiacenza.OptionValue==TipoAvvisoGiacenza.Nessuno,
                 OutQuantitaTotale = entita.Quantita
             };
 

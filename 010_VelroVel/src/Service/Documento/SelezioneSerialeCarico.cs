@@ -17,7 +17,7 @@ namespace VelroVel.Service.Documento
         /// </summary>
         public override List<DTOStrutturaAcquisizioneBarcode> OperazioneAutomatica(ref DTOStrutturaAcquisizioneBarcode entita)
         {
-            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.ProcediAlloStepSuccessivo;
+            entita.ProssimaOperazione.Stato = EnumStatoOperazioneTrasformazioneBarcode.RichiediInterazioneUtente;
             return null;
         }
 

@@ -11,6 +11,14 @@ namespace VelroVel.Service.Documento
     public static class Utilities
     {
         /// <summary>
+        /// True for a null or empty code.
+        /// </summary>
+        public static bool IsNullOrEmptyString(this string s)
+        {
+            return string.IsNullOrEmpty(s);
+        }
+
+        /// <summary>
         /// estrae tutti i barcode rispetto al filtro
         /// </summary>
         /// <param name="Context">contesto</param>

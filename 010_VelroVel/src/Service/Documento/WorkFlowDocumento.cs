@@ -81,30 +81,30 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (tb)
                 {
-                    case EnumTipoBarcode.BarcodeNeutro:
+                    case EnumTipoBarcode.bcPesoBilancia:
                         // ForzaRicorsione ends the chain after a transformation, so the processing
                         // that follows sees the transformed barcode.
                         work.Add(new CaricaPesoFromBarcodeBilancia()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         // Quantity is read before the package barcode is transformed, and
                         // recursion follows, so the inner barcode gets its own steps.
                         work.Add(new CaricaQuantita()); work.Add(new TrasformaBarcodeConfezione()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         work.Add(new SelezioneSerialeCarico());
                         break;
                     case EnumTipoBarcode.BarcodePalletJollyCarico:
                     case EnumTipoBarcode.BarcodeCliente:
                         work.Add(new GestisciBarcodeInesistente());
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         work.Add(new GestisciBarcodeInesistente());
                         break;
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.Add(new SelezioneScadenzeCarico()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.EAN128:
+                    case EnumTipoBarcode.bcEAN128:
                         work.Add(new TrasformaEAN128()); work.Add(new ForzaRicorsione());
 
                         break;
@@ -143,13 +143,13 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (tb)
                 {
-                    case EnumTipoBarcode.BarcodeNeutro:
+                    case EnumTipoBarcode.bcPesoBilancia:
                         work.Add(new CaricaPesoFromBarcodeBilancia()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         work.Add(new CaricaQuantita()); work.Add(new TrasformaBarcodeConfezione()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneSerialeCarico());
                         break;
@@ -157,14 +157,14 @@ namespace VelroVel.Service.Documento
                     case EnumTipoBarcode.BarcodeCliente:
                         work.Add(new GestisciBarcodeInesistente());
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         work.Add(new GestisciBarcodeInesistente());
                         break;
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneScadenzeCarico()); work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.EAN128:
+                    case EnumTipoBarcode.bcEAN128:
                         work.Add(new TrasformaEAN128()); work.Add(new ForzaRicorsione());
 
                         break;
@@ -201,11 +201,11 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (tb)
                 {
-                    case EnumTipoBarcode.BarcodeAlternativo:
+                    case EnumTipoBarcode.bcArticoloAlternativo:
                         work.AddRange(commonOperazioni);
                         work.Add(new RicercaAlternativi());
                         break;
-                    case EnumTipoBarcode.ArticoloRaee:
+                    case EnumTipoBarcode.bcArticoloRAEE:
                         work.AddRange(commonOperazioni);
                         work.Add(new CaricaArticoloRAEE());
                         break;
@@ -213,12 +213,12 @@ namespace VelroVel.Service.Documento
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaCodiceCliente });
                         work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         work.Add(new CaricaQuantita());
                         work.Add(new TrasformaBarcodeConfezione());
                         work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneScadenzeVendita());
                         break;
@@ -228,14 +228,14 @@ namespace VelroVel.Service.Documento
                         work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaBarcodeTastiera });
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.EAN128:
+                    case EnumTipoBarcode.bcEAN128:
                         work.Add(new TrasformaEAN128());
                         work.Add(new ForzaRicorsione());
                         break;
                     case EnumTipoBarcode.BarcodeJollyCarico:
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.AggiungiArticoloJollyCarico });
                         break;
-                    case EnumTipoBarcode.BarcodeNeutro:
+                    case EnumTipoBarcode.bcPesoBilancia:
                         work.Add(new CaricaPesoFromBarcodeBilancia());
                         work.Add(new ForzaRicorsione());
                         break;
@@ -255,16 +255,16 @@ namespace VelroVel.Service.Documento
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.AggiungiArticoloJollyPallet });
                         work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneSerialeVendita());
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         // An unrecognised barcode at a till sale asks the user for an outgoing
                         // delivery number instead of failing.
                         work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaNumeroBollaOut });
                         break;
-                    case EnumTipoBarcode.Sconosciuto:
+                    case EnumTipoBarcode.bcAcquisibile:
                     case EnumTipoBarcode.BarcodeAsset:
                         work.AddRange(commonOperazioni);
                         break;
@@ -305,11 +305,11 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (tb)
                 {
-                    case EnumTipoBarcode.BarcodeAlternativo:
+                    case EnumTipoBarcode.bcArticoloAlternativo:
                         work.AddRange(commonOperazioni);
-                        work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.SelezioneAlternativo });
+                        work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.RicercaAlternativi });
                         break;
-                    case EnumTipoBarcode.ArticoloRaee:
+                    case EnumTipoBarcode.bcArticoloRAEE:
                         work.AddRange(commonOperazioni);
                         work.Add(new CaricaArticoloRAEE());
                         break;
@@ -317,13 +317,13 @@ namespace VelroVel.Service.Documento
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaCodiceCliente });
                         work.Add(new ForzaRicorsione());
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         // Here the transformation runs before the common steps, with no recursion,
                         // so the checks act on the transformed barcode in the same pass.
                         work.Add(new TrasformaBarcodeConfezione());
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneScadenzeCarico());
                         break;
@@ -331,14 +331,14 @@ namespace VelroVel.Service.Documento
                         work.AddRange(commonOperazioni);
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaBarcodeTastiera });
                         break;
-                    case EnumTipoBarcode.EAN128:
+                    case EnumTipoBarcode.bcEAN128:
                         work.Add(new TrasformaEAN128());
                         work.Add(new ForzaRicorsione());
                         break;
                     case EnumTipoBarcode.BarcodeJollyCarico:
                         work.Add(new ForzaTipoDaFarGestireAlChiamante() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.AggiungiArticoloJollyCarico });
                         break;
-                    case EnumTipoBarcode.BarcodeNeutro:
+                    case EnumTipoBarcode.bcPesoBilancia:
                         work.Add(new CaricaPesoFromBarcodeBilancia());
                         work.Add(new ForzaRicorsione());
                         break;
@@ -353,18 +353,18 @@ namespace VelroVel.Service.Documento
                         work.Add(new ForzaRicorsione());
                         break;
                     case EnumTipoBarcode.BarcodeBollaOut:
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaNumeroBollaOut });
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         {
                             work.AddRange(commonOperazioni);
-                            work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.CaricaDatiArticoloSeriale });
+                            work.Add(new ForzaTipoInterazioneUtente() { TipoOperazione = EnumTipoOperazioneTrasformazioneBarcode.SelezioneSeriale });
                         }
                         break;
                     case EnumTipoBarcode.BarcodeAsset:
                         break;
-                    case EnumTipoBarcode.Sconosciuto:
+                    case EnumTipoBarcode.bcAcquisibile:
                         {
                             work.AddRange(commonOperazioni);
                             break;
@@ -403,19 +403,19 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (tb)
                 {
-                    case EnumTipoBarcode.BarcodeAlternativo:
+                    case EnumTipoBarcode.bcArticoloAlternativo:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.ArticoloRaee:
+                    case EnumTipoBarcode.bcArticoloRAEE:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         // Quantity and package transformation run before the article data is
                         // loaded by the common steps.
                         work.Add(new CaricaQuantita()); work.Add(new TrasformaBarcodeConfezione());
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneScadenzeVendita());
                         break;
@@ -439,16 +439,16 @@ namespace VelroVel.Service.Documento
                         }
 
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneSerialeVendita());
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         // The {0} placeholder is filled with the scanned barcode by the error
                         // step.
                         work.Add(new BarcodePreprocessorError("Il Barcode {0} non è stato trovato nell'anagrafica"));
                         break;
-                    case EnumTipoBarcode.Sconosciuto:
+                    case EnumTipoBarcode.bcAcquisibile:
                         work.AddRange(commonOperazioni);
                         break;
                     default:
@@ -477,7 +477,7 @@ namespace VelroVel.Service.Documento
             foreach (EnumTipoBarcode item in Enum.GetValues(typeof(EnumTipoBarcode)).Cast<EnumTipoBarcode>())
             {
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
-                if (item == EnumTipoBarcode.BarcodeError)
+                if (item == EnumTipoBarcode.bcBarcodeInesistente)
                 {
                     work.Add(new GestisciBarcodeInesistente());
                 }
@@ -509,16 +509,16 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (item)
                 {
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeAlternativo:
+                    case EnumTipoBarcode.bcArticoloAlternativo:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.ArticoloRaee:
+                    case EnumTipoBarcode.bcArticoloRAEE:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         work.AddRange(commonOperazioni);
                         break;
                     case EnumTipoBarcode.BarcodeTastiera:
@@ -535,14 +535,14 @@ namespace VelroVel.Service.Documento
                         }
                         work.Add(new CaricaQuantita());
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneSerialeStampa());
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         work.Add(new BarcodePreprocessorError("Il Barcode {0} non è stato trovato nell'anagrafica"));
                         break;
-                    case EnumTipoBarcode.Sconosciuto:
+                    case EnumTipoBarcode.bcAcquisibile:
                         work.AddRange(commonOperazioni);
                         break;
                     default:
@@ -573,18 +573,18 @@ namespace VelroVel.Service.Documento
                 List<IOperazioneTrasformazione> work = new List<IOperazioneTrasformazione>();
                 switch (item)
                 {
-                    case EnumTipoBarcode.BarcodeLotto:
+                    case EnumTipoBarcode.bcDataScadenza:
                         work.AddRange(commonOperazioni);
                         work.Add(new SelezioneScadenzeCarico());
                         break;
-                    case EnumTipoBarcode.BarcodeAlternativo:
+                    case EnumTipoBarcode.bcArticoloAlternativo:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.ArticoloRaee:
+                    case EnumTipoBarcode.bcArticoloRAEE:
                         work.Add(new CaricaArticoloRAEE());
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeConfezione:
+                    case EnumTipoBarcode.bcConfezione:
                         work.Add(new TrasformaBarcodeConfezione());
                         work.AddRange(commonOperazioni);
                         break;
@@ -594,17 +594,17 @@ namespace VelroVel.Service.Documento
                     case EnumTipoBarcode.BarcodeOperazione:
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeSeriale:
+                    case EnumTipoBarcode.bcSeriale:
                         // Quantity and serial selection come before the article data and checks
                         // for serial goods in.
                         work.Add(new CaricaQuantita());
                         work.Add(new SelezioneSerialeCarico());
                         work.AddRange(commonOperazioni);
                         break;
-                    case EnumTipoBarcode.BarcodeError:
+                    case EnumTipoBarcode.bcBarcodeInesistente:
                         work.Add(new BarcodePreprocessorError("Il Barcode {0} non è stato trovato nell'anagrafica"));
                         break;
-                    case EnumTipoBarcode.Sconosciuto:
+                    case EnumTipoBarcode.bcAcquisibile:
                         work.AddRange(commonOperazioni);
                         break;
                     default:

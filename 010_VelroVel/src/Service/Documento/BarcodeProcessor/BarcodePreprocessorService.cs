@@ -43,7 +43,7 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
                 if (_venditaPuntoCassa == null)
                 {
                     _venditaPuntoCassa =
-                        new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.riga)
+                        new BaseBarcodePreprocessorService(OptionManagerIdentifier, TipoRigaDocumento.VenditaPuntoCassa)
                         {
                             CallBackTrasformazioneAutomatica = OnTrasformazioneVendita
                         };
@@ -60,7 +60,7 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
                 if (_resoPuntoCassa == null)
                 {
                     _resoPuntoCassa = new BaseBarcodePreprocessorService(OptionManagerIdentifier,
-                        TipoRigaDocumento.rigaReso)
+                        TipoRigaDocumento.ResoPuntoCassa)
                     {
                         CallBackTrasformazioneAutomatica = OnTrasformazioneReso
 
@@ -112,7 +112,7 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
         public DTORisultatoTrasformazioneBarcode TrasformaBarcode(List<DTOStrutturaAcquisizioneBarcode> listaInIngresso,
             int idTransazione, TipoRigaDocumento tipoDoc, int idListino, int idMagazzino = -1)
         {
-            if (tipoDoc == TipoRigaDocumento.riga)
+            if (tipoDoc == TipoRigaDocumento.VenditaPuntoCassa)
             {
                 VenditaPuntoCassa.Transform(listaInIngresso, idTransazione, idListino, idMagazzino);
                 // This returns the preprocessor's own result object, which lives on in the cached
@@ -120,7 +120,7 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
                 return VenditaPuntoCassa.BarcodeElaborati;
             }
 
-            if (tipoDoc == TipoRigaDocumento.rigaReso)
+            if (tipoDoc == TipoRigaDocumento.ResoPuntoCassa)
             {
                 ResoPuntoCassa.Transform(listaInIngresso, idTransazione, idListino, idMagazzino);
                 return ResoPuntoCassa.BarcodeElaborati;

@@ -207,13 +207,13 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
                 // ListaOperazioneEffettuate are switched to ESEGUITA below, so that column is the
                 // only place the done/pending state survives a round trip. int.Parse throws on an
                 // empty segment, for example one left by a trailing ';'.
-                destination.ListaOperazioni = (from q in source.ListaOperazioni.Split(';') select new DTOOperazioneTrasformazioneBarcode() { TipoOperazione = (EnumTipoOperazioneTrasformazioneBarcode)int.Parse(q), Stato = EnumStatoOperazioneTrasformazioneBarcode.INCODA }).ToList();
+                destination.ListaOperazioni = (from q in source.ListaOperazioni.Split(';') select new DTOOperazioneTrasformazioneBarcode() { TipoOperazione = (EnumTipoOperazioneTrasformazioneBarcode)int.Parse(q), Stato = EnumStatoOperazioneTrasformazioneBarcode.NonGestito }).ToList();
                 if (!string.IsNullOrEmpty(source.ListaOperazioneEffettuate))
                 {
                     IEnumerable<int> operazionieffettuate = source.ListaOperazioneEffettuate.Split(';').Select(int.Parse);
                     foreach (var mov in destination.ListaOperazioni.Where(x => operazionieffettuate.Contains((int)x.TipoOperazione)))
                     {
-                        mov.Stato = EnumStatoOperazioneTrasformazioneBarcode.ESEGUITA;
+                        mov.Stato = EnumStatoOperazioneTrasformazioneBarcode.Gestito;
                     }
                 }
             }
