@@ -74,7 +74,7 @@ namespace VelroVel.Service
             destination.RagioneSociale2 = source.RagioneSociale2;
             destination.Indirizzo = source.Indirizzo;
             destination.CAP = source.CAP;
-            destination.Comune = source.Paese;
+            destination.Comune = destination.Paese = source.Paese;
             destination.Provincia = source.Provincia;
             destination.Nazione = source.Stato;
             destination.PartitaIva = source.PartitaIva;
