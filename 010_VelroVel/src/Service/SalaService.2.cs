@@ -84,6 +84,16 @@ namespace VelroVel.Service
             }
         }
 
+        public void Update(DTOSala dtoSala)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void Remove(int id)
+        {
+            throw new System.NotImplementedException();
+        }
+
         public DTOSala GetById(int id)
         {
             return LoadDtoSala(id);
@@ -114,7 +124,7 @@ namespace VelroVel.Service
                         Id = id,
                         Descrizione = "Asporto",
                         PathImmagine = "",
-                        IdListino = EnumGruppoPrezzi.ListinoLunch,
+                        IdListino = EnumGruppoPrezzi.Prezzo2,
                         IsCopertiObbligatori = false
                     };
 
@@ -124,7 +134,7 @@ namespace VelroVel.Service
                         Id = id,
                         Descrizione = "Banco",
                         PathImmagine = "",
-                        IdListino = EnumGruppoPrezzi.ListinoLunch,
+                        IdListino = EnumGruppoPrezzi.Prezzo2,
                         IsCopertiObbligatori = false
                     };
                 default:
@@ -182,7 +192,7 @@ namespace VelroVel.Service
             {              
                 foreach (var sala in context.PIZ_tabSale)
                 {
-                    if (_areaCompetenzaService.IsCompetenzaValida(TipoAnagraficaEasypos.Salle,sala.idSala,_ClientId))
+                    if (_areaCompetenzaService.IsCompetenzaValida(TipoAnagraficaEasypos.ta_Sale,sala.idSala,_ClientId))
                     {
                         var salaB = new DTOSala();
                         FillDTOfromDB(sala, salaB);
