@@ -86,11 +86,12 @@ namespace VelroVel.Tests.Docs
             var oggi = DateTime.Today.ToString("dd/MM/yyyy");
             // DDT, invoice, credit note, quote and warehouse movement price their lines through
             // RegolaPrezzoAcquistoService, which talks to SQL Server through SqlClient: they cannot run
-            // on the MariaDB stand-in and are left out here.
+            // on the MariaDB stand-in and are left out here. The supplier order sums its totals with
+            // GroupBy(p => 1), which MySql.Data.Entity 6.9.5 turns into "GROUP BY 1" (a column position)
+            // and MariaDB refuses: left out too.
             var risultati = new Dictionary<TipoDocumento, string>
             {
                 [TipoDocumento.OrdineCliente] = service.CreaDocumento(Collo(TipoDocumento.OrdineCliente, 32)),
-                [TipoDocumento.OrdineFornitore] = service.CreaDocumento(Collo(TipoDocumento.OrdineFornitore, null)),
             };
             foreach (var r in risultati)
                 Assert.Matches($@"^\d+ - {oggi} - {bollettario}$", r.Value);

@@ -240,18 +240,15 @@ namespace VelroVel.Service
                 if (testata == null)
                     return;
 
-                var totali = context.tabDettaglioOrdiniCliente.Where(p => p.idOrdine == idTestata).GroupBy(p => 1).Select(g => new
-                {
-                    TotImporto = g.Sum(x => x.TotaleNettoSconto) ?? 0,
-                    TotImponibile = g.Sum(x => x.Imponibile) ?? 0,
-                    TotIva = g.Sum(x => x.TotaleNettoSconto - x.Imponibile) ?? 0,
-                }).FirstOrDefault();
-                if (totali == null)
+                // Three plain sums (no grouping on a constant, which the MySQL EF provider cannot
+                // translate); an order with no rows keeps its stored totals.
+                var righe = context.tabDettaglioOrdiniCliente.Where(p => p.idOrdine == idTestata);
+                if (!righe.Any())
                     return;
 
-                testata.TotImponibile = totali.TotImponibile;
-                testata.TotImporto = totali.TotImporto;
-                testata.TotIva = totali.TotIva;
+                testata.TotImponibile = righe.Sum(x => x.Imponibile) ?? 0;
+                testata.TotImporto = righe.Sum(x => x.TotaleNettoSconto) ?? 0;
+                testata.TotIva = righe.Sum(x => x.TotaleNettoSconto - x.Imponibile) ?? 0;
                 context.Entry(testata).State = EntityState.Modified;
                 context.SaveChanges();
             }
