@@ -350,7 +350,7 @@ namespace VelroVel.Service.Promozione
                                      }
                                      switch (comandaAtt.DatiAsporto.TipoConsegna)
                                      {
-                                         case EnumTipoConsegna.Arrivare:
+                                         case EnumTipoConsegna.ConsumaAlBanco:
                                              if (y.car.IsBanco.Value != true)
                                                  applica = false;
                                              break;
@@ -386,13 +386,13 @@ namespace VelroVel.Service.Promozione
 
                                  switch (comandaAtt.DatiAsporto.OrigineConsegna)
                                  {
-                                     case EnumOrigineConsegna.PuntoCassa:
-                                     case EnumOrigineConsegna.Tablet:
+                                     case EnumOrigineConsegna.FrontendSpeedy:
+                                     case EnumOrigineConsegna.Telefono:
                                          if (y.car.IsOrdNormale.Value != true)
                                              applica = false;
                                          break;
-                                     case EnumOrigineConsegna.AppAndroid:
-                                     case EnumOrigineConsegna.AppIos:
+                                     case EnumOrigineConsegna.App:
+                                     case EnumOrigineConsegna.Web:
                                          if (y.car.IsOrdWeb.Value != true)
                                              applica = false;
                                          break;
