@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelroVel.DTO;
+using VelroVel.DTO.Promozione;
 using VelroVel.MotorePromo.Factories;
 using VelroVel.MotorePromo.Services;
 using VelroVel.ORM;
@@ -231,6 +232,49 @@ namespace VelroVel.Tests.Promo
             service.EliminaPromo(id);
             Assert.Null(service.GetTestatapromo(id));
             Assert.Empty(service.GetDettagli(id));
+        }
+
+        /// <summary>A restaurant promotion (fidelity discount group) valid today in a time slot starting at the given hour.</summary>
+        static int PromoRistorante(DateTime ora, int oraInizio)
+        {
+            using (var ctx = new VelroVelModelContext())
+            {
+                int id = ctx.GetNewId("dbo", "PIZ_Promo_Testate", "ID"), idCar = ctx.GetNewId("dbo", "PIZ_Promo_Caratteristiche", "ID"), idGruppo = ctx.GetNewId("dbo", "PIZ_Promo_Gruppi", "ID");
+                ctx.PIZ_Promo_Testate.Add(new PIZ_Promo_Testate { ID = id, Descrizione = "promo " + id, Priorita = 1 });
+                ctx.PIZ_Promo_Caratteristiche.Add(new PIZ_Promo_Caratteristiche { ID = idCar, idTestata = id, idMagazzino = -1, ValidaDal = ora.Date, ValidaAl = ora.Date, SoloPrimoOrdine = false, SenzaConferma = true, EscludiFeste = false,
+                    IsBanco = false, IsDomicilio = false, IsAsporto = false, IsOrdNormale = false, IsOrdWeb = false, IsOrdJustEat = false, Origini = "" });
+                ctx.PIZ_Promo_FasceOrarie.Add(new PIZ_Promo_FasceOrarie { ID = ctx.GetNewId("dbo", "PIZ_Promo_FasceOrarie", "ID"), idPromo = id, idCaratteristicaPromo = idCar, Giorno = ((int)ora.DayOfWeek + 6) % 7, OraInizio = ora.Date.AddHours(oraInizio), DurataMinuti = 60 });
+                ctx.PIZ_Promo_Gruppi.Add(new PIZ_Promo_Gruppi { ID = idGruppo, idTestata = id, idTipoPromo = 3, Priorita = 1 });
+                ctx.PIZ_Promo_Dettagli.Add(new PIZ_Promo_Dettagli { ID = ctx.GetNewId("dbo", "PIZ_Promo_Dettagli", "ID"), idTestata = id, idGruppo = idGruppo, PercentualeSconto = 10, ApplicaSuTotale = true, IncludiConsegna = false });
+                ctx.SaveChanges();
+                return id;
+            }
+        }
+
+        [Fact]
+        public void Ristorante_PromoNellaFasciaOrariaCaricataEApplicataAllaComanda()
+        {
+            var ora = DateTime.Now;
+            // DbFunctions.AddDays reaches MySql.Data.Entity 6.9.5 as a plain function call; until
+            // 008_VelroVelORM/db/procedures.sql defines it beside TruncateTime, the test defines it.
+            using (var ctx = new VelroVelModelContext())
+                ctx.Database.ExecuteSqlCommand("CREATE OR REPLACE FUNCTION AddDays(d DATETIME, n INT) RETURNS DATETIME DETERMINISTIC RETURN DATE_ADD(d, INTERVAL n DAY)");
+            int valida = PromoRistorante(ora, ora.Hour), fuoriFascia = PromoRistorante(ora, (ora.Hour + 2) % 24);
+            var comanda = new DTOComanda { TipoComanda = EnumTipoComanda.AlTavolo };
+            comanda.DTOComandaDettagli.Add(new DTOComandaDettaglio { Riga = 1, Quantita = 1, DataAgg = ora });
+            var service = new VelroVel.Service.Promozione.PromozioneService(new OptionManagerIdentifier());
+
+            var attive = service.CaricaPromozioniAttive(comanda, -1, 1).Where(x => x.ID == valida || x.ID == fuoriFascia).ToList();
+            var dettaglio = attive.Single().PromoGruppi.Single().PromoDettagli.Single();
+            Assert.Equal(new object[] { valida, 10m, true }, new object[] { attive[0].ID, dettaglio.PercentualeSconto, attive[0].ApplicaSenzaConferma });
+
+            int idComanda = -valida;
+            service.SalvaPromoApplicazioni(new List<DTOPromo_Applicazione> { new DTOPromo_Applicazione { idComanda = idComanda, Riga = 1, idPromo = valida, idGruppoPromo = dettaglio.idGruppo.Value, idDettaglioPromo = dettaglio.ID, OperazionePromo = TipoOperazionePromo.ScontoPercentualeRiga, ValorePromo = 10 } });
+            using (var ctx = new VelroVelModelContext())
+                Assert.Equal(10m, ctx.PIZ_Promo_Applicazioni.Single(x => x.idComanda == idComanda).ValorePromo);
+            service.CancellaPromoApplicazioni(idComanda, 0);
+            using (var ctx = new VelroVelModelContext())
+                Assert.False(ctx.PIZ_Promo_Applicazioni.Any(x => x.idComanda == idComanda));
         }
     }
 }
