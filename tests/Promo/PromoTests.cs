@@ -255,10 +255,6 @@ namespace VelroVel.Tests.Promo
         public void Ristorante_PromoNellaFasciaOrariaCaricataEApplicataAllaComanda()
         {
             var ora = DateTime.Now;
-            // DbFunctions.AddDays reaches MySql.Data.Entity 6.9.5 as a plain function call; until
-            // 008_VelroVelORM/db/procedures.sql defines it beside TruncateTime, the test defines it.
-            using (var ctx = new VelroVelModelContext())
-                ctx.Database.ExecuteSqlCommand("CREATE OR REPLACE FUNCTION AddDays(d DATETIME, n INT) RETURNS DATETIME DETERMINISTIC RETURN DATE_ADD(d, INTERVAL n DAY)");
             int valida = PromoRistorante(ora, ora.Hour), fuoriFascia = PromoRistorante(ora, (ora.Hour + 2) % 24);
             var comanda = new DTOComanda { TipoComanda = EnumTipoComanda.AlTavolo };
             comanda.DTOComandaDettagli.Add(new DTOComandaDettaglio { Riga = 1, Quantita = 1, DataAgg = ora });
