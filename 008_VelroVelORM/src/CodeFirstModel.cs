@@ -33,6 +33,8 @@ namespace VelroVel.ORM
             mb.Properties<string>().Where(p => IsKey(p) || p.Name == "CodicePaniere").Configure(c => c.HasMaxLength(100).HasColumnType("varchar"));
 
             mb.Entity<PIZ_tabComande>().Property(x => x.ID).HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
+            mb.Entity<TabArticoliFornitori>().HasRequired(x => x.tabArticoli).WithMany(x => x.TabArticoliFornitori).HasForeignKey(x => x.IdArticolo);
+            mb.Entity<TabArticoliFornitori>().HasRequired(x => x.tabClienti).WithMany(x => x.TabArticoliFornitori).HasForeignKey(x => x.IdFornitore);
             mb.Entity<tabTestateRedistribuzione>().HasMany(x => x.tabDettaglioRedistribuzione).WithRequired().HasForeignKey(x => x.idTestata);
             mb.Entity<PIZ_tabTipologieConsegna>().HasMany(x => x.PIZ_tabTipologieConsegnaAttiva).WithRequired().HasForeignKey(x => x.idTipologiaConsegna);
             mb.Entity<tabSottoCategorie>().Ignore(x => x.tabSottoCategorie1).Ignore(x => x.tabSottoCategorie2);

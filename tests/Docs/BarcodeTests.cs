@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.DTO;
+using VelroVel.ORM;
 using VelroVel.Service;
 using VelroVel.Service.Documento;
 using Xunit;
@@ -18,6 +19,12 @@ namespace VelroVel.Tests.Docs
         public void CaricoBarcodeNotoEIgnoto()
         {
             var omi = new OptionManagerIdentifier { IdUtente = 9006 };
+            using (var ctx = GlobalSettings.GetVelroVelModelContext())
+                if (!ctx.tabUtenti.Any(x => x.IDUtente == 9006))
+                {
+                    ctx.tabUtenti.Add(new tabUtenti { IDUtente = 9006, Nome = "documenti" });
+                    ctx.SaveChanges();
+                }
             string noto = "N" + Guid.NewGuid().ToString("N").Substring(0, 10), ignoto = "X" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var articolo = new ArticoloService(omi).InsertorUpdateByCodiceArticolo(new ArticoloImport { Codice = "A" + noto, Descrizione = "Articolo " + noto, UM = "PZ" });
             new BarcodeService(omi).Insert(new DTOBarcode { IdArticolo = articolo.Id, Barcode = noto });
