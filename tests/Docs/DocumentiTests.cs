@@ -41,6 +41,8 @@ namespace VelroVel.Tests.Docs
             {
                 if (!ctx.tabUtenti.Any(x => x.IDUtente == IdUtenteTest))
                     ctx.tabUtenti.Add(new tabUtenti { IDUtente = IdUtenteTest, Nome = "documenti" });
+                if (!ctx.tabAliquoteIva.Any(x => x.Codice == "22"))
+                    ctx.tabAliquoteIva.Add(new tabAliquoteIva { Codice = "22", Descrizione = "IVA 22%", AliquotaIva = 22 });
                 idPagamento = ctx.GetNewId("dbo", "tabTipoPagamenti", "IdPagamento");
                 ctx.tabTipoPagamenti.Add(new tabTipoPagamenti { IdPagamento = idPagamento, CodicePagamento = "RD", DescrizionePagamento = "Rimessa diretta" });
                 var causali = new[]

@@ -254,6 +254,21 @@ namespace VelroVel.Service.Tessera
 			}
 		}
 
+		public void Update(DTOTessera dtoEntity)
+		{
+			AnnotationValidation(dtoEntity);
+			using (var ctx = GetVelroVelModelContext())
+			{
+				tabFidelity_Tessere tesse = ctx.tabFidelity_Tessere.Where(x => x.ID == dtoEntity.Id).FirstOrDefault();
+				if (tesse == null)
+				{
+					throw new KeyNotFoundException(string.Format("Elemento fidelity non trovato per ID {0}", dtoEntity.Id));
+				}
+				FillDBfromDTO(dtoEntity, tesse);
+				ctx.SaveChanges();
+			}
+		}
+
 		/// <summary>
 		/// Deactivates rather than deletes; unlike the code overload, an already inactive card is
 		/// saved again without error.
