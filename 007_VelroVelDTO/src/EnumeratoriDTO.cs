@@ -1690,7 +1690,8 @@ namespace VelroVel.DTO
             Prodotto = 1,
             DefinizioneDatoAggiuntivo = 5,
             Categoria = 7,
-            ValoreVariante = 11
+            ValoreVariante = 11,
+            Sconti = 12
         }
 
         /// <summary>

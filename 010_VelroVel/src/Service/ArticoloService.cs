@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VelroVel.DTO;
 using VelroVel.ORM;
+using VelroVel.Service.MarketPlace;
 using VelroVel.Service.OrdineCliente;
 
 namespace VelroVel.Service
@@ -82,6 +83,62 @@ namespace VelroVel.Service
             if (Context.IsLoadBarcode)
                 destination.DTOBarcodes = new BarcodeService(OptionManagerIdentifier, Context.BarcodeContext).GetByCondition(x => x.idArticolo == source.idArticolo);
             return true;
+        }
+
+        /// <summary>
+        /// One page of the online articles for the marketplace, ordered by id, changed after the date
+        /// given (when given) and, with hasGiacenza, only those in stock; with the count of all matches.
+        /// </summary>
+        public FlatMarketplaceResponse GetArticoliFlatMarketplace(int page, int takeCount, bool hasGiacenza, DateTime? dataUltimoAggiornamento)
+        {
+            using (var context = GetVelroVelModelContext())
+            {
+                var articoli = context.tabArticoli.Where(x => x.isOnline == true);
+                if (dataUltimoAggiornamento != null)
+                    articoli = articoli.Where(x => x.DataAgg > dataUltimoAggiornamento);
+                if (hasGiacenza)
+                    articoli = articoli.Where(x => x.Giacenza > 0);
+
+                var righe = (from a in articoli
+                             join p in context.tabProduttori on a.IdProduttore equals p.IdProduttore into prod
+                             from p in prod.DefaultIfEmpty()
+                             orderby a.idArticolo
+                             select new { Articolo = a, Produttore = p })
+                    .Skip((page - 1) * takeCount).Take(takeCount).ToList();
+                // Barcodes in a second query (the MySQL EF provider cannot translate a subquery per row).
+                var idArticoli = righe.Select(x => x.Articolo.idArticolo).ToList();
+                var barcodes = context.tabBarcode.Where(b => idArticoli.Contains(b.idArticolo)).ToList();
+
+                return new FlatMarketplaceResponse
+                {
+                    TotAllRecords = articoli.Count(),
+                    DTOArticoloFlatMarketplaces = righe.Select(x => new DTOArticoloFlatMarketplace
+                    {
+                        IsOnline = x.Articolo.isOnline == true,
+                        ArticoloId = x.Articolo.idArticolo,
+                        ArticoloBarcode = barcodes.FirstOrDefault(b => b.idArticolo == x.Articolo.idArticolo)?.BarCode,
+                        ArticoloCodice = x.Articolo.CodiceArticolo,
+                        ArticoloDescrizione = x.Articolo.Descrizione,
+                        ArticoloDescrizioneWeb = x.Articolo.DescrizioneWeb,
+                        ArticoloDescrizioneWebHTML = x.Articolo.HTMLCode1,
+                        ArticoloCodiceFornitore = x.Articolo.CodiceFornitore,
+                        ArticoloUnitaMisura = x.Articolo.UM,
+                        AliquotaIva = x.Articolo.AliquotaIva,
+                        ProduttoreCodice = x.Produttore?.CodiceProduttore,
+                        ProduttoreDescrizione = x.Produttore?.Produttore,
+                        PrezzoVenditaConIva = x.Articolo.PrezzoVenditaPredefinito,
+                        PrezzoAcquisto = x.Articolo.PrezzoAcquistoPredefinito,
+                        ArticoloAnno = x.Articolo.Stagione_Anno,
+                        ArticoloStagione = x.Articolo.Stagione_Periodicita,
+                        Giacenza = (decimal?)x.Articolo.Giacenza,
+                        ScortaMinima = (decimal?)x.Articolo.ScortaMinima,
+                        Disponibile = (decimal?)x.Articolo.Disponibile,
+                        ArticoloPeso = x.Articolo.Peso,
+                        ArticoloIdCategoriaWeb = x.Articolo.IdCategoriaWeb,
+                        ArticoloImmagineCopertina = x.Articolo.Immagine
+                    }).ToList()
+                };
+            }
         }
 
         /// <summary>

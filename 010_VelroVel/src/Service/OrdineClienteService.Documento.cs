@@ -11,6 +11,7 @@ using LinqKit;
 using VelroVel.DTO;
 using VelroVel.DTO.Documenti;
 using VelroVel.ORM;
+using VelroVel.Service.MarketPlace;
 using VelroVel.Service.OrdineCliente;
 using VelroVel.Service.Prodotto;
 using static VelroVel.DTO.EnumeratoriDTO;
@@ -230,6 +231,76 @@ namespace VelroVel.Service
                 AggiornaTotaliTestata(testata.IdOrdine);
                 return testata.IdOrdine;
             }
+        }
+
+        /// <summary>
+        /// Inserts the marketplace orders, each with its rows found by barcode, and returns for each
+        /// the id of the new header with the marketplace's association id.
+        /// </summary>
+        public List<InsertOrdineClienteResponse> InsertOrdiniCliente(IEnumerable<DTOOrdineClienteMarketplace> dtoOrdineClienteMarketplaces)
+        {
+            var risposte = new List<InsertOrdineClienteResponse>();
+            foreach (var dtoMarketplace in dtoOrdineClienteMarketplaces)
+            {
+                AnnotationValidation(dtoMarketplace);
+                var idCliente = dtoMarketplace.Cliente?.Id;
+                var ordineCliente = new DTOOrdineCliente
+                {
+                    Id = GetNewId(),
+                    Data = DateTime.Today,
+                    IdCliente = idCliente,
+                    IdMagazzino = OptionManagerService.IdMagazzinoCorrente.OptionValue,
+                    NumOrdRiferimento = dtoMarketplace.NumeroOrdineMarketplace?.ToString(),
+                    DataOrdRiferimento = dtoMarketplace.DataOrdineMarketplace,
+                    Note = dtoMarketplace.DescrizioneConsegna,
+                    IdStatoOrdine = dtoMarketplace.IdStatoOrdine,
+                    DTOOrdineClienteDettagli = new List<DTOOrdineClienteDettaglio>()
+                };
+
+                // Row numbers start at 5 and go up by 5, as in CreaDocumentoFromCollo.
+                var riga = 5;
+                foreach (var dettaglio in dtoMarketplace.DTOOrdineClienteDettagliMarketplace)
+                {
+                    var dtoArticolo = _articoloService.GetByBarcode(dettaglio.Barcode).FirstOrDefault();
+                    if (dtoArticolo == null)
+                        throw new FwkException(string.Format("Articolo non trovato. Id/Barcode: {0}", dettaglio.Barcode), ErrorCodes.ArticoloNonTrovato);
+
+                    var dtoAliquotaIva = _aliquotaIvaService.GetAliquota(dtoArticolo.Id, idCliente);
+                    var importo = new Importo.Importo(OptionManagerIdentifier, dettaglio.Qta, (decimal)dettaglio.PrezzoConIva, 0,
+                        (decimal)dettaglio.PercentualeSconto, 0, 0, 0, dtoAliquotaIva.Codice);
+
+                    ordineCliente.DTOOrdineClienteDettagli.Add(new DTOOrdineClienteDettaglio
+                    {
+                        IdDTOOrdineCliente = ordineCliente.Id,
+                        Barcode = dettaglio.Barcode,
+                        IdArticolo = dtoArticolo.Id,
+                        DescrizioneArticolo = dtoArticolo.Descrizione,
+                        AliquotaIva = (double)dtoAliquotaIva.AliquotaIva,
+                        CodiceIva = dtoAliquotaIva.Codice,
+                        UM = dettaglio.UM,
+                        UM2 = dettaglio.UM,
+                        PrezzoNettoIva = (double?)importo.PrezzoImponibileUnitario,
+                        Prezzo = (double?)importo.PrezzoLordoUnitario,
+                        Sconto1 = dettaglio.PercentualeSconto,
+                        PrezzoUnitario = (double?)importo.PrezzoImponibileUnitarioScontoOrRicarico,
+                        TotaleNettoSconto = (double?)importo.TotaleImportoIvatoScontoOrRicarico,
+                        Imponibile = (double?)importo.BaseImponibile,
+                        Iva = (double?)importo.IvaSuImportoIvatoScontoOrRicarico,
+                        Evasa = "N",
+                        Riga = riga,
+                        DettaglioNota = dettaglio.Annotazioni ?? string.Empty,
+                        Peso = dtoArticolo.Peso,
+                        Volume = dtoArticolo.Volume,
+                        Quantita = dettaglio.Qta,
+                        Quantita2 = dettaglio.Qta,
+                        DataArrivo = DateTime.Now
+                    });
+                    riga += 5;
+                }
+
+                risposte.Add(new InsertOrdineClienteResponse { Id = Insert(ordineCliente), AssociationId = dtoMarketplace.AssociationId });
+            }
+            return risposte;
         }
 
         public void AggiornaTotaliTestata(int idTestata)
