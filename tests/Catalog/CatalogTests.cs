@@ -156,6 +156,8 @@ namespace VelroVel.Tests.Catalog
                 Assert.Equal(famiglia, ctx.TabFamiglie.Single(x => x.IdFamiglia == dbArticolo.idFamiglia).NomeFamiglia);
                 Assert.Equal(produttore, ctx.tabProduttori.Single(x => x.IdProduttore == dbArticolo.IdProduttore).Produttore);
                 Assert.Equal(3.20, ctx.tabPrezziVendita.Single(x => x.IdArticolo == articolo.Id).PrezzoVendita ?? 0, 2);
+                // The purchase price is stored under the supplier's article code (the article code when column D is empty).
+                Assert.Equal(1.50, ctx.TabPrezziAcquisto.Single(x => x.CodiceArticoloFornitore == codice).Imponibile ?? 0, 2);
             }
         }
 

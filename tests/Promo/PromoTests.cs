@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using NPOI.XSSF.UserModel;
 using VelroVel.DTO;
 using VelroVel.DTO.Promozione;
 using VelroVel.MotorePromo.Factories;
@@ -232,6 +234,57 @@ namespace VelroVel.Tests.Promo
             service.EliminaPromo(id);
             Assert.Null(service.GetTestatapromo(id));
             Assert.Empty(service.GetDettagli(id));
+        }
+
+        [Fact]
+        public void ExcelRighe_ValidateEInserite()
+        {
+            var omi = new OptionManagerIdentifier { IdUtente = 9001 };
+            using (var ctx = new VelroVelModelContext())
+                if (!ctx.tabUtenti.Any(x => x.IDUtente == 9001)) { ctx.tabUtenti.Add(new tabUtenti { IDUtente = 9001, Nome = "catalogo" }); ctx.SaveChanges(); }
+            var codice = "PRX" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var articolo = new ArticoloService(omi).InsertorUpdateByCodiceArticolo(new ArticoloImport { Codice = codice, Descrizione = "Biscotti", UM = "PZ" });
+            var barcodeService = new BarcodeService(omi);
+            barcodeService.Insert(new DTOBarcode { IdArticolo = articolo.Id, Barcode = barcodeService.GeneraBarcode(articolo.Id) });
+            var service = new OffertaPromozioneDettaglioService(omi);
+            int idPromo = service.SetTestataPromo(new DTOOffertaPromozione { DescrizionePromo = "excel", StatoPromo = StatoPromo.Sospesa, TipoPromoDiDefault = TipoPromo.ScontoPercentuale }, -1);
+
+            // The sheet as the program reads it (ExcelService.GetDTOFromFile): header = DTO property names.
+            var file = Path.Combine(Path.GetTempPath(), codice + ".xlsx");
+            var wb = new XSSFWorkbook();
+            var sheet = wb.CreateSheet("Promo");
+            string[] colonne = { "TipoPromozione", "CodiceArticolo", "Barcode", "TipoApplicazione", "ScontoPercentuale" };
+            var h = sheet.CreateRow(0); for (int j = 0; j < colonne.Length; j++) h.CreateCell(j).SetCellValue(colonne[j]);
+            foreach (var (riga, cod) in new[] { (1, codice), (2, codice + "X") })
+            {
+                var row = sheet.CreateRow(riga);
+                row.CreateCell(0).SetCellValue("Sconto Percentuale"); row.CreateCell(1).SetCellValue(cod); row.CreateCell(2).SetCellValue("");
+                row.CreateCell(3).SetCellValue("A tutti i barcode per questo articolo"); row.CreateCell(4).SetCellValue(20);
+            }
+            using (var fs = File.Create(file)) wb.Write(fs);
+
+            var righe = new ExcelService(omi).GetDTOFromFile<DTOOffertaPromozioneExcel>(file, 0);
+            var import = new OffertaPromozioneExcel(omi);
+            var esiti = import.ValidateAll(righe, idPromo);
+            try
+            {
+                Assert.True(esiti[0].IsImportabile, esiti[0].ErroriDiValidazione?.Message);
+                Assert.False(esiti[1].IsImportabile);
+                Assert.Equal("Codice Articolo o Barcode devono essere valorizzati", esiti[1].ErroriDiValidazione.Message);
+                import.InsertAll(esiti.Where(x => x.IsImportabile).Select(x => x.DettaglioImportabile).ToList(), idPromo);
+
+                using (var ctx = new VelroVelModelContext())
+                {
+                    var det = ctx.tabDettaglioPromoArticoliScontoPercentuale.Single(x => x.IdPromo == idPromo);
+                    Assert.Equal(new object[] { articolo.Id, 20.0 }, new object[] { det.idArticolo, det.scontoPercentuale });
+                }
+                // The same row again is refused as a detail already in the promotion.
+                Assert.False(import.ValidateAll(righe.Take(1).ToList(), idPromo).Single().IsImportabile);
+            }
+            finally
+            {
+                service.EliminaPromo(idPromo);
+            }
         }
 
         /// <summary>A restaurant promotion (fidelity discount group) valid today in a time slot starting at the given hour.</summary>

@@ -173,7 +173,7 @@ namespace VelroVel.Service
                 .Cast<TipoCampoPromo>().Except(escludi).ToList();
 
             foreach (var campiObbligatori in OffertaPromozioneDettaglioService.getCampiObbligatori(tipoPromo.idTipoPromo)
-                .Where(x => campiTocheck.Contains(x.type)))
+                .Where(x => x.isVisible && campiTocheck.Contains(x.type)))
             {
                 // A required field that is empty for this promotion type rejects the row and names
                 // the field and the type.
