@@ -127,14 +127,13 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
             }
 
             var DettagliPositivi = listaInIngresso.Where(x => x.Quantita >= 0);
-            var DettagliNegativi = listaInIngresso.Where(x => x.Quantita < 0);
+            var DettagliNegativi = listaInIngresso.Where(x => x.Quantita < 0).ToList();
             var risultato = new DTORisultatoTrasformazioneBarcode();
 
             if (DettagliPositivi.Any())
             {
                 var Trasformator = new BaseBarcodePreprocessorService(OptionManagerIdentifier, tipoDoc);
-                // The whole input list is passed here, not only the non-negative lines.
-                Trasformator.Transform(listaInIngresso, idTransazione, idListino, idMagazzino);
+                Trasformator.Transform(DettagliPositivi, idTransazione, idListino, idMagazzino);
                 risultato = Trasformator.BarcodeElaborati;
             }
 
@@ -142,14 +141,13 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
             {
                 // The preprocessor built here is used only to obtain the inverted one for tipoDoc.
                 var Trasformator = new BaseBarcodePreprocessorService(OptionManagerIdentifier).GetInvertedPreprocessor(tipoDoc);
-                // Flips the sign of every input line, not only the negative ones, so the inverted
-                // preprocessor sees positive quantities. The caller's objects are changed and keep
-                // the flipped sign afterwards.
-                foreach (var dtoStrutturaAcquisizioneBarcode in listaInIngresso)
+                // Flips the sign of the negative lines, so the inverted preprocessor sees positive
+                // quantities. The caller's objects are changed and keep the flipped sign afterwards.
+                foreach (var dtoStrutturaAcquisizioneBarcode in DettagliNegativi)
                 {
                     dtoStrutturaAcquisizioneBarcode.Quantita *= -1;
                 }
-                Trasformator.Transform(listaInIngresso, idTransazione, idListino, idMagazzino);
+                Trasformator.Transform(DettagliNegativi, idTransazione, idListino, idMagazzino);
                 // Restores the negative sign on the accepted output. For example, an input of -2
                 // is processed as 2 and returned as -2.
                 foreach (var dtoStrutturaAcquisizioneBarcode in Trasformator.BarcodeElaborati.Acquisibili)

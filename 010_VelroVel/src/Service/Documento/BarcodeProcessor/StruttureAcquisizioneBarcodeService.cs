@@ -376,7 +376,7 @@ namespace VelroVel.Service.Documento.BarcodeProcessor
             List<DTOStrutturaAcquisizioneBarcode> retval = new List<DTOStrutturaAcquisizioneBarcode>();
             using (var entities = GetVelroVelModelContext())
             {
-                foreach (var mov in entities.tabStruttreAcquisizioneBarcode.Where(xExpression))
+                foreach (var mov in entities.tabStruttreAcquisizioneBarcode.Where(xExpression).ToList())
                 {
                     DTOStrutturaAcquisizioneBarcode smov = new DTOStrutturaAcquisizioneBarcode();
                     FillDTOfromDB(mov, smov);
