@@ -88,12 +88,11 @@ namespace VelroVel.Tests.Docs
             var oggi = DateTime.Today.ToString("dd/MM/yyyy");
             // DDT, invoice, credit note, quote and warehouse movement price their lines through
             // RegolaPrezzoAcquistoService, which talks to SQL Server through SqlClient: they cannot run
-            // on the MariaDB stand-in and are left out here. The supplier order sums its totals with
-            // GroupBy(p => 1), which MySql.Data.Entity 6.9.5 turns into "GROUP BY 1" (a column position)
-            // and MariaDB refuses: left out too.
+            // on the MariaDB stand-in and are left out here.
             var risultati = new Dictionary<TipoDocumento, string>
             {
                 [TipoDocumento.OrdineCliente] = service.CreaDocumento(Collo(TipoDocumento.OrdineCliente, 32)),
+                [TipoDocumento.OrdineFornitore] = service.CreaDocumento(Collo(TipoDocumento.OrdineFornitore, 33)),
             };
             foreach (var r in risultati)
                 Assert.Matches($@"^\d+ - {oggi} - {bollettario}$", r.Value);
@@ -104,6 +103,10 @@ namespace VelroVel.Tests.Docs
                 var ordine = ctx.tabTestateOrdiniCliente.Single(x => x.Bollettario == bollettario);
                 Assert.Equal(30.5, ordine.TotImporto ?? 0, 2);
                 Assert.Equal(2, ctx.tabDettaglioOrdiniCliente.Count(x => x.idOrdine == ordine.IdOrdine));
+                var ordineFornitore = ctx.tabTestateOrdiniFornitore.Single(x => x.Bollettario == bollettario);
+                Assert.Equal(30.5, ordineFornitore.TotImporto ?? 0, 2);
+                Assert.Equal(25, ordineFornitore.TotImponibile ?? 0, 2);
+                Assert.Equal(2, ctx.tabDettaglioOrdiniFornitore.Count(x => x.idOrdine == ordineFornitore.IdOrdine));
             }
         }
     }
