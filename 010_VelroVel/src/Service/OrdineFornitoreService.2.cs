@@ -1165,7 +1165,7 @@ namespace VelroVel.Service
                     foreach (var dtoOrdineFornitore in raggruppato.Ordini)
                     {
                         //BLOCCO IL DOCUMENTO così da pulirmi la temp per l'evasione
-                        LockOrdiniFornitore(new DTOLockOrdineFornitore() { IdOrdiniFornitori = new List<int>() { dtoOrdineFornitore.Id } });
+                        LockOrdiniFornitore(new DTOLockOrdineFornitore() { IdOrdiniFornitori = new List<int>() { dtoOrdineFornitore.Id }, IdUtente = idUtente });
 
                         // Each order gets a descriptive reference line in the movement before its
                         // own lines.
