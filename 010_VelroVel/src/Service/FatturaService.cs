@@ -904,10 +904,11 @@ namespace VelroVel.Service
                     {
                         // Contabilizzato is set only inside this branch. An invoice without a
                         // due-date row keeps it unset, and a later call will post it again.
-                        var dbScadenzePagamenti = dbContext.tabScadenzePagamenti.FirstOrDefault(x => x.IdTestata == dtoFattura.IdTestata);
-                        if (dbScadenzePagamenti != null)
+                        // Every due date of the invoice is tied to the entry, so that each can be paid.
+                        var dbScadenzePagamenti = dbContext.tabScadenzePagamenti.Where(x => x.IdTestata == dtoFattura.IdTestata).ToList();
+                        if (dbScadenzePagamenti.Any())
                         {
-                            dbScadenzePagamenti.IdPrimaNota = idPrimaNota;
+                            dbScadenzePagamenti.ForEach(x => x.IdPrimaNota = idPrimaNota);
                             var dbTestateFatture = dbContext.tabTestateFatture.FirstOrDefault(x => x.IdTestata == dtoFattura.IdTestata);
                             if (dbTestateFatture != null)
                             { 

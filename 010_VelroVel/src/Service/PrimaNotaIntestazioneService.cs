@@ -251,14 +251,13 @@ namespace VelroVel.Service
                 }
 
 
-                // The left join keeps every header of the year whatever its register, so the
-                // maximum counts protocols from all registers.
+                // Only headers of the year whose causale is in this register count.
                 var query1 = from intestazione in dbContext.tabPrimaNota_Intestazione.Where(x => x.DataMovimento.Value.Year == dataDocumento.Year)
                              join causaleContabile in dbContext.tabCausaliContabili.Where(x => x.idRegistroContabile == registroContabile) on intestazione.idCausaleContabile equals causaleContabile.ID into causaliContabili
-                             from causaleContabile in causaliContabili.DefaultIfEmpty()
+                             from causaleContabile in causaliContabili
                              select intestazione.Protocollo;
 
-                // With no headers in the year the maximum is 0.
+                // With no headers of the register in the year the maximum is 0.
                 var maxProtocollo = query1.Max() ?? 0;
 
                 var progressivo = dbContext.tabProgressivi
