@@ -116,6 +116,7 @@ namespace VelroVel.ORM
             ["tabDettaglioPreventivi"] = new[] { "IdDettaglio" },
             ["TabSottoFamiglie"] = new[] { "IdFamiglia", "IdSottoFamiglia" },
             ["tabProgressivi"] = new[] { "AnnoProgressivo", "Causale", "Prefisso" },
+            ["tabRiepilogoAliquoteFattura"] = new[] { "idTestata", "CodiceIva" },
             ["tabPromoApplicazione"] = new[] { "idPromo", "tipoFiltro", "ValoreFiltro" },
             ["tabPromoQuantitaPerMagazzino"] = new[] { "IdPromo", "idDettaglioPromo", "TipoPromo", "idMagazzino", "codicePaniere" },
             ["tabDettaglioPromoNPezziQuantita"] = new[] { "IdPromo", "codicePaniere" },
