@@ -208,5 +208,37 @@ namespace VelroVel.Tests.Catalog
             Assert.Equal(idGruppo, altro.DTOClientGroup.Id);
             Assert.Equal(idGruppo, risposta.DTOClientGroups.Single().Id);
         }
+
+        [Fact]
+        public void CambiValuteAggiornatiDalServizio()
+        {
+            var codici = new[] { "XTA", "XTB", "XTC" };
+            using (var http = new Integ.LoopbackHttp((req, body) =>
+            {
+                // q=AAA_BBB,BBB_AAA: each pair's rate is 2, the way back 0.5.
+                var coppie = req.QueryString["q"].Split(',');
+                return $"{{\"{coppie[0]}\":2.0,\"{coppie[1]}\":0.5}}";
+            }))
+            using (var ctx = new VelroVelModelContext())
+            {
+                ctx.tabValute.RemoveRange(ctx.tabValute.Where(x => codici.Contains(x.CodiceISO)));
+                ctx.tabValute_Cambi.RemoveRange(ctx.tabValute_Cambi.Where(x => codici.Contains(x.ValutaIniziale)));
+                ctx.tabOpzioni.RemoveRange(ctx.tabOpzioni.Where(x => x.idUtente == IdUtenteTest && x.ChiaveOpzione.StartsWith("AggiornaCambiValute")));
+                foreach (var (chiave, valore) in new[] { ("AggiornaCambiValuteApiUrlWebServices", http.Url), ("AggiornaCambiValuteApiKeyWebServices", "k") })
+                    ctx.tabOpzioni.Add(new tabOpzioni { ID = ctx.GetNewId("dbo", "tabOpzioni", "ID"), ChiaveOpzione = chiave, idUtente = IdUtenteTest, ValoreOpzione = valore });
+                foreach (var codice in codici)
+                    ctx.tabValute.Add(new tabValute { idValuta = ctx.GetNewId("dbo", "tabValute", "idValuta"), Valuta = codice, Descrizione = codice, CodiceISO = codice });
+                ctx.SaveChanges();
+
+                new ValutaService(_omi).AggiornaCambiValute();
+
+                // Every ordered pair of the three currencies gets its rate of today.
+                var cambi = ctx.tabValute_Cambi.AsNoTracking().Where(x => codici.Contains(x.ValutaIniziale)).ToList();
+                Assert.Equal(6, cambi.Count);
+                Assert.Equal(2.0m, cambi.Single(x => x.ValutaIniziale == "XTA" && x.ValutaFinale == "XTC").Cambio);
+                Assert.Equal(0.5m, cambi.Single(x => x.ValutaIniziale == "XTC" && x.ValutaFinale == "XTA").Cambio);
+                Assert.All(cambi, x => Assert.Equal(DateTime.Today, x.DataValidoDal));
+            }
+        }
     }
 }
