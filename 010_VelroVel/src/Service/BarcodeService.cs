@@ -159,14 +159,6 @@ namespace VelroVel.Service
             }
         }
 
-        /// <summary>
-        /// The flat article view of one barcode; null when it is not registered.
-        /// </summary>
-        public DTOBarcodeArticoloFlat GetBarcodeArticoloFlatByBarcode(string barcode)
-        {
-            return GetBarcodeArticoloFlat(barcode).FirstOrDefault();
-        }
-
         public DTOBarcodeArticoloFlatInfo GetDTOBarcodeArticoloFlatInfo(string barcode, int idMagazzino)
         {
             using (var context = GetVelroVelModelContext())
